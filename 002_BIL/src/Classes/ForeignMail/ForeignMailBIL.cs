@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DAL;
+using DAL.Classes.ForeignMail;
+
+namespace BIL.Classes.ForeignMail
+{
+    public static class ForeignMailBIL
+    {
+
+        #region Method Checking - تابع بررسی تمام ورودیهای تابع اضافه کردن نامه جدید
+
+        /// <summary>
+        /// Checks only the first flow row, and First throws if the mail has none.
+        /// </summary>
+        private static void Checking(Aut_ForeignMail_tb mail)
+        {
+            if (mail.SenderID.Equals(mail.ReceiverID)) throw new ArgumentException("فرستنده و گیرنده نامه نمی تواند یکسان باشد.");
+            if (mail.CreatorID.Equals(mail.ReceiverID)) throw new ArgumentException("ایجاد کننده و گیرنده نامه نمی تواند یکسان باشد.");
+            if (string.IsNullOrEmpty(mail.Title)) throw new ArgumentNullException("عنوان نامه", "عنوان نامه نمی تواند خالی باشد.");
+            if (string.IsNullOrEmpty(mail.MailText)) throw new ArgumentNullException("متن نامه", "متن نامه نمی تواند خالی باشد.");
+            if (string.IsNullOrEmpty(mail.DateRegister) || string.IsNullOrEmpty(mail.TimeRegister)) throw new ArgumentNullException("زمان ایجاد", "تاریخ یا ساعت ثبت نباید خالی باشد.");
+            var mailFlow = mail.Aut_ForeignMail_Flow_tb.First();
+            if (!mailFlow.StatusID.HasValue) throw new ArgumentNullException("وضعیت روند", "تاییدیه روند نامه را مشخص کنید.");
+            // -1 stands for no choice made in the status selector.
+            if (mailFlow.StatusID.Equals(-1)) throw new ArgumentNullException("وضعیت روند", "تاییدیه روند نامه را مشخص کنید.");
+            if (string.IsNullOrEmpty(mailFlow.DateRegister) || string.IsNullOrEmpty(mailFlow.TimeRegister)) throw new ArgumentNullException("زمان ایجاد", "تاریخ یا ساعت ثبت روند نباید خالی باشد.");
+        }
+
+        #endregion
+
+        #region Method AddNewMail - تابع اضافه کردن نامه جدید
+
+        /// <summary>
+        /// The attachments get the mail's MailNumber, so they must be saved after AddMail has
+        /// filled it in.
+        /// </summary>
+        public static void AddNewMail(Aut_ForeignMail_tb newMail, List<FileData_tb> files)
+        {
+            DbDAL<AutomationEntities> dbconnect = new DbDAL<AutomationEntities>();
+            var transaction= dbconnect.GetTransaction();
+            try
+            {
+
+                Checking(newMail);
+                ForeignMailDAL.AddMail(newMail);
+                foreach (var item in files)
+                {
+                    item.RequestID = newMail.MailNumber;
+                    item.RequestType = "نامه خارجی";
+                }
+                DAL.Classes.FileData.FileDataDAL.AddList(files);
+                transaction.Commit();
+            }
+            catch (Exception)
+            {
+                transaction.Rollback();
+            }
+        }
+
+        #endregion
+
+        #region Method EditMail - تابع ویرایش یک نامه
+
+        public static void EditMail(Aut_ForeignMail_tb mail)
+        {
+            Checking(mail);
+            ForeignMailDAL.EditMail(mail);
+        }
+
+        #endregion
+
+        #region Method AddEditMail - تابع اضافه کردن سابقه ویرایش نامه
+
+        public static Aut_ForeignEdit_Mail_tb AddEditMail(Aut_ForeignMail_tb mail, Aut_ForeignMail_Flow_tb mailFlow)
+        {
+            var edit = ForeignMailDAL.AddEditMail(mail, mailFlow);
+            return edit;
+        }
+
+        #endregion
+
+    }
+}

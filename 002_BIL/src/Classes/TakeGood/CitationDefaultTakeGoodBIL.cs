@@ -1,0 +1,161 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BIL.Classes.Person;
+using DAL.Classes.Person;
+using DAL.Classes.TakeGoods;
+using DAL;
+
+#endregion
+
+namespace BIL.Classes.TakeGood
+{
+    /// <summary>
+    /// Builds the approval chain for a goods handover from the configured default entries and the
+    /// organisation chart.
+    /// </summary>
+    public static class CitationDefaultTakeGoodBIL
+    {
+        #region Methods
+
+        /// <summary>
+        /// درج لیست استعلام اولیه ارجاع
+        /// </summary>
+        /// <param name="senderID">شماره شخص فرستنده</param>
+        /// <param name="senderNorrelinID">شماره سمت شخص فرستنده</param>
+        /// <param name="recivingID">شماره شخص گیرنده</param>
+        /// <returns></returns>
+        public static List<Aut_CitationTakeGood_tb> GetSortList(int senderID, int senderNorrelinID, int recivingID)
+        {
+            var lstCitationDefaultTakeGoodBIL = new List<Aut_DefaultTakeGood_tb>();
+            lstCitationDefaultTakeGoodBIL = CitationDefaultTakeGoodDAL.GetCitationDefaultTakeGood();
+            var lstPerson = new List<Person_tb>();
+            var lstCitationTakeGoodBIL = new List<Aut_CitationTakeGood_tb>();
+            var person = new Person_tb();
+            Norrelin_vw norrelinBIZ = new Norrelin_vw(), parentNorrelinBIZ = new Norrelin_vw();
+            int sematsenderID = 0;
+            int senderOrParentid = 0;
+            int priority = 1;
+            var lstRecord = 0;
+            // Three passes in a fixed order: sender entries (-1), then receiver entries (0), then
+            // other officials (1). Priorities grow across the passes, so this order sets the
+            // approval order.
+            for (int typeRefer = -1; typeRefer <= 1; typeRefer++)
+            {
+                #region تعیین صدور و مرجع
+
+                //نوع صادر کننده یا رجع کننده
+                IEnumerable<Aut_DefaultTakeGood_tb> lstRecord1;
+                switch (typeRefer)
+                {
+                    case -1:
+                        //نوع:فرستنده
+                        sematsenderID = senderID;
+                        // Only the sender pass sets this. The receiver pass keeps walking up from
+                        // the sender's post, because it changes sematsenderID but not
+                        // senderOrParentid.
+                        senderOrParentid = senderNorrelinID;
+                        lstRecord1 =
+                            lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
+                                                         .Where(f => f.Type.Equals(-1))
+                                                         .ToList();
+                        // Resets the walk start for the sender and receiver passes. The "other
+                        // officials" pass keeps whatever post the previous pass left behind.
+                        lstRecord = 0;
+                        break;
+                    case 0:
+                        sematsenderID = recivingID;
+                        //نوع:گیرنده
+                        lstRecord1 =
+                            lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
+                                                         .Where(f => f.Type.Equals(0))
+                                                         .ToList();
+                        lstRecord = 0;
+                        break;
+                    default:
+                        //نوع:سایر مقام ها
+                        lstRecord1 =
+                            lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
+                                                         .Where(f => f.Type.Equals(1))
+                                                         .ToList();
+                        break;
+                }
+
+                #endregion
+
+                #region ثبت لیست کارتابل ارجاع
+
+                // Entries are already sorted by Priority within each pass. The configured priority
+                // values are not copied; a running counter is used instead.
+                foreach (var record in lstRecord1)
+                {
+                    //نسبی
+                    if (record.Title == "نسبی")
+                    {
+                        // The level count is read from the second character of Refer alone. For
+                        // example, a Refer of "-2" climbs two levels, and only counts 0 to 9 can
+                        // be expressed.
+                        var count = Convert.ToInt32(record.Refer.Substring(1, 1));
+                        parentNorrelinBIZ = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(sematsenderID, senderOrParentid);
+                        // When the starting post has no parent, lstRecord keeps its previous
+                        // value. The climb then starts from that stale id.
+                        if (parentNorrelinBIZ.ParentID != null) lstRecord = (int)parentNorrelinBIZ.ParentID;
+                        for (int loop = 1; loop <= count; loop++)
+                        {
+                            norrelinBIZ = NorrelinBIL.GetByNorrelinID(lstRecord);
+                            // At the top of the chart the id stops changing. Any remaining loops
+                            // then re-read the same post instead of failing.
+                            if (norrelinBIZ.ParentID != null)
+                            {
+                                lstRecord = (int)norrelinBIZ.ParentID;
+                            }
+                        }
+                    }
+                        //مطلق
+                    else if (record.Title == "مطلق")
+                    {
+                        norrelinBIZ = NorrelinBIL.GetByNorrelinID(Convert.ToInt32(record.Refer));
+                    }
+
+                    // If a Title is neither "نسبی" nor "مطلق", norrelinBIZ still holds the post from
+                    // the previous entry, and that post may be added again.
+                    if (norrelinBIZ.PersonID != null)
+                    {
+                        var lstCitationTakeGoodDAL = new Aut_CitationTakeGood_tb();
+                        var lstDataRecord = PersonDAL.GetPerson((int)norrelinBIZ.PersonID);
+                        lstCitationTakeGoodDAL.PersonID = (int)norrelinBIZ.PersonID;
+                        lstCitationTakeGoodDAL.NorrelinID = norrelinBIZ.NorrelinID;
+                        lstCitationTakeGoodDAL.TypeRefer = record.Type;
+                        // Sender entries reuse the current counter value, so the first one gets
+                        // priority 1. Every later entry takes counter + 1, which keeps priorities
+                        // unique after the first.
+                        if (typeRefer == -1) lstCitationTakeGoodDAL.Priority = priority;
+                        else lstCitationTakeGoodDAL.Priority = priority + 1;
+                        lstCitationTakeGoodBIL.Add(lstCitationTakeGoodDAL);
+                        priority = lstCitationTakeGoodDAL.Priority;
+                    }
+                }
+
+                #endregion
+
+                // After the sender entries, the receiver is inserted as one step with no NorrelinID
+                // and no TypeRefer. It takes the next priority, e.g. 2 after a single sender
+                // entry.
+                if (typeRefer == -1)
+                {
+                    var lstCitation = new Aut_CitationTakeGood_tb();
+                    var lstDataRecord = PersonDAL.GetPerson(recivingID);
+                    lstCitation.PersonID = recivingID;
+                    lstCitation.Priority = priority + 1;
+                    lstCitationTakeGoodBIL.Add(lstCitation);
+                    priority = lstCitation.Priority;
+                }
+            }
+            return lstCitationTakeGoodBIL;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,28 @@
+namespace DAL
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public class Asset_Status_tb
+    {
+        public Asset_Status_tb()
+        {
+            // Starting with an empty set keeps the collection non-null for records not yet loaded
+            // from the database.
+            this.Asset_MainAsset_tb = new HashSet<Asset_MainAsset_tb>();
+        }
+    
+        public int StatusID { get; set; }
+        public string Title { get; set; }
+        public string Comment { get; set; }
+        /// <summary>
+        /// Nullable, so the registering person may be absent.
+        /// </summary>
+        public Nullable<int> PersonID { get; set; }
+        public string DateRegister { get; set; }
+        public string TimeRegister { get; set; }
+    
+        public virtual Person_tb Person_tb { get; set; }
+        public virtual ICollection<Asset_MainAsset_tb> Asset_MainAsset_tb { get; set; }
+    }
+}

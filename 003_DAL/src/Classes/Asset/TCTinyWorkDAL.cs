@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.SqlTypes;
+using System.Data.SqlClient;
+using System.Data;
+
+namespace DAL.Classes.Asset
+{
+    /// <summary>
+    /// Static data access for daily work-time records of staff.
+    /// </summary>
+    public class TCTinyWorkDAL
+    {
+
+        public static IEnumerable<TC_TinyWork_tb> GetBy(System.Linq.Expressions.Expression<Func<TC_TinyWork_tb, bool>> predicate)
+        {
+            using (var entity = new AutomationEntities())
+            {
+                // Materialised before the context is disposed, so lazy navigation properties on
+                // the results cannot be loaded.
+                return entity.TC_TinyWork_tb.Where(predicate).ToList();
+            }
+
+        }
+
+        public static List<TC_TinyWork_tb> GetAll()
+        {
+            using (var entity = new AutomationEntities())
+            {
+                // Runs in memory; FirstName, LastName and TitleStatus come from lazily loaded
+                // person and status rows, one query per record.
+                List<TC_TinyWork_tb> result = (from a in entity.TC_TinyWork_tb.AsEnumerable() select new TC_TinyWork_tb() { EditorID = a.EditorID, PersonID = a.PersonID, ID = a.ID, StatusID = a.StatusID, EndDateTime = a.EndDateTime, RegisterDate = a.RegisterDate, RegisterID = a.RegisterID, RegisterTime = a.RegisterTime, StartDateTime = a.StartDateTime, TypeAdd = a.TypeAdd, TypeEdit = a.TypeEdit, FirstName = a.Person_tb.FirstName, LastName = a.Person_tb.LastName, TitleStatus = a.TC_StatusLog_tb.Title }).ToList();
+
+                return result;
+            }
+        }
+
+
+        /// <summary>
+        /// Replaces all records of one person for the calendar day of entity.StartDateTime with
+        /// list2; an empty list2 just clears that day.
+        /// </summary>
+        public static void AddOrEditOrRemove(TC_TinyWork_tb entity, List<TC_TinyWork_tb> list2)
+        {
+            using (AutomationEntities automation = new AutomationEntities())
+            {
+
+                var date = entity.StartDateTime.Date;
+
+                // Compares day, month and year separately because a DateTime's Date property
+                // cannot be translated to SQL.
+                List<TC_TinyWork_tb> list1 =
+                     automation.TC_TinyWork_tb.Where(x => x.PersonID == entity.PersonID &&
+                         x.StartDateTime.Day == date.Day && x.StartDateTime.Month == date.Month && x.StartDateTime.Year == date.Year).ToList();
+
+                if (list1.Any()) automation.TC_TinyWork_tb.RemoveRange(list1);
+
+                if (list2.Any()) automation.TC_TinyWork_tb.AddRange(list2);
+
+                // Removal and insertion are saved in one SaveChanges, so either both apply or
+                // neither does.
+                automation.SaveChanges();
+            }
+        }
+
+        public static void AddList(List<TC_TinyWork_tb> entityList)
+        {
+            using (var entity = new AutomationEntities())
+            {
+                entity.TC_TinyWork_tb.AddRange(entityList);
+                entity.SaveChanges();
+            }
+        }
+
+
+    }
+}

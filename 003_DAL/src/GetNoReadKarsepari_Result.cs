@@ -1,0 +1,27 @@
+namespace DAL
+{
+    using System;
+    
+    public partial class GetNoReadKarsepari_Result
+    {
+        /// <summary>
+        /// Declared long to match the header key type; narrowing to int could overflow on large
+        /// identifiers.
+        /// </summary>
+        public long KarsepariHeaderID { get; set; }
+        public string Title { get; set; }
+        public int KarseparID { get; set; }
+        public int KarpardazID { get; set; }
+        public string DateRegister { get; set; }
+        public string TimeRegister { get; set; }
+        public string ResultKarpardaz { get; set; }
+        public string ResultKarsepar { get; set; }
+        public int StatusID { get; set; }
+        public bool EndKarpardaz { get; set; }
+        public bool EndKarsepar { get; set; }
+        /// <summary>
+        /// Null when no quality has been assigned; read with a check before using the value.
+        /// </summary>
+        public Nullable<int> QualityID { get; set; }
+    }
+}
