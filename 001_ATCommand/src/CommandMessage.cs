@@ -37,7 +37,9 @@ namespace ATCommand
     = port.ReadMessages(GsmComm.GsmCommunication.PhoneMessageStatus.All, "SM");
         }
         public void DeleteMessage()
-        { 
+        {
+            // Deletes the messages of every status from the "SM" storage.
+            port.DeleteMessages(GsmComm.GsmCommunication.DeleteScope.All, "SM");
         }
         public GsmComm.GsmCommunication.GsmCommMain port = null;
 

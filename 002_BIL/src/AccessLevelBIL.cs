@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DAL.Classes.Administration;
 using DAL;
 
 namespace BIL

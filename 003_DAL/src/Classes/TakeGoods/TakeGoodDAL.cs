@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.Entity;
 using DAL;
 using System.Data.SqlClient;
-using DAL.Classes.Citation;
 
 namespace DAL.Classes.TakeGoods
 {

@@ -12,6 +12,7 @@ namespace DAL
         {
             // Starts the child set empty so sub-positions can be added at once.
             this.Norrelin_tb1 = new HashSet<Norrelin_tb>();
+            this.GroupReceivers_tb = new HashSet<GroupReceivers_tb>();
         }
     
         public int NorrelinID { get; set; }
@@ -27,5 +28,6 @@ namespace DAL
         public virtual ICollection<Norrelin_tb> Norrelin_tb1 { get; set; }
         public virtual Norrelin_tb Norrelin_tb2 { get; set; }
         public virtual Person_tb Person_tb { get; set; }
+        public virtual ICollection<GroupReceivers_tb> GroupReceivers_tb { get; set; }
     }
 }
