@@ -55,7 +55,7 @@ namespace System.Data.SqlClient
 
         public override SqliteCommand CreateCommand()
         {
-            return new SqlCommand { Connection = this };
+            return new SqlCommand { Connection = this, CommandTimeout = DefaultTimeout, Transaction = Transaction };
         }
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
