@@ -1651,7 +1651,7 @@ CREATE TABLE GroupReceiversNorrelin_tb (
     GroupID int NOT NULL,
     NorrelinID int NOT NULL,
     PRIMARY KEY (GroupID, NorrelinID),
-    FOREIGN KEY (GroupID) REFERENCES GroupReceivers_tb (GroupID),
+    FOREIGN KEY (GroupID) REFERENCES GroupReceivers_tb (GroupID) ON DELETE CASCADE,
     FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID)
 );
 
