@@ -47,6 +47,8 @@ namespace Backend.Tests
                 FileData_tb doc = Assert.Single(FileDataDAL.GetbyRequestID(3, "پرسنل"));
                 FileData_tb sign = Assert.Single(FileDataDAL.GetbyRequestID(3, "امضا"));
                 Assert.Equal(new[] { "BSc", "MSc" }, MadrakDAL.GetAllMadrak().Select(m => m.Title));
+                Assert.Empty(PersonDAL.GetByID(3).Asset_MainAsset_tb1);
+                Assert.Equal(3, PersonDAL.GetBy(p => p.MadrakID == 2).Single().PersonID);
 
                 PersonBIL.EditPerson(new Person_tb { PersonID = 3, FirstName = "Reza", LastName = "Karimi", Mobile1 = "09351112233", MadrakID = 1 },
                     new List<Norrelin_tb> { NorrelinDAL.GetNorrelin(2) }, new User_tb { PersonID = 3, UserName = "rkarimi", Password = "pass4" },
@@ -98,6 +100,8 @@ namespace Backend.Tests
                 Assert.Equal("Manager (Sara Ahmadi)", NorrelinBIL.GetByNorrelinID(2).NorrelinFullName);
                 Assert.Equal(0, NorrelinBIL.GetByNorrelinID(99).NorrelinID);
                 Assert.Equal(new[] { "Manager", "Deputy" }, NorrelinBIL.GetListByPersonID(2).Select(n => n.Title));
+                Assert.Equal("Director", NorrelinBIL.GetNorrelinByPersonIDNorrelinID(1, 1).Title);
+                Assert.Equal(new[] { "Ali", "Sara", "Sara" }, NorrelinDAL.GetAllCurrentNorrelin().Select(n => n.Person_tb.FirstName));
                 Assert.Equal(new[] { "Director", "Manager، Deputy" }, NorrelinDAL.GetSematsPersonel().Select(s => s.Semats));
                 Assert.Equal("Level 1", Assert.Single(LevelNorrelinDAL.GetAll()).Title);
 
