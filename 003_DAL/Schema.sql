@@ -757,6 +757,7 @@ CREATE TABLE Aut_ForeignMail_tb (
     Description nvarchar,
     Shomareh nvarchar,
     Attachment bit NOT NULL,
+    How bit NOT NULL,
     FOREIGN KEY (GroupID) REFERENCES Aut_Group_Mail_tb (GroupID),
     FOREIGN KEY (StatusID) REFERENCES Aut_Status_Mail_tb (StatusID),
     FOREIGN KEY (TypeID) REFERENCES Aut_Type_Mail_tb (TypeID),

@@ -278,7 +278,7 @@ namespace DAL
             modelBuilder.Entity<Aut_Mail_Relation_tb>().HasRequired(e => e.Aut_Mail_tb1).WithMany(e => e.Aut_Mail_Relation_tb1).HasForeignKey(e => e.ParentMailNum);
 
             // External letters
-            modelBuilder.Entity<Aut_ForeignMail_tb>().HasKey(e => e.MailNumber).Ignore(e => e.How).Property(e => e.MailNumber).HasDatabaseGeneratedOption(none);
+            modelBuilder.Entity<Aut_ForeignMail_tb>().HasKey(e => e.MailNumber).Property(e => e.MailNumber).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<Aut_ForeignMail_tb>().HasRequired(e => e.Aut_Group_Mail_tb).WithMany(e => e.Aut_ForeignMail_tb).HasForeignKey(e => e.GroupID);
             modelBuilder.Entity<Aut_ForeignMail_tb>().HasRequired(e => e.Aut_Status_Mail_tb).WithMany(e => e.Aut_ForeignMail_tb).HasForeignKey(e => e.StatusID);
             modelBuilder.Entity<Aut_ForeignMail_tb>().HasRequired(e => e.Aut_Type_Mail_tb).WithMany(e => e.Aut_ForeignMail_tb).HasForeignKey(e => e.TypeID);

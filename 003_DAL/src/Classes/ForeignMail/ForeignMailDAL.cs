@@ -292,7 +292,17 @@ namespace DAL.Classes.ForeignMail
 
         public static void RemoveMail(Aut_Mail_tb mail)
         {
-
+            using (AutomationEntities entities = new AutomationEntities())
+            {
+                // The external letter with this number goes with its flows and edit records, the
+                // rows AddMail saved with it. Single throws unless exactly one letter matches.
+                Aut_ForeignMail_tb mailObj = entities.Aut_ForeignMail_tb.Include("Aut_ForeignMail_Flow_tb").Include("Aut_ForeignEdit_Mail_tb")
+                    .Single(s => s.MailNumber == mail.MailNumber);
+                entities.Aut_ForeignMail_Flow_tb.RemoveRange(mailObj.Aut_ForeignMail_Flow_tb);
+                entities.Aut_ForeignEdit_Mail_tb.RemoveRange(mailObj.Aut_ForeignEdit_Mail_tb);
+                entities.Aut_ForeignMail_tb.Remove(mailObj);
+                entities.SaveChanges();
+            }
         }
     }
 }

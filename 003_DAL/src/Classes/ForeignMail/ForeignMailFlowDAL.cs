@@ -106,10 +106,9 @@ namespace DAL.Classes.ForeignMail
 
                 if (newFlow != null)
                 {
-                    // The status is copied onto the Aut_Mail_tb row, not the foreign letter.
-                    // Single throws if that table has no row with this number, and .Value throws
-                    // if StatusID is null.
-                    Aut_Mail_tb mailObj = entities.Aut_Mail_tb.Single(s => s.MailNumber == flow.MailNumber);
+                    // The status is copied onto the external letter. Single throws if no letter has
+                    // this number, and .Value throws if StatusID is null.
+                    Aut_ForeignMail_tb mailObj = entities.Aut_ForeignMail_tb.Single(s => s.MailNumber == flow.MailNumber);
                     mailObj.StatusID = flow.StatusID.Value;
 
                     // newFlow is inserted with whatever MFID it already carries; none is assigned
@@ -151,7 +150,7 @@ namespace DAL.Classes.ForeignMail
                 {
                     // Same status rule as EditMailFlow: it applies only when a following flow is
                     // added, and throws if StatusID is null.
-                    Aut_Mail_tb mailObj = entities.Aut_Mail_tb.Single(s => s.MailNumber == currentFlow.MailNumber);
+                    Aut_ForeignMail_tb mailObj = entities.Aut_ForeignMail_tb.Single(s => s.MailNumber == currentFlow.MailNumber);
                     mailObj.StatusID = currentFlow.StatusID.Value;
 
                     newFlow.MFID = ++mfId;

@@ -225,6 +225,17 @@ namespace DAL.Classes.Mail
 
         public static void RemoveMail(Aut_Mail_tb mail)
         {
+            using (var context = new AutomationEntities())
+            {
+                // The letter goes with its flows and edit versions, the rows AddMail saved with
+                // it. Single throws unless exactly one letter has this number.
+                var oldMail = context.Aut_Mail_tb.Include("Aut_Mail_Flow_tb").Include("Aut_Edit_Mail_tb")
+                                          .Single(s => s.MailNumber == mail.MailNumber);
+                context.Aut_Mail_Flow_tb.RemoveRange(oldMail.Aut_Mail_Flow_tb);
+                context.Aut_Edit_Mail_tb.RemoveRange(oldMail.Aut_Edit_Mail_tb);
+                context.Aut_Mail_tb.Remove(oldMail);
+                context.SaveChanges();
+            }
         }
     }
 }
