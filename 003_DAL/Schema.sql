@@ -757,6 +757,7 @@ CREATE TABLE Aut_ForeignMail_tb (
     Description nvarchar,
     Shomareh nvarchar,
     Attachment bit NOT NULL,
+    How bit NOT NULL,
     FOREIGN KEY (GroupID) REFERENCES Aut_Group_Mail_tb (GroupID),
     FOREIGN KEY (StatusID) REFERENCES Aut_Status_Mail_tb (StatusID),
     FOREIGN KEY (TypeID) REFERENCES Aut_Type_Mail_tb (TypeID),
@@ -1651,7 +1652,7 @@ CREATE TABLE GroupReceiversNorrelin_tb (
     GroupID int NOT NULL,
     NorrelinID int NOT NULL,
     PRIMARY KEY (GroupID, NorrelinID),
-    FOREIGN KEY (GroupID) REFERENCES GroupReceivers_tb (GroupID),
+    FOREIGN KEY (GroupID) REFERENCES GroupReceivers_tb (GroupID) ON DELETE CASCADE,
     FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID)
 );
 
