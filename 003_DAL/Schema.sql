@@ -412,7 +412,7 @@ CREATE TABLE Aut_CitationFirstRequest_tb (
     Time1 nvarchar,
     Time2 nvarchar,
     IsSendSMS bit,
-    FOREIGN KEY (FirstRequestID) REFERENCES Aut_FirstRequest_tb (FirstRequestID),
+    FOREIGN KEY (FirstRequestID) REFERENCES Aut_FirstRequest_tb (FirstRequestID) ON DELETE CASCADE,
     FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
@@ -1205,7 +1205,7 @@ CREATE TABLE MissionCitation_tb (
     Description nvarchar,
     NorrelinID int NOT NULL,
     PRIMARY KEY (MissionID, PersonID),
-    FOREIGN KEY (MissionID) REFERENCES Mission_tb (MissionID),
+    FOREIGN KEY (MissionID) REFERENCES Mission_tb (MissionID) ON DELETE CASCADE,
     FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
@@ -1500,7 +1500,7 @@ CREATE TABLE VacationCitation_tb (
     NorrelinID int NOT NULL,
     PRIMARY KEY (VacationID, PersonID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID),
-    FOREIGN KEY (VacationID) REFERENCES Vacation_tb (VacationID)
+    FOREIGN KEY (VacationID) REFERENCES Vacation_tb (VacationID) ON DELETE CASCADE
 );
 
 CREATE TABLE VacationStatus_tb (

@@ -343,7 +343,7 @@ namespace DAL
             modelBuilder.Entity<Vacation_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Vacation_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Vacation_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<VacationCitation_tb>().HasKey(e => new { e.VacationID, e.PersonID });
-            modelBuilder.Entity<VacationCitation_tb>().HasRequired(e => e.Vacation_tb).WithMany(e => e.VacationCitation_tb).HasForeignKey(e => e.VacationID);
+            modelBuilder.Entity<VacationCitation_tb>().HasRequired(e => e.Vacation_tb).WithMany(e => e.VacationCitation_tb).HasForeignKey(e => e.VacationID).WillCascadeOnDelete();
             modelBuilder.Entity<VacationCitation_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.VacationCitation_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<MissionStatus_tb>().HasKey(e => e.MissionStatusID);
             modelBuilder.Entity<TypeMission_tb>().HasKey(e => e.TypeMissionID);
@@ -355,7 +355,7 @@ namespace DAL
             modelBuilder.Entity<Mission_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Mission_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Mission_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<MissionCitation_tb>().HasKey(e => new { e.MissionID, e.PersonID });
-            modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Mission_tb).WithMany(e => e.MissionCitation_tb).HasForeignKey(e => e.MissionID);
+            modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Mission_tb).WithMany(e => e.MissionCitation_tb).HasForeignKey(e => e.MissionID).WillCascadeOnDelete();
             modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.MissionCitation_tb).HasForeignKey(e => e.PersonID);
 
@@ -367,7 +367,7 @@ namespace DAL
             modelBuilder.Entity<Aut_FirstRequest_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Aut_FirstRequest_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Aut_FirstRequest_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasKey(e => e.CitationFirstRequestID);
-            modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Aut_FirstRequest_tb).WithMany(e => e.Aut_CitationFirstRequest_tb).HasForeignKey(e => e.FirstRequestID);
+            modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Aut_FirstRequest_tb).WithMany(e => e.Aut_CitationFirstRequest_tb).HasForeignKey(e => e.FirstRequestID).WillCascadeOnDelete();
             modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Aut_CitationFirstRequest_tb).HasForeignKey(e => e.PersonID);
 
