@@ -147,12 +147,13 @@ CREATE TABLE Asset_Group_tb (
 );
 
 CREATE TABLE Asset_ColumnGroup_tb (
-    ID INTEGER PRIMARY KEY,
+    ID int NOT NULL,
     Name nvarchar,
     ContentColumn nvarchar,
     GroupID int NOT NULL,
     ColumnAsset nvarchar,
     IsSearch bit,
+    PRIMARY KEY (ID, GroupID),
     FOREIGN KEY (GroupID) REFERENCES Asset_Group_tb (GroupID)
 );
 
@@ -216,7 +217,6 @@ CREATE TABLE Aut_CitationTakeGood_tb (
     TypeRefer int,
     Description nvarchar,
     FOREIGN KEY (TGID) REFERENCES Aut_TakeGoods_tb (TGID),
-    FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
 

@@ -403,9 +403,9 @@ namespace DAL
                 .Map(m => m.ToTable("Aut_TakeGoodsGroup_tb").MapLeftKey("TGID").MapRightKey("GroupID"));
             modelBuilder.Entity<Aut_TakeGoods_tb>().HasMany(e => e.Asset_MainAsset_tb).WithMany(e => e.Aut_TakeGoods_tb)
                 .Map(m => m.ToTable("Aut_TakeGoodsAsset_tb").MapLeftKey("TGID").MapRightKey("AssetCode"));
-            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasKey(e => e.CitationTGID).Property(e => e.CitationTGID).HasDatabaseGeneratedOption(none);
+            // The store keeper's step of a goods request carries no position (NorrelinID 0, see GetSortList), so NorrelinID is no foreign key.
+            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasKey(e => e.CitationTGID).Ignore(e => e.Norrelin_tb).Property(e => e.CitationTGID).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Aut_TakeGoods_tb).WithMany(e => e.Aut_CitationTakeGood_tb).HasForeignKey(e => e.TGID);
-            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Aut_CitationTakeGood_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<Aut_DeliveryTransformationsStatus_tb>().HasKey(e => e.DeliveryTransformationsStatusID);
             modelBuilder.Entity<Aut_DefaultDeliveryTransformations_tb>().HasKey(e => e.DeliveryTransformationsID).Ignore(e => e.Parent).Property(e => e.DeliveryTransformationsID).HasDatabaseGeneratedOption(none);
@@ -457,7 +457,7 @@ namespace DAL
             modelBuilder.Entity<Asset_Group_tb>().HasKey(e => e.GroupID).Ignore(e => e.MainGroup).Ignore(e => e.SecondaryGroup);
             modelBuilder.Entity<Asset_Group_tb>().HasRequired(e => e.Asset_SecondaryGroup_tb).WithMany(e => e.Asset_Group_tb).HasForeignKey(e => e.SecondaryGroupID);
             modelBuilder.Entity<Asset_Group_tb>().HasOptional(e => e.Person_tb).WithMany(e => e.Asset_Group_tb).HasForeignKey(e => e.PersonID);
-            modelBuilder.Entity<Asset_ColumnGroup_tb>().HasKey(e => e.ID).Ignore(e => e.EntityState);
+            modelBuilder.Entity<Asset_ColumnGroup_tb>().HasKey(e => new { e.ID, e.GroupID }).Ignore(e => e.EntityState).Property(e => e.ID).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<Asset_ColumnGroup_tb>().HasRequired(e => e.Asset_Group_tb).WithMany(e => e.Asset_ColumnGroup_tb).HasForeignKey(e => e.GroupID);
             modelBuilder.Entity<Asset_Condition_tb>().HasKey(e => e.ConditionID).HasOptional(e => e.Person_tb).WithMany(e => e.Asset_Condition_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<Asset_Status_tb>().HasKey(e => e.StatusID).HasOptional(e => e.Person_tb).WithMany(e => e.Asset_Status_tb).HasForeignKey(e => e.PersonID);

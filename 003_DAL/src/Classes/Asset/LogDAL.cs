@@ -271,8 +271,8 @@ namespace DAL.Classes.Asset
                     }
                 }
                 // The row is re-read in this context so Remove acts on a tracked entity, not the
-                // detached one passed in.
-                var item = DLEntities.Asset_Log_tb.Single(s => s.ID == entity.ID);
+                // detached one passed in; its assets are loaded so their links go with it.
+                var item = DLEntities.Asset_Log_tb.Include("Asset_MainAsset_tb").Single(s => s.ID == entity.ID);
                 DLEntities.Asset_Log_tb.Attach(item);
 
                 DLEntities.Asset_Log_tb.Remove(item);

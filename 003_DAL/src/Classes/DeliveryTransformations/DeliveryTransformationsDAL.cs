@@ -76,12 +76,11 @@ namespace DAL.Classes.DeliveryTransformations
                         item.Aut_DeliveryTransformations_tb.Add(Entity);
                     }
 
-                    // Citation IDs continue from the highest CitationTGID in
-                    // Aut_CitationTakeGood_tb, not from this request's own citation table. Max
-                    // throws on an empty table.
-                    int startCitationDeliveryID =
-                       entities.Aut_CitationTakeGood_tb.Max(
-                          x => x.CitationTGID);
+                    // Citation IDs continue from the highest CitationDeliveryTransformationID, or
+                    // from 0 on an empty table.
+                    int startCitationDeliveryID = entities.Aut_CitationDeliveryTransformation_tb.Any() ?
+                       entities.Aut_CitationDeliveryTransformation_tb.Max(
+                          x => x.CitationDeliveryTransformationID) : 0;
 
 
                     foreach (var cition in listCition)
@@ -94,7 +93,7 @@ namespace DAL.Classes.DeliveryTransformations
                     }
 
 
-                    // Any exception, including the ones from Single or Max above, is swallowed.
+                    // Any exception, including the one from Single above, is swallowed.
                     // The entity is then returned whether or not it was saved.
                     entities.SaveChanges();
                 }
@@ -221,26 +220,46 @@ namespace DAL.Classes.DeliveryTransformations
         }
 
      /// <summary>
-     /// Always returns an empty list. personID and IsRead are not used.
+     /// Lists the hand-overs this person sent whose own IsRead flag equals the given value; no
+     /// match gives an empty list.
      /// </summary>
      public static List<Aut_DeliveryTransformations_tb>GetAllMessageSender(int personID,bool IsRead)
      {
          using (var entitis = new AutomationEntities())
          {
-             return new List<Aut_DeliveryTransformations_tb>();  
+             return GetAllDeliveryTransformations().Where(z => z.SenderID.Equals(personID) && z.IsRead.Equals(IsRead)).ToList();
          }
      }
 
       
         #endregion
         /// <summary>
-        /// Always returns an empty list. personID and IsRead are not used.
+        /// Lists the hand-overs on which this person is cited, filtered by the citation's IsRead,
+        /// not the request's. A request on which the person is cited twice comes back once, as a
+        /// new unattached entity holding only the request's own columns.
         /// </summary>
         public static List<Aut_DeliveryTransformations_tb> GetAllMessageReciver(int personID, bool IsRead)
         {
             using (var entitis = new AutomationEntities())
             {
-                return new List<Aut_DeliveryTransformations_tb>();
+                List<Aut_CitationDeliveryTransformation_tb> citations = CitationDeliveryTransformationDAL.GetAllDeliveryTransformationCitation().Where(f => f.PersonID.Equals(personID) && f.IsRead.Equals(IsRead)).ToList();
+                return citations.Join(GetAllDeliveryTransformations(), f => f.DeliveryTransformationsID, m => m.DeliveryTransformationsID, (f, m) => m)
+                    .GroupBy(m => m.DeliveryTransformationsID)
+                    .Select(groups => groups.First())
+                    .Select(m => new Aut_DeliveryTransformations_tb
+                    {
+                        DeliveryTransformationsID = m.DeliveryTransformationsID,
+                        SenderID = m.SenderID,
+                        SenderNorrelinID = m.SenderNorrelinID,
+                        ReciverID = m.ReciverID,
+                        ReciverNorrelinID = m.ReciverNorrelinID,
+                        RequestDate = m.RequestDate,
+                        RequestTime = m.RequestTime,
+                        DeliveryTransformationsStatusID = m.DeliveryTransformationsStatusID,
+                        IsRead = m.IsRead,
+                        StoragePersonID = m.StoragePersonID,
+                        StorageNorrelinID = m.StorageNorrelinID
+                    }).ToList();
             }
         }
 

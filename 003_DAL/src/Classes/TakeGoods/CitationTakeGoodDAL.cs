@@ -50,8 +50,8 @@ namespace DAL.Classes.TakeGoods
         {
             using (AutomationEntities Context = GetContext())
             {
-                // This returns the highest TGID, not CitationTGID; 0 means the table is empty.
-                return (Context.Aut_CitationTakeGood_tb.Any()) ? Context.Aut_CitationTakeGood_tb.Max(m => m.TGID) : 0;
+                // 0 means the table is empty.
+                return (Context.Aut_CitationTakeGood_tb.Any()) ? Context.Aut_CitationTakeGood_tb.Max(m => m.CitationTGID) : 0;
             }
         }
         public static IEnumerable<Aut_CitationTakeGood_tb> Where(Expression<Func<Aut_CitationTakeGood_tb, bool>> u)
