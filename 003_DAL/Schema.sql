@@ -147,12 +147,13 @@ CREATE TABLE Asset_Group_tb (
 );
 
 CREATE TABLE Asset_ColumnGroup_tb (
-    ID INTEGER PRIMARY KEY,
+    ID int NOT NULL,
     Name nvarchar,
     ContentColumn nvarchar,
     GroupID int NOT NULL,
     ColumnAsset nvarchar,
     IsSearch bit,
+    PRIMARY KEY (ID, GroupID),
     FOREIGN KEY (GroupID) REFERENCES Asset_Group_tb (GroupID)
 );
 
@@ -216,7 +217,6 @@ CREATE TABLE Aut_CitationTakeGood_tb (
     TypeRefer int,
     Description nvarchar,
     FOREIGN KEY (TGID) REFERENCES Aut_TakeGoods_tb (TGID),
-    FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
 
@@ -412,7 +412,7 @@ CREATE TABLE Aut_CitationFirstRequest_tb (
     Time1 nvarchar,
     Time2 nvarchar,
     IsSendSMS bit,
-    FOREIGN KEY (FirstRequestID) REFERENCES Aut_FirstRequest_tb (FirstRequestID),
+    FOREIGN KEY (FirstRequestID) REFERENCES Aut_FirstRequest_tb (FirstRequestID) ON DELETE CASCADE,
     FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
@@ -1206,7 +1206,7 @@ CREATE TABLE MissionCitation_tb (
     Description nvarchar,
     NorrelinID int NOT NULL,
     PRIMARY KEY (MissionID, PersonID),
-    FOREIGN KEY (MissionID) REFERENCES Mission_tb (MissionID),
+    FOREIGN KEY (MissionID) REFERENCES Mission_tb (MissionID) ON DELETE CASCADE,
     FOREIGN KEY (NorrelinID) REFERENCES Norrelin_tb (NorrelinID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
@@ -1501,7 +1501,7 @@ CREATE TABLE VacationCitation_tb (
     NorrelinID int NOT NULL,
     PRIMARY KEY (VacationID, PersonID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID),
-    FOREIGN KEY (VacationID) REFERENCES Vacation_tb (VacationID)
+    FOREIGN KEY (VacationID) REFERENCES Vacation_tb (VacationID) ON DELETE CASCADE
 );
 
 CREATE TABLE VacationStatus_tb (

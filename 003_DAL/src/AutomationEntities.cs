@@ -343,7 +343,7 @@ namespace DAL
             modelBuilder.Entity<Vacation_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Vacation_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Vacation_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<VacationCitation_tb>().HasKey(e => new { e.VacationID, e.PersonID });
-            modelBuilder.Entity<VacationCitation_tb>().HasRequired(e => e.Vacation_tb).WithMany(e => e.VacationCitation_tb).HasForeignKey(e => e.VacationID);
+            modelBuilder.Entity<VacationCitation_tb>().HasRequired(e => e.Vacation_tb).WithMany(e => e.VacationCitation_tb).HasForeignKey(e => e.VacationID).WillCascadeOnDelete();
             modelBuilder.Entity<VacationCitation_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.VacationCitation_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<MissionStatus_tb>().HasKey(e => e.MissionStatusID);
             modelBuilder.Entity<TypeMission_tb>().HasKey(e => e.TypeMissionID);
@@ -355,7 +355,7 @@ namespace DAL
             modelBuilder.Entity<Mission_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Mission_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Mission_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<MissionCitation_tb>().HasKey(e => new { e.MissionID, e.PersonID });
-            modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Mission_tb).WithMany(e => e.MissionCitation_tb).HasForeignKey(e => e.MissionID);
+            modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Mission_tb).WithMany(e => e.MissionCitation_tb).HasForeignKey(e => e.MissionID).WillCascadeOnDelete();
             modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<MissionCitation_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.MissionCitation_tb).HasForeignKey(e => e.PersonID);
 
@@ -367,7 +367,7 @@ namespace DAL
             modelBuilder.Entity<Aut_FirstRequest_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Aut_FirstRequest_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Aut_FirstRequest_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasKey(e => e.CitationFirstRequestID);
-            modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Aut_FirstRequest_tb).WithMany(e => e.Aut_CitationFirstRequest_tb).HasForeignKey(e => e.FirstRequestID);
+            modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Aut_FirstRequest_tb).WithMany(e => e.Aut_CitationFirstRequest_tb).HasForeignKey(e => e.FirstRequestID).WillCascadeOnDelete();
             modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Aut_CitationFirstRequest_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Aut_CitationFirstRequest_tb).HasForeignKey(e => e.PersonID);
 
@@ -403,9 +403,9 @@ namespace DAL
                 .Map(m => m.ToTable("Aut_TakeGoodsGroup_tb").MapLeftKey("TGID").MapRightKey("GroupID"));
             modelBuilder.Entity<Aut_TakeGoods_tb>().HasMany(e => e.Asset_MainAsset_tb).WithMany(e => e.Aut_TakeGoods_tb)
                 .Map(m => m.ToTable("Aut_TakeGoodsAsset_tb").MapLeftKey("TGID").MapRightKey("AssetCode"));
-            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasKey(e => e.CitationTGID).Property(e => e.CitationTGID).HasDatabaseGeneratedOption(none);
+            // The store keeper's step of a goods request carries no position (NorrelinID 0, see GetSortList), so NorrelinID is no foreign key.
+            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasKey(e => e.CitationTGID).Ignore(e => e.Norrelin_tb).Property(e => e.CitationTGID).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Aut_TakeGoods_tb).WithMany(e => e.Aut_CitationTakeGood_tb).HasForeignKey(e => e.TGID);
-            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Aut_CitationTakeGood_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<Aut_DeliveryTransformationsStatus_tb>().HasKey(e => e.DeliveryTransformationsStatusID);
             modelBuilder.Entity<Aut_DefaultDeliveryTransformations_tb>().HasKey(e => e.DeliveryTransformationsID).Ignore(e => e.Parent).Property(e => e.DeliveryTransformationsID).HasDatabaseGeneratedOption(none);
@@ -457,7 +457,7 @@ namespace DAL
             modelBuilder.Entity<Asset_Group_tb>().HasKey(e => e.GroupID).Ignore(e => e.MainGroup).Ignore(e => e.SecondaryGroup);
             modelBuilder.Entity<Asset_Group_tb>().HasRequired(e => e.Asset_SecondaryGroup_tb).WithMany(e => e.Asset_Group_tb).HasForeignKey(e => e.SecondaryGroupID);
             modelBuilder.Entity<Asset_Group_tb>().HasOptional(e => e.Person_tb).WithMany(e => e.Asset_Group_tb).HasForeignKey(e => e.PersonID);
-            modelBuilder.Entity<Asset_ColumnGroup_tb>().HasKey(e => e.ID).Ignore(e => e.EntityState);
+            modelBuilder.Entity<Asset_ColumnGroup_tb>().HasKey(e => new { e.ID, e.GroupID }).Ignore(e => e.EntityState).Property(e => e.ID).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<Asset_ColumnGroup_tb>().HasRequired(e => e.Asset_Group_tb).WithMany(e => e.Asset_ColumnGroup_tb).HasForeignKey(e => e.GroupID);
             modelBuilder.Entity<Asset_Condition_tb>().HasKey(e => e.ConditionID).HasOptional(e => e.Person_tb).WithMany(e => e.Asset_Condition_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<Asset_Status_tb>().HasKey(e => e.StatusID).HasOptional(e => e.Person_tb).WithMany(e => e.Asset_Status_tb).HasForeignKey(e => e.PersonID);
