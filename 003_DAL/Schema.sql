@@ -216,6 +216,7 @@ CREATE TABLE Aut_CitationTakeGood_tb (
     Priority int NOT NULL,
     TypeRefer int,
     Description nvarchar,
+    -- NorrelinID is 0 on the store keeper's step (CitationDefaultTakeGoodBIL.GetSortList): no foreign key.
     FOREIGN KEY (TGID) REFERENCES Aut_TakeGoods_tb (TGID),
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );

@@ -403,9 +403,9 @@ namespace DAL
                 .Map(m => m.ToTable("Aut_TakeGoodsGroup_tb").MapLeftKey("TGID").MapRightKey("GroupID"));
             modelBuilder.Entity<Aut_TakeGoods_tb>().HasMany(e => e.Asset_MainAsset_tb).WithMany(e => e.Aut_TakeGoods_tb)
                 .Map(m => m.ToTable("Aut_TakeGoodsAsset_tb").MapLeftKey("TGID").MapRightKey("AssetCode"));
-            // The store keeper's step of a goods request carries no position (NorrelinID 0, see GetSortList), so NorrelinID is no foreign key.
-            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasKey(e => e.CitationTGID).Ignore(e => e.Norrelin_tb).Property(e => e.CitationTGID).HasDatabaseGeneratedOption(none);
+            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasKey(e => e.CitationTGID).Property(e => e.CitationTGID).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Aut_TakeGoods_tb).WithMany(e => e.Aut_CitationTakeGood_tb).HasForeignKey(e => e.TGID);
+            modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Norrelin_tb).WithMany().HasForeignKey(e => e.NorrelinID);
             modelBuilder.Entity<Aut_CitationTakeGood_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.Aut_CitationTakeGood_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<Aut_DeliveryTransformationsStatus_tb>().HasKey(e => e.DeliveryTransformationsStatusID);
             modelBuilder.Entity<Aut_DefaultDeliveryTransformations_tb>().HasKey(e => e.DeliveryTransformationsID).Ignore(e => e.Parent).Property(e => e.DeliveryTransformationsID).HasDatabaseGeneratedOption(none);
