@@ -1016,7 +1016,7 @@ CREATE TABLE KarseparBody_tb (
     Description nvarchar,
     IsRead bit NOT NULL,
     SmsID integer,
-    FOREIGN KEY (KarsepariHeaderID) REFERENCES KarsepariHeader_tb (KarsepariHeaderID),
+    FOREIGN KEY (KarsepariHeaderID) REFERENCES KarsepariHeader_tb (KarsepariHeaderID) ON DELETE CASCADE,
     FOREIGN KEY (PriorityID) REFERENCES PriorityKarsepari_tb (PriorityID),
     FOREIGN KEY (SmsID) REFERENCES Sms_Sms_tb (SmsID)
 );
@@ -1129,7 +1129,7 @@ CREATE TABLE Sms_Logs_tb (
     TypeSend nvarchar,
     PRIMARY KEY (SmsID, ContactID, DateTimeMaturity),
     FOREIGN KEY (ContactID) REFERENCES Sms_Contact_tb (ContactID),
-    FOREIGN KEY (SmsID) REFERENCES Sms_Sms_tb (SmsID),
+    FOREIGN KEY (SmsID) REFERENCES Sms_Sms_tb (SmsID) ON DELETE CASCADE,
     FOREIGN KEY (StatusID) REFERENCES Sms_Status_tb (StatusID)
 );
 
@@ -1707,7 +1707,7 @@ CREATE TABLE Sms_SmsContact_tb (
     SmsID integer NOT NULL,
     ContactID integer NOT NULL,
     PRIMARY KEY (SmsID, ContactID),
-    FOREIGN KEY (SmsID) REFERENCES Sms_Sms_tb (SmsID),
+    FOREIGN KEY (SmsID) REFERENCES Sms_Sms_tb (SmsID) ON DELETE CASCADE,
     FOREIGN KEY (ContactID) REFERENCES Sms_Contact_tb (ContactID)
 );
 

@@ -436,7 +436,7 @@ namespace DAL
             modelBuilder.Entity<KarsepariHeader_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.KarsepariHeader_tb).HasForeignKey(e => e.KarseparID);
             modelBuilder.Entity<KarsepariHeader_tb>().HasRequired(e => e.Person_tb1).WithMany(e => e.KarsepariHeader_tb1).HasForeignKey(e => e.KarpardazID);
             modelBuilder.Entity<KarseparBody_tb>().HasKey(e => e.KarseparBodyID);
-            modelBuilder.Entity<KarseparBody_tb>().HasRequired(e => e.KarsepariHeader_tb).WithMany(e => e.KarseparBody_tb).HasForeignKey(e => e.KarsepariHeaderID);
+            modelBuilder.Entity<KarseparBody_tb>().HasRequired(e => e.KarsepariHeader_tb).WithMany(e => e.KarseparBody_tb).HasForeignKey(e => e.KarsepariHeaderID).WillCascadeOnDelete();
             modelBuilder.Entity<KarseparBody_tb>().HasOptional(e => e.PriorityKarsepari_tb).WithMany(e => e.KarseparBody_tb).HasForeignKey(e => e.PriorityID);
             modelBuilder.Entity<KarseparBody_tb>().HasOptional(e => e.Sms_Sms_tb).WithMany(e => e.KarseparBody_tb).HasForeignKey(e => e.SmsID);
             modelBuilder.Entity<KarseparBody_tb>().HasOptional(e => e.KarpardazBody_tb).WithRequired(e => e.KarseparBody_tb);
@@ -502,7 +502,8 @@ namespace DAL
             modelBuilder.Entity<CRM_Status_tb>().HasKey(e => e.StatusID).HasRequired(e => e.Person_tb).WithMany(e => e.CRM_Status_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<CRM_Product_tb>().HasKey(e => e.ID).HasRequired(e => e.Person_tb).WithMany(e => e.CRM_Product_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<CRM_Service_tb>().HasKey(e => e.ID).HasRequired(e => e.Person_tb).WithMany(e => e.CRM_Service_tb).HasForeignKey(e => e.PersonID);
-            modelBuilder.Entity<CRM_TypeAction_tb>().HasKey(e => e.ActionID).HasRequired(e => e.Person_tb).WithMany(e => e.CRM_TypeAction_tb).HasForeignKey(e => e.PersonID);
+            modelBuilder.Entity<CRM_TypeAction_tb>().HasKey(e => e.ActionID).Property(e => e.ActionID).HasDatabaseGeneratedOption(none);
+            modelBuilder.Entity<CRM_TypeAction_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.CRM_TypeAction_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<CRM_CustomerMoreColumn_tb>().HasKey(e => e.ID).Ignore(e => e.EntityState).Property(e => e.ID).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<CRM_CustomerMoreColumn_tb>().HasRequired(e => e.Person_tb).WithMany(e => e.CRM_CustomerMoreColumn_tb).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<CRM_Company_tb>().HasKey(e => e.CompanyID).Ignore(e => e.TitleTypeOwner);
@@ -514,7 +515,7 @@ namespace DAL
             modelBuilder.Entity<CRM_Customer_tb>().HasRequired(e => e.Person_tb1).WithMany(e => e.CRM_Customer_tb1).HasForeignKey(e => e.PersonID);
             modelBuilder.Entity<CRM_Customer_tb>().HasOptional(e => e.CRM_Company_tb).WithMany(e => e.CRM_Customer_tb).HasForeignKey(e => e.CompanyID);
             modelBuilder.Entity<CRM_Performance_tb>().HasKey(e => e.ID).Ignore(e => e.TitleTypeAction).Ignore(e => e.NamePerson).Ignore(e => e.FamilyPerson).Ignore(e => e.NameCustomer)
-                .Ignore(e => e.FamilyCustomer).Ignore(e => e.TitleStatus).Ignore(e => e.TitleProduct).Ignore(e => e.TitleService);
+                .Ignore(e => e.FamilyCustomer).Ignore(e => e.TitleStatus).Ignore(e => e.TitleProduct).Ignore(e => e.TitleService).Property(e => e.ID).HasDatabaseGeneratedOption(none);
             modelBuilder.Entity<CRM_Performance_tb>().HasRequired(e => e.CRM_Customer_tb).WithMany(e => e.CRM_Performance_tb).HasForeignKey(e => e.CustomerID);
             modelBuilder.Entity<CRM_Performance_tb>().HasOptional(e => e.CRM_Product_tb).WithMany(e => e.CRM_Performance_tb).HasForeignKey(e => e.ProductID);
             modelBuilder.Entity<CRM_Performance_tb>().HasOptional(e => e.CRM_Service_tb).WithMany(e => e.CRM_Performance_tb).HasForeignKey(e => e.ServiceID);
@@ -594,7 +595,7 @@ namespace DAL
             modelBuilder.Entity<Sms_Sms_tb>().HasMany(e => e.Sms_Contact_tb).WithMany(e => e.Sms_Sms_tb)
                 .Map(m => m.ToTable("Sms_SmsContact_tb").MapLeftKey("SmsID").MapRightKey("ContactID"));
             modelBuilder.Entity<Sms_Logs_tb>().HasKey(e => new { e.SmsID, e.ContactID, e.DateTimeMaturity }).Ignore(e => e.TitleStatus).Ignore(e => e.ContactName).Ignore(e => e.ContactFamily);
-            modelBuilder.Entity<Sms_Logs_tb>().HasRequired(e => e.Sms_Sms_tb).WithMany(e => e.Sms_Logs_tb).HasForeignKey(e => e.SmsID);
+            modelBuilder.Entity<Sms_Logs_tb>().HasRequired(e => e.Sms_Sms_tb).WithMany(e => e.Sms_Logs_tb).HasForeignKey(e => e.SmsID).WillCascadeOnDelete();
             modelBuilder.Entity<Sms_Logs_tb>().HasRequired(e => e.Sms_Contact_tb).WithMany(e => e.Sms_Logs_tb).HasForeignKey(e => e.ContactID);
             modelBuilder.Entity<Sms_Logs_tb>().HasRequired(e => e.Sms_Status_tb).WithMany(e => e.Sms_Logs_tb).HasForeignKey(e => e.StatusID);
             modelBuilder.Entity<SmsForSend_vw>().HasKey(e => new { e.SmsID, e.Mobile1 });

@@ -59,8 +59,8 @@ namespace DAL.Classes.Asset
         }
 
         /// <summary>
-        /// Assigns consecutive IDs to the items only; they are never added to this context, so
-        /// SaveChanges writes nothing for them.
+        /// Applies each column's own EntityState flag: Added items are inserted with consecutive IDs
+        /// past the current maximum, Modified or Deleted ones are applied only if their ID exists.
         /// </summary>
         public static void Actions(List<CRM_CustomerMoreColumn_tb> columnList)
         {
@@ -74,8 +74,27 @@ namespace DAL.Classes.Asset
                         nextMaxID = list.Select(a => a.ID).Max() + 1;
                     foreach (CRM_CustomerMoreColumn_tb item in columnList)
                     {
-                        item.ID = nextMaxID;
-                        nextMaxID = nextMaxID + 1;
+                        var exit = list.FirstOrDefault(x => x.ID == item.ID);
+                        if (exit == null)
+                        {
+                            item.ID = nextMaxID;
+                            nextMaxID = nextMaxID + 1;
+                        }
+                        if (item.EntityState == EntityState.Added)
+                            context.CRM_CustomerMoreColumn_tb.Add(item);
+                        if (exit != null)
+                        {
+                            if (item.EntityState == EntityState.Modified)
+                            {
+                                context.CRM_CustomerMoreColumn_tb.Attach(item);
+                                context.Entry(item).State = EntityState.Modified;
+                            }
+                            else if (item.EntityState == EntityState.Deleted)
+                            {
+                                context.CRM_CustomerMoreColumn_tb.Attach(item);
+                                context.Entry(item).State = EntityState.Deleted;
+                            }
+                        }
                     }
                     context.SaveChanges();
                 }
