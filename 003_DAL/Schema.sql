@@ -1699,8 +1699,8 @@ CREATE TABLE Sms_GroupContact_tb (
     GroupID integer NOT NULL,
     ContactID integer NOT NULL,
     PRIMARY KEY (GroupID, ContactID),
-    FOREIGN KEY (GroupID) REFERENCES Sms_Group_tb (GroupID),
-    FOREIGN KEY (ContactID) REFERENCES Sms_Contact_tb (ContactID)
+    FOREIGN KEY (GroupID) REFERENCES Sms_Group_tb (GroupID) ON DELETE CASCADE,
+    FOREIGN KEY (ContactID) REFERENCES Sms_Contact_tb (ContactID) ON DELETE CASCADE
 );
 
 CREATE TABLE Sms_SmsContact_tb (

@@ -94,9 +94,23 @@ namespace DAL.Classes.Asset
             {
                 // Single throws if the ID is missing.
                 TC_ResultsLog_tb c = db.TC_ResultsLog_tb.Where(s => s.ID.Equals(entity.ID)).Single();
-                // Only the ID is reassigned, to its own value, so no summary fields are written by
-                // this method.
                 c.ID = entity.ID;
+                c.PersonID = entity.PersonID;
+                c.Date = entity.Date;
+                c.Sum = entity.Sum;
+                c.TotalABSENCE = entity.TotalABSENCE;
+                c.TotalBREAK = entity.TotalBREAK;
+                c.TotalDelay = entity.TotalDelay;
+                c.TotalMission = entity.TotalMission;
+                c.TotalOVERTIME = entity.TotalOVERTIME;
+                c.TotalPRESENCE = entity.TotalPRESENCE;
+                c.TotalVacation = entity.TotalVacation;
+                c.BalanceVacation = entity.BalanceVacation;
+                c.BalancePresence = entity.BalancePresence;
+                c.BalanceOverTime = entity.BalanceOverTime;
+                c.BalanceMission = entity.BalanceMission;
+                c.BalanceBreak = entity.BalanceBreak;
+                c.BalanceAbsence = entity.BalanceAbsence;
                 db.SaveChanges();
                 return c;
             }
