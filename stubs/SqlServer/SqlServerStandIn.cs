@@ -116,10 +116,7 @@ namespace DAL
             protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
             {
                 DbCommand generated = Sqlite.CreateCommandDefinition(Manifest.Sqlite, TimeAsText(commandTree)).CreateCommand();
-                var command = new SqlCommand { CommandText = generated.CommandText.Replace("last_rows_affected()", "changes()"), CommandType = generated.CommandType };
-                foreach (DbParameter p in generated.Parameters)
-                    command.Parameters.Add(new SqliteParameter { ParameterName = p.ParameterName, DbType = p.DbType, Direction = p.Direction, IsNullable = p.IsNullable, Value = p.Value });
-                return new Definition(command);
+                return new Definition(Definition.Copy(generated, generated.CommandText.Replace("last_rows_affected()", "changes()")));
             }
 
             // The SQLite generator knows no Time type: TimeSpan values are written as "c"-format text.
@@ -157,8 +154,14 @@ namespace DAL
 
             public override DbCommand CreateCommand()
             {
-                var command = new SqlCommand { CommandText = prototype.CommandText, CommandType = prototype.CommandType };
-                foreach (SqliteParameter p in prototype.Parameters)
+                return Copy(prototype, prototype.CommandText);
+            }
+
+            // Text and parameters with their values; not Size, which would make Microsoft.Data.Sqlite blank text values.
+            internal static SqlCommand Copy(DbCommand source, string commandText)
+            {
+                var command = new SqlCommand { CommandText = commandText, CommandType = source.CommandType };
+                foreach (DbParameter p in source.Parameters)
                     command.Parameters.Add(new SqliteParameter { ParameterName = p.ParameterName, DbType = p.DbType, Direction = p.Direction, IsNullable = p.IsNullable, Value = p.Value });
                 return command;
             }

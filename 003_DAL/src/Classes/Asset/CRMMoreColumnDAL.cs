@@ -80,21 +80,13 @@ namespace DAL.Classes.Asset
                             item.ID = nextMaxID;
                             nextMaxID = nextMaxID + 1;
                         }
+                        else if (item.EntityState == EntityState.Modified || item.EntityState == EntityState.Deleted)
+                        {
+                            context.CRM_CustomerMoreColumn_tb.Attach(item);
+                            context.Entry(item).State = item.EntityState;
+                        }
                         if (item.EntityState == EntityState.Added)
                             context.CRM_CustomerMoreColumn_tb.Add(item);
-                        if (exit != null)
-                        {
-                            if (item.EntityState == EntityState.Modified)
-                            {
-                                context.CRM_CustomerMoreColumn_tb.Attach(item);
-                                context.Entry(item).State = EntityState.Modified;
-                            }
-                            else if (item.EntityState == EntityState.Deleted)
-                            {
-                                context.CRM_CustomerMoreColumn_tb.Attach(item);
-                                context.Entry(item).State = EntityState.Deleted;
-                            }
-                        }
                     }
                     context.SaveChanges();
                 }
