@@ -75,12 +75,15 @@ namespace Backend.Tests
                 List<VacationCitation_tb> citations = VacationDAL.GetAllCitations(1);
                 Assert.Equal(new[] { 2, 1 }, citations.Select(c => c.PersonID));
                 Assert.Equal(2, VacationDAL.GetCountNoRead(3));
+                Assert.Equal(2, VacationDAL.GetCountNoRead(2));
+                Assert.Equal(new[] { false, false }, VacationDAL.GetAll(2).Select(v => v.How));
 
                 citations[0].ISRead = true;
                 citations[0].ISAgreement = true;
                 VacationBIL.EditVacation(citations);
                 Assert.True(VacationDAL.GetAllCitations(1)[0].ISAgreement);
-                Assert.Equal(new[] { 1 }, VacationDAL.GetAll(2).Select(v => v.VacationID));
+                Assert.Equal(new[] { 1, 2 }, VacationDAL.GetAll(2).Select(v => v.VacationID));
+                Assert.Equal(1, VacationDAL.GetCountNoRead(2));
 
                 first.ISRead = true;
                 first.Description = "approved";
@@ -176,6 +179,7 @@ namespace Backend.Tests
 
                 List<Aut_CitationFirstRequest_tb> citations = FirstRequestCitationBIL.GetCitationEachFirstRequest(1);
                 Assert.Equal(new[] { 2, 1 }, citations.Select(c => c.PersonID));
+                Assert.Equal(new[] { 1, 2 }, FirstRequestDAL.GetAllMessageReciver(2, false).Select(r => r.FirstRequestID));
                 FirstRequestCitationBIL.ViewedFirstRequest(citations, citations[0]);
                 Assert.Equal(1, FirstRequestDAL.GetAllMessageReciver(2, true).Single().FirstRequestID);
                 Assert.Equal(new[] { 1, 2 }, FirstRequestDAL.GetAllMessageSender(3, false).Select(r => r.FirstRequestID));

@@ -56,6 +56,7 @@ namespace Backend.Tests
                 Assert.Equal(6, CitationTakeGoodDAL.GetAllTakeGoodCitation().Select(c => c.CitationTGID).Distinct().Count());
                 Assert.Equal("Laptops", TakeGoodDAL.GetBy(t => t.TGID == 1).Single().Asset_Group_tb.Single().Name);
                 Assert.Equal(new[] { 1, 2 }, TakeGoodDAL.GetAllMessageSender(3, false).Select(t => t.TGID));
+                Assert.Equal(new[] { 1, 2 }, TakeGoodDAL.GetAllMessageReciver(1, false).Select(t => t.TGID));
 
                 List<Aut_CitationTakeGood_tb> citations = CitationTakeGoodBIL.GetCitationEachTakeGood(1);
                 CitationTakeGoodBIL.ViewedTakeGood(citations, citations[0]);
@@ -118,6 +119,7 @@ namespace Backend.Tests
                 Assert.Equal(2, second.DeliveryTransformationsID);
                 Assert.Equal(new[] { 1, 2 }, DeliveryTransformationsDAL.GetAllMessageSender(2, false).Select(d => d.DeliveryTransformationsID));
                 Assert.Empty(DeliveryTransformationsDAL.GetAllMessageSender(3, false));
+                Assert.Equal(new[] { 1, 2 }, DeliveryTransformationsDAL.GetAllMessageReciver(1, false).Select(d => d.DeliveryTransformationsID));
                 Assert.Equal(2, DeliveryTransformationsBIL.GetByID(1).Asset_MainAsset_tb.Count);
                 Assert.Equal(6, CitationDeliveryTransformationDAL.GetAllDeliveryTransformationCitation().Count);
 

@@ -242,7 +242,7 @@ namespace DAL.Classes.DeliveryTransformations
         {
             using (var entitis = new AutomationEntities())
             {
-                List<Aut_CitationDeliveryTransformation_tb> citations = CitationDeliveryTransformationDAL.GetAllDeliveryTransformationCitation().Where(f => f.PersonID.Equals(personID) && f.IsRead.Equals(IsRead)).ToList();
+                List<Aut_CitationDeliveryTransformation_tb> citations = CitationDeliveryTransformationDAL.GetAllDeliveryTransformationCitation().Where(f => f.PersonID.Equals(personID) && (f.IsRead ?? false).Equals(IsRead)).ToList();
                 return citations.Join(GetAllDeliveryTransformations(), f => f.DeliveryTransformationsID, m => m.DeliveryTransformationsID, (f, m) => m)
                     .GroupBy(m => m.DeliveryTransformationsID)
                     .Select(groups => groups.First())

@@ -105,7 +105,7 @@ namespace DAL.Classes.FirstReuest
             {
                 var result=new List<Aut_FirstRequest_tb>();
                 // Both the citation and request lists are loaded in full and joined in memory.
-                var cft = FirstRequestCitationDAL.GetAllFirstRequestCitation().Where(z => z.PersonID.Equals(personID) && z.ISRead.Equals(IsRead));
+                var cft = FirstRequestCitationDAL.GetAllFirstRequestCitation().Where(z => z.PersonID.Equals(personID) && (z.ISRead ?? false).Equals(IsRead));
                 // Grouping on every copied column collapses duplicate citations, so a request on
                 // which the person is cited twice appears once.
                 var firstRequestView = (from f in cft

@@ -317,7 +317,7 @@ namespace DAL.Classes.TakeGoods
 
                 // Citations are filtered by the citation's IsRead, not the request's, and then
                 // joined to the requests by TGID.
-                List<Aut_CitationTakeGood_tb> lstCN = CitationTakeGoodDAL.GetAllTakeGoodCitation().Where(f => f.PersonID.Equals(personID) & f.IsRead.Equals(IsRead)).ToList();
+                List<Aut_CitationTakeGood_tb> lstCN = CitationTakeGoodDAL.GetAllTakeGoodCitation().Where(f => f.PersonID.Equals(personID) & (f.IsRead ?? false).Equals(IsRead)).ToList();
                 var list = lstCN.Join(TakeGoodDAL.GetAllTakeGood(),
                              f => f.TGID,
                              m => m.TGID,

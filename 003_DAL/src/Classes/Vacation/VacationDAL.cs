@@ -105,11 +105,11 @@ namespace DAL.Classes.Vacation
                 {
                     // The inner join means a request with no approval entries is never returned,
                     // even to its requester. The filter reads as (own request with matching
-                    // ISRead) or (own approval entry with matching ISRead), since && binds tighter
-                    // than ||.
+                    // ISRead) or (own approval entry with matching ISRead, an entry not yet viewed
+                    // counting as unread), since && binds tighter than ||.
                     var query = dbContext.Vacation_tb
                         .Join(dbContext.VacationCitation_tb, v => v.VacationID, j => j.VacationID, (v, j) => new { v, j })
-                        .Where(h => h.v.PersonID == personID && (h.v.ISRead == isRead) || h.j.PersonID == personID && (h.j.ISRead == isRead))
+                        .Where(h => h.v.PersonID == personID && (h.v.ISRead == isRead) || h.j.PersonID == personID && ((h.j.ISRead ?? false) == isRead))
                         .Select(h => new { h.v.Description, h.v.DurationTimeVacation, h.v.EndDate, h.v.EndTime, h.v.ISRead, h.v.PersonID, h.v.RequestDate, h.v.RequestTime, h.v.NorrelinID, h.v.StartDate, h.v.StartTime, h.v.Title, h.v.TypeVacationID, h.v.VacationID, h.v.VacationStatusID });
 
 
@@ -174,7 +174,7 @@ namespace DAL.Classes.Vacation
                 // entries are not counted.
                 var query = dbContext.Vacation_tb
                     .Join(dbContext.VacationCitation_tb, v => v.VacationID, j => j.VacationID, (v, j) => new { v, j })
-                    .Where(h => h.v.PersonID == personID && (h.v.ISRead == false) || h.j.PersonID == personID && (h.j.ISRead == false))
+                    .Where(h => h.v.PersonID == personID && (h.v.ISRead == false) || h.j.PersonID == personID && ((h.j.ISRead ?? false) == false))
                     .Select(h => h.v);
 
                 return query.Distinct().Count();
