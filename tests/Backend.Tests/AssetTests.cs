@@ -219,6 +219,11 @@ namespace Backend.Tests
                 LogBIL.Edit(issue, new List<Asset_MainAsset_tb> { new Asset_MainAsset_tb { Code = 1003, EntityState = EntityState.Added } });
                 Assert.Equal(new[] { 1001, 1002, 1003 }, heldBy(2));
                 LogBIL.Add(log(2, 2, 1), assets(new[] { 1002 }));
+                Asset_Log_tb giveBack = log(2, 2, 1);
+                giveBack.ID = 2;
+                giveBack.Comment = "boxed";
+                LogBIL.Edit(giveBack, new List<Asset_MainAsset_tb> { new Asset_MainAsset_tb { Code = 1002, EntityState = EntityState.Unchanged } });
+                Assert.Empty(heldBy(1));
                 LogBIL.Add(log(3, 2, 1), assets(new[] { 1001 }));
                 Assert.Equal(new[] { 1003 }, heldBy(2));
                 Assert.Equal(new[] { 1001 }, heldBy(1));

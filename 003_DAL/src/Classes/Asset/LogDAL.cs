@@ -200,8 +200,10 @@ namespace DAL.Classes.Asset
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Unchanged)
                         {
-                            asset.Person_tb1.Remove(send);
-                            asset.Person_tb1.Add(sen);
+                            // A kept asset goes back to the old deliverer and is taken from the
+                            // new one.
+                            asset.Person_tb1.Add(sen2);
+                            asset.Person_tb1.Remove(send2);
                         }
                     }
                 }
