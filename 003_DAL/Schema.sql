@@ -1247,7 +1247,7 @@ CREATE TABLE OEE_Product_tb (
     PersonID int,
     FOREIGN KEY (CodeAction) REFERENCES OEE_Action_tb (CodeAction),
     FOREIGN KEY (CodeMachin) REFERENCES OEE_Machin_tb (CodeMachin),
-    FOREIGN KEY (CodePart) REFERENCES OEE_Part_tb (CodePart),
+    FOREIGN KEY (CodePart) REFERENCES OEE_Part_tb (CodePart) ON UPDATE CASCADE,
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
 
@@ -1275,7 +1275,7 @@ CREATE TABLE OEE_PartPerTime_tb (
     TimeRegister nvarchar,
     PersonID int,
     FOREIGN KEY (CodeMachin) REFERENCES OEE_Machin_tb (CodeMachin),
-    FOREIGN KEY (CodePart) REFERENCES OEE_Part_tb (CodePart),
+    FOREIGN KEY (CodePart) REFERENCES OEE_Part_tb (CodePart) ON UPDATE CASCADE,
     FOREIGN KEY (PersonID) REFERENCES Person_tb (PersonID)
 );
 

@@ -70,13 +70,17 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void APartsCodeCannotBeChangedThroughEdit()
+        public void APartsCodeIsChangedThroughEditAndItsRecordsFollow()
         {
             using (new TestDatabase())
             {
                 SeedMasterData();
-                Assert.Throws<InvalidOperationException>(() => PartBIL.Edit(2002, new OEE_Part_tb { CodePart = 2003, NamePart = "Shaft" }));
-                Assert.Equal("Shaft", PartDAL.Get(2002).NamePart);
+                ProductBIL.Add(new OEE_Product_tb { CodeMachin = 102, CodePart = 2002, CodeAction = 11, NumberTotallParts = 100, NumberHealthyParts = 100, DateProduct = "1403/02/11" });
+                PartPerTimeBIL.Add(new OEE_PartPerTime_tb { CodeMachin = 102, CodePart = 2002, DurationBuildPart = 4, DatePartPerTime = "1403/02/10" });
+                PartBIL.Edit(2002, new OEE_Part_tb { CodePart = 2003, NamePart = "Gear B", WeightPart = 2 });
+                Assert.Null(PartDAL.Get(2002));
+                Assert.Equal("Gear B 2", PartDAL.Get(2003).NamePart + " " + PartDAL.Get(2003).WeightPart);
+                Assert.Equal(new long[] { 2003, 2003 }, new long[] { ProductDAL.GetAllProduct().Single().CodePart, PartPerTimeDAL.GetAll().Single().CodePart });
                 Assert.Throws<InvalidOperationException>(() => PartBIL.Edit(2009, new OEE_Part_tb { CodePart = 2009, NamePart = "None" }));
             }
         }

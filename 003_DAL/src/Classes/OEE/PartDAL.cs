@@ -117,6 +117,15 @@ namespace DAL.Classes.OEE
                 {
                     // Single throws if no part has the old code.
                     OEE_Part_tb User = db.OEE_Part_tb.Single(s => s.CodePart.Equals(old));
+                    // A tracked row's key can't be changed, so a new code is written by SQL and the
+                    // row read again; its production counts and cycle times follow through the
+                    // schema's ON UPDATE CASCADE.
+                    if (entity.CodePart != old)
+                    {
+                        db.Database.ExecuteSqlCommand("UPDATE OEE_Part_tb SET CodePart = {0} WHERE CodePart = {1}", entity.CodePart, old);
+                        db.Entry(User).State = System.Data.Entity.EntityState.Detached;
+                        User = db.OEE_Part_tb.Single(s => s.CodePart.Equals(entity.CodePart));
+                    }
 
                     User.CodePart = entity.CodePart;
                     User.NamePart = entity.NamePart;
