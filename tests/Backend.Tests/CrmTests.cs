@@ -50,8 +50,10 @@ namespace Backend.Tests
 
                 CRM_Company_tb edited = CRMCompanyDAL.Get(acme.CompanyID);
                 edited.City = "Karaj";
+                edited.TypeOwner = null;
                 CRMCompanyDAL.Edit(edited, new List<CRM_Customer_tb> { CRMCustomerDAL.Get(2) }, new List<CRM_Customer_tb> { CRMCustomerDAL.Get(1) });
                 Assert.Equal("Karaj", CRMCompanyDAL.Get(acme.CompanyID).City);
+                Assert.Equal("", Assert.Single(CRMCompanyDAL.GetAll()).TitleTypeOwner);
                 Assert.Equal(new int?[] { null, acme.CompanyID }, CRMCustomerDAL.GetAll().OrderBy(c => c.CustomerID).Select(c => c.CompanyID));
 
                 CRMCompanyDAL.Remove(CRMCompanyDAL.Get(acme.CompanyID));

@@ -113,12 +113,12 @@ namespace Backend.Tests
                 Assert.Equal("Late", TCStatusLogDAL.Get(late.ID).Title);
 
                 DateTime day = new DateTime(2024, 4, 29);
-                TCTinyWorkDAL.AddList(new List<TC_TinyWork_tb> { Work(2, day.AddHours(8), day.AddHours(12), present.ID), Work(2, day.AddDays(1).AddHours(8), day.AddDays(1).AddHours(16), present.ID), Work(1, day.AddHours(9), day.AddHours(17), present.ID) });
+                TCTinyWorkDAL.AddList(new List<TC_TinyWork_tb> { Work(2, day.AddHours(8), day.AddHours(12), present.ID), Work(2, day.AddDays(1).AddHours(8), day.AddDays(1).AddHours(16), present.ID), Work(1, day.AddHours(9), day.AddHours(17)) });
                 TCTinyWorkDAL.AddOrEditOrRemove(new TC_TinyWork_tb { PersonID = 2, StartDateTime = day.AddHours(8) },
                     new List<TC_TinyWork_tb> { Work(2, day.AddHours(8), day.AddHours(16.5), late.ID) });
                 Assert.Equal(new[] { "04/29 16:30 Late", "04/30 16:00 Present" }, TCTinyWorkDAL.GetBy(w => w.PersonID == 2).OrderBy(w => w.StartDateTime).Select(w => w.StartDateTime.ToString("MM/dd") + " " + w.EndDateTime.ToString("HH:mm") + " " + TitleOf(w.StatusID)));
                 TCTinyWorkDAL.AddOrEditOrRemove(new TC_TinyWork_tb { PersonID = 2, StartDateTime = day.AddDays(1) }, new List<TC_TinyWork_tb>());
-                Assert.Equal("Ali Present|Sara Late", string.Join("|", TCTinyWorkDAL.GetAll().OrderBy(w => w.PersonID).Select(w => w.FirstName + " " + w.TitleStatus)));
+                Assert.Equal("Ali |Sara Late", string.Join("|", TCTinyWorkDAL.GetAll().OrderBy(w => w.PersonID).Select(w => w.FirstName + " " + w.TitleStatus)));
                 TCStatusLogDAL.Remove(TCStatusLogDAL.AddNew(new TC_StatusLog_tb { Title = "Unused" }));
                 Assert.Equal(2, TCStatusLogDAL.GetAll().Count);
 

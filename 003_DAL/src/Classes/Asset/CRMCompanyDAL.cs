@@ -38,7 +38,7 @@ namespace DAL.Classes.Asset
                     CompanyID = a.CompanyID,
                     City = a.City,
                     Area = a.Area,
-                    TitleTypeOwner = a.CRM_TypeOwner_tb.Title,
+                    TitleTypeOwner = a.CRM_TypeOwner_tb != null ? a.CRM_TypeOwner_tb.Title : "",
                     CRM_Customer_tb = a.CRM_Customer_tb
                 }).ToList();
                 return list;
