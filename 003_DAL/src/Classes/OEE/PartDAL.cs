@@ -127,7 +127,6 @@ namespace DAL.Classes.OEE
                         User = db.OEE_Part_tb.Single(s => s.CodePart.Equals(entity.CodePart));
                     }
 
-                    User.CodePart = entity.CodePart;
                     User.NamePart = entity.NamePart;
                     // Only code, name and weight are updated; other columns keep their stored
                     // values.
