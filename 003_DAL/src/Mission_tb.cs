@@ -12,12 +12,11 @@ namespace DAL
         {
             get
             {
-                // StartDate and StartTime are parsed with the current culture, so they must be in
-                // a format it accepts; the date parts are then taken as Persian calendar values,
-                // e.g. 1393/01/23 becomes its Gregorian DateTime.
-                DateTime d = DateTime.Parse(StartDate);
+                // StartDate is split into its Persian year, month and day, and StartTime is parsed
+                // with the current culture, e.g. 1393/01/23 becomes its Gregorian DateTime.
+                string[] d = StartDate.Split('/');
                 DateTime t = DateTime.Parse(StartTime);
-                return pc.ToDateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, 0, 0);
+                return pc.ToDateTime(int.Parse(d[0]), int.Parse(d[1]), int.Parse(d[2]), t.Hour, t.Minute, 0, 0);
             }
             // The setter discards its value, so the start can only be changed through StartDate
             // and StartTime.
@@ -32,9 +31,9 @@ namespace DAL
             get
             {
                 // Same conversion as StartDateTime; a malformed EndDate or EndTime throws here.
-                DateTime d = DateTime.Parse(EndDate);
+                string[] d = EndDate.Split('/');
                 DateTime t = DateTime.Parse(EndTime);
-                return pc.ToDateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, 0, 0);
+                return pc.ToDateTime(int.Parse(d[0]), int.Parse(d[1]), int.Parse(d[2]), t.Hour, t.Minute, 0, 0);
             }
             set
             {

@@ -10,13 +10,12 @@ namespace DAL
             get
             {
                
-                // StartDate and StartTime are parsed with the current culture, and the date parts
-                // found are read as Persian year, month and day; a parse failure throws from this
-                // getter.
-                DateTime d = DateTime.Parse(StartDate);
+                // StartDate is split into its Persian year, month and day, and StartTime is parsed
+                // with the current culture; a parse failure throws from this getter.
+                string[] d = StartDate.Split('/');
                 DateTime t = DateTime.Parse(StartTime);
                 // Seconds and milliseconds are always zero, so only minute precision survives.
-                return pc.ToDateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, 0, 0);
+                return pc.ToDateTime(int.Parse(d[0]), int.Parse(d[1]), int.Parse(d[2]), t.Hour, t.Minute, 0, 0);
             }
             // Assignments are discarded; the value is always recomputed from the stored strings.
             set { }
@@ -26,9 +25,9 @@ namespace DAL
             get
             {
                 // Parsed the same way as StartDateTime, so both ends compare on the same basis.
-                DateTime d = DateTime.Parse(EndDate);
+                string[] d = EndDate.Split('/');
                 DateTime t = DateTime.Parse(EndTime);
-                return pc.ToDateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, 0, 0);
+                return pc.ToDateTime(int.Parse(d[0]), int.Parse(d[1]), int.Parse(d[2]), t.Hour, t.Minute, 0, 0);
             }
             set { }
         }

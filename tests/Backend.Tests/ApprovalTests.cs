@@ -119,6 +119,10 @@ namespace Backend.Tests
                 AddThreePeople();
                 Assert.StartsWith("عنوان را وارد کنید.", Assert.Throws<ArgumentNullException>(() => VacationBIL.AddVacation(Leave("  ", "1403/01/05", "1403/01/07"), new List<VacationCitation_tb>())).Message);
                 Assert.StartsWith("تاریخ شروع نباید", Assert.Throws<ArgumentNullException>(() => VacationBIL.AddVacation(Leave("Annual", "1403/01/08", "1403/01/07"), new List<VacationCitation_tb>())).Message);
+                Vacation_tb backwards = Leave("Doctor", "1403/01/08", "1403/01/08");
+                backwards.StartTime = "16:00";
+                backwards.EndTime = "08:00";
+                Assert.StartsWith("تاریخ و زمان را به درستی وارد کنید.", Assert.Throws<ArgumentNullException>(() => VacationBIL.AddVacation(backwards, new List<VacationCitation_tb>())).Message);
                 Assert.Equal(0, VacationDAL.GetMaxID());
             }
         }
@@ -155,7 +159,24 @@ namespace Backend.Tests
                 Mission_tb nowhere = trip();
                 nowhere.Destination = "";
                 Assert.StartsWith("مقصد را وارد کنید.", Assert.Throws<ArgumentNullException>(() => MissionBIL.AddMission(nowhere, new List<MissionCitation_tb>())).Message);
+                Mission_tb backwards = trip();
+                backwards.EndDate = backwards.StartDate;
+                backwards.EndTime = "07:00";
+                Assert.StartsWith("تاریخ و زمان را به درستی وارد کنید.", Assert.Throws<ArgumentNullException>(() => MissionBIL.AddMission(backwards, new List<MissionCitation_tb>())).Message);
+                Assert.Equal(2, MissionDAL.GetMaxID());
             }
+        }
+
+        [Fact]
+        public void LeaveAndMissionDatesAreReadAsPersianDates()
+        {
+            var pc = new System.Globalization.PersianCalendar();
+            Vacation_tb leave = Leave("Annual", "1403/02/31", "1403/06/31");
+            Assert.Equal(pc.ToDateTime(1403, 2, 31, 8, 0, 0, 0), leave.StartDateTime);
+            Assert.Equal(pc.ToDateTime(1403, 6, 31, 16, 0, 0, 0), leave.EndDateTime);
+            var trip = new Mission_tb { StartDate = "1403/02/29", StartTime = "08:00", EndDate = "1403/04/31", EndTime = "18:00" };
+            Assert.Equal(pc.ToDateTime(1403, 2, 29, 8, 0, 0, 0), trip.StartDateTime);
+            Assert.Equal(pc.ToDateTime(1403, 4, 31, 18, 0, 0, 0), trip.EndDateTime);
         }
 
         [Fact]
@@ -260,13 +281,13 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void CorrectionDefaultsAreNumberedByTitleAndADuplicateTitleSavesNothing()
+        public void CorrectionDefaultsAreNumberedByTitleAndADuplicateTitleIsRefusedAndSavesNothing()
         {
             using (new TestDatabase())
             {
                 CorrectTrafficCitationDefaultDAL.Add(new List<Aut_CorrectTraffic_CitationDefault_tb> { new Aut_CorrectTraffic_CitationDefault_tb { Title = "A", Refer = "1" } });
                 CorrectTrafficCitationDefaultDAL.Add(new List<Aut_CorrectTraffic_CitationDefault_tb> { new Aut_CorrectTraffic_CitationDefault_tb { Title = "A", Refer = "1" }, new Aut_CorrectTraffic_CitationDefault_tb { Title = "B", Refer = "2" } });
-                CorrectTrafficCitationDefaultDAL.Add(new List<Aut_CorrectTraffic_CitationDefault_tb> { new Aut_CorrectTraffic_CitationDefault_tb { Title = "C", Refer = "3" }, new Aut_CorrectTraffic_CitationDefault_tb { Title = "C", Refer = "4" } });
+                Assert.Throws<System.Data.Entity.Infrastructure.DbUpdateException>(() => CorrectTrafficCitationDefaultDAL.Add(new List<Aut_CorrectTraffic_CitationDefault_tb> { new Aut_CorrectTraffic_CitationDefault_tb { Title = "C", Refer = "3" }, new Aut_CorrectTraffic_CitationDefault_tb { Title = "C", Refer = "4" } }));
                 List<Aut_CorrectTraffic_CitationDefault_tb> saved = CorrectTrafficCitationDefaultDAL.GetAll().OrderBy(c => c.Priority).ToList();
                 Assert.Equal(new[] { "B", "A" }, saved.Select(c => c.Title));
                 Assert.Equal(new[] { 1, 2 }, saved.Select(c => c.ID));

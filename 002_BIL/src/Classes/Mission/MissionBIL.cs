@@ -65,10 +65,10 @@ namespace BIL.Classes.Mission
             {
                 throw new ArgumentNullException("عنوان", "تاریخ شروع نباید از تاریخ پایان کوچکتر باشد.");
             }
-            // On a single day the start and end times must differ.
+            // On a single day the start time must be earlier than the end time.
             if (string.Compare(MissionEntity.StartDate,MissionEntity.EndDate).Equals(0))
             {
-                if (string.Compare(MissionEntity.StartTime,MissionEntity.EndTime).Equals(0))
+                if (string.Compare(MissionEntity.StartTime,MissionEntity.EndTime) >= 0)
                 {
                     throw new ArgumentNullException("عنوان", "تاریخ و زمان را به درستی وارد کنید.");
                 }

@@ -81,10 +81,10 @@ namespace BIL.Classes.Vacation
             {
                 throw new ArgumentNullException("عنوان", "تاریخ شروع نباید از تاریخ پایان کوچکتر باشد.");
             }
-            // Equal start and end are rejected only when both the date and the time match, which
-            // blocks a zero-length leave.
+            // On the same date the start time must be earlier than the end time, which blocks a
+            // zero-length or negative leave.
             if (string.Compare(vacationEntity.StartDate, vacationEntity.EndDate).Equals(0)
-                && string.Compare(vacationEntity.StartTime, vacationEntity.EndTime).Equals(0))
+                && string.Compare(vacationEntity.StartTime, vacationEntity.EndTime) >= 0)
             {
                 throw new ArgumentNullException("عنوان", "تاریخ و زمان را به درستی وارد کنید.");
             }

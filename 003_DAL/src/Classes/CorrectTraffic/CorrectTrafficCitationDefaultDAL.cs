@@ -67,6 +67,7 @@ namespace DAL.Classes.CorrectTraffic
                     {
                         // The INSERT statement conflicted with the additional UNIQUE KEY constraint for the column Title./ Cannot insert duplicate key  
                     }
+                throw;
             }
         }
         public static List<Aut_CorrectTraffic_CitationDefault_tb> GetAll()
