@@ -95,6 +95,13 @@ namespace Backend.Tests
                 KarsepariHeader_tb badDate = Task("Bad date");
                 badDate.KarseparBody_tb.First().DateDo = "1403/13/01";
                 Assert.Throws<ArgumentOutOfRangeException>(() => KarsepariHeaderBIL.AddKarsepariHeader(badDate));
+                badDate.KarseparBody_tb.First().DateDo = "1403/2/5";
+                Assert.Equal("مهلت انجام کارسپاری", Assert.Throws<ArgumentOutOfRangeException>(() => KarsepariHeaderBIL.AddKarsepariHeader(badDate)).ParamName);
+                badDate.KarseparBody_tb.First().DateDo = "1403/ab/05";
+                Assert.Equal("مهلت انجام کارسپاری", Assert.Throws<ArgumentOutOfRangeException>(() => KarsepariHeaderBIL.AddKarsepariHeader(badDate)).ParamName);
+                KarsepariHeader_tb badTime = Task("Bad time");
+                badTime.TimeRegister = "9:30";
+                Assert.Equal("تاریخ ثبت", Assert.Throws<ArgumentOutOfRangeException>(() => KarsepariHeaderBIL.AddKarsepariHeader(badTime)).ParamName);
                 KarsepariHeader_tb noPriority = Task("No priority");
                 noPriority.KarseparBody_tb.First().PriorityID = -1;
                 Assert.Throws<ArgumentNullException>(() => KarsepariHeaderBIL.AddKarsepariHeader(noPriority));

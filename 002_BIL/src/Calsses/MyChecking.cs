@@ -11,9 +11,11 @@ namespace BIL.Calsses
         /// <returns></returns>
         public static bool IsValidDate(string date)
         {
-            int year = int.Parse(date.Substring(0, 4));
-            int month = int.Parse(date.Substring(5, 2));
-            int day = int.Parse(date.Substring(8, 2));
+            int year, month, day;
+            // A date shorter than yyyy/MM/dd or with non-numeric parts is not valid.
+            if (date.Length < 10 || !int.TryParse(date.Substring(0, 4), out year)
+                || !int.TryParse(date.Substring(5, 2), out month) || !int.TryParse(date.Substring(8, 2), out day))
+                return false;
 
             // Only years 1301 to 1499 are accepted.
             if (year <= 1300 || year >= 1500)
@@ -40,10 +42,12 @@ namespace BIL.Calsses
         /// <returns></returns>
         public static bool IsValidTime(string time)
         {
-            int hour = int.Parse(time.Substring(0, 2));
-            int minuts = int.Parse(time.Substring(3, 2));
+            int hour, minuts;
+            // A time shorter than HH:mm or with non-numeric parts is not valid.
+            if (time.Length < 5 || !int.TryParse(time.Substring(0, 2), out hour) || !int.TryParse(time.Substring(3, 2), out minuts))
+                return false;
 
-            if (hour < 0 || hour > 24)
+            if (hour < 0 || hour > 23)
                 return false;
             if (minuts < 0 || minuts > 59)
                 return false;
