@@ -7,11 +7,11 @@ namespace BIL.Reminder
     public static class AppointmentBIL
     {
         /// <summary>
-        /// Titles made only of spaces are rejected.
+        /// Missing titles and titles made only of spaces are rejected.
         /// </summary>
         private static void IsValid(DAL.Rem_Appointment_tb app)
         {
-            if (string.IsNullOrEmpty(app.Title.Trim()))
+            if (string.IsNullOrEmpty(app.Title) || string.IsNullOrEmpty(app.Title.Trim()))
                 throw new ArgumentNullException("عنوان یادآور نباید خالی باشد.");
         }
         public static void AddAppointment(DAL.Rem_Appointment_tb appointment)

@@ -47,10 +47,9 @@ namespace BIL.Classes.Mission
 
                     #region حرکت کردن به بالا
                     // The walk starts at the parent of the current person's position; a root
-                    // position leaves ResualtID unchanged.
+                    // position starts from id 0, which matches no position.
                     _Sepm = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(currentpersonID, currentNorrelinID);
-                    if (_Sepm.ParentID != null)
-                        ResualtID = _Sepm.ParentID.Value;
+                    ResualtID = _Sepm.ParentID ?? 0;
                     
 
                     // Each pass moves one level further up; at the root ParentID is null and the

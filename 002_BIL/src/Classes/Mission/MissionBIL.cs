@@ -51,11 +51,11 @@ namespace BIL.Classes.Mission
         #region private
         private static void IsValid(Mission_tb MissionEntity)
         {
-            if (string.IsNullOrEmpty(MissionEntity.Title.Trim()))
+            if (string.IsNullOrEmpty(MissionEntity.Title) || string.IsNullOrEmpty(MissionEntity.Title.Trim()))
             {
                 throw new ArgumentNullException("عنوان", "عنوان را وارد کنید.");
             }
-            if (string.IsNullOrEmpty(MissionEntity.Destination.Trim()))
+            if (string.IsNullOrEmpty(MissionEntity.Destination) || string.IsNullOrEmpty(MissionEntity.Destination.Trim()))
             {
                 throw new ArgumentNullException("عنوان", "مقصد را وارد کنید.");
             }

@@ -48,9 +48,9 @@ namespace BIL.Classes.Vacation
                     // "-3" climbs three levels.
                     var count = Convert.ToInt32(item.Refer.Substring(1, 1));
                     norrelin = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(currentpersonID, currentNorrelinID);
-                    // When the person's post has no parent, the climb starts from id 0, or from
-                    // the id left by an earlier entry.
-                    if (norrelin.ParentID != null) sematsenderID = (int) norrelin.ParentID;
+                    // When the person's post has no parent, the climb starts from id 0, which
+                    // matches no post.
+                    sematsenderID = norrelin.ParentID ?? 0;
                     for (int loop = 1; loop <= count; loop++)
                     {
                         parent = NorrelinBIL.GetByNorrelinID(sematsenderID);
