@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity.Infrastructure;
 using System.Linq;
 using BIL.Classes.MessageMailBIL;
 using DAL;
@@ -64,7 +65,7 @@ namespace Backend.Tests
                 Assert.Throws<ArgumentNullException>(() => MessageMailBIL.AddMessageMail(Message(1, "", 2), null));
                 Assert.Throws<ArgumentNullException>(() => MessageMailBIL.EditMessageMailReceiver(new MessageMailReceiver_tb { MsgID = 1, ReceiverID = -1 }));
 
-                MessageMailBIL.Add(Message(1, "Lost", 9), null, new List<FileData_tb> { new FileData_tb { FileID = Guid.NewGuid(), Name = "lost" } });
+                Assert.Throws<DbUpdateException>(() => MessageMailBIL.Add(Message(1, "Lost", 9), null, new List<FileData_tb> { new FileData_tb { FileID = Guid.NewGuid(), Name = "lost" } }));
                 Assert.Equal(0, MessageMailDAL.GetMaxId());
                 Assert.Empty(FileDataDAL.GetAll());
             }

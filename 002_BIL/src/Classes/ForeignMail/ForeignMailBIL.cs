@@ -56,6 +56,7 @@ namespace BIL.Classes.ForeignMail
             catch (Exception)
             {
                 transaction.Rollback();
+                throw;
             }
         }
 

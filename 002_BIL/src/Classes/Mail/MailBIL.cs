@@ -56,6 +56,7 @@ namespace BIL.Classes.Mail
             catch (Exception)
             {
                 transaction.Rollback();
+                throw;
             }
         }
 

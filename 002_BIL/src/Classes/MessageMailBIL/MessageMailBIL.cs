@@ -98,6 +98,7 @@ namespace BIL.Classes.MessageMailBIL
             catch (Exception)
             {
                 dbTransaction.Rollback();
+                throw;
             }
         }
     }
