@@ -104,9 +104,9 @@ namespace DAL.Classes.ForeignMail
             }
         }
         /// <summary>
-        /// Overwrites the letter and its edit record in place, then replaces the whole set of flows
-        /// with the ones passed in. StatusID, Description, NorrelinDestination and PersonDestination
-        /// on the stored letter are left unchanged.
+        /// Overwrites the letter and its latest edit record in place, then replaces the whole set of
+        /// flows with the ones passed in. StatusID, Description, NorrelinDestination and
+        /// PersonDestination on the stored letter are left unchanged.
         /// </summary>
         public static void EditMail(Aut_ForeignMail_tb mail)
         {
@@ -132,10 +132,9 @@ namespace DAL.Classes.ForeignMail
                 #endregion
 
                 #region Foreign Edit
-                // Single throws once a letter has more than one edit record, as it does after
-                // AddEditMail has run for it. This method only works while exactly one edit record
-                // exists.
-                Aut_ForeignEdit_Mail_tb mailEdt = entities.Aut_ForeignEdit_Mail_tb.Single(s => s.MailNumber == mail.MailNumber);
+                // A letter has more than one edit record once AddEditMail has run for it; the
+                // latest one is overwritten and earlier ones stay.
+                Aut_ForeignEdit_Mail_tb mailEdt = entities.Aut_ForeignEdit_Mail_tb.Where(s => s.MailNumber == mail.MailNumber).OrderByDescending(s => s.MailID).First();
                 mailEdt.CreatorID = mail.CreatorID;
                 mailEdt.CreatorNorrelinID = mail.CreatorNorrelinID;
                 mailEdt.DateRegister = mail.DateRegister;
@@ -173,8 +172,6 @@ namespace DAL.Classes.ForeignMail
             {
                 long mailID = ForeignMailDAL.GetMaxMailID();
 
-                // Unlike AddMail, this copy does not carry NorrelinDestination, PersonDestination or
-                // Description into the new edit record.
                 Aut_ForeignEdit_Mail_tb emailObj = new Aut_ForeignEdit_Mail_tb
                 {
                     MailID = ++mailID,
@@ -192,7 +189,10 @@ namespace DAL.Classes.ForeignMail
                     StatusID = mail.StatusID,
                     TimeRegister = mail.TimeRegister,
                     Title = mail.Title,
-                    TypeID = mail.TypeID
+                    TypeID = mail.TypeID,
+                    NorrelinDestination = mail.NorrelinDestination,
+                    PersonDestination = mail.PersonDestination,
+                    Description = mail.Description
                 };
                 // Only the MFID of mailFlow is used. The flow is reloaded here and throws if no
                 // row has that MFID.

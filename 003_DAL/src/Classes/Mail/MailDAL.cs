@@ -138,8 +138,8 @@ namespace DAL.Classes.Mail
                 oldMail.TimeRegister = mail.TimeRegister;
                 oldMail.Title = mail.Title;
                 oldMail.TypeID = mail.TypeID;
-                // Throws unless exactly one edit version exists for this letter number.
-                var mailEdit = context.Aut_Edit_Mail_tb.Single(s => s.MailNumber == mail.MailNumber);
+                // The latest edit version of this letter number is overwritten; earlier ones stay.
+                var mailEdit = context.Aut_Edit_Mail_tb.Where(s => s.MailNumber == mail.MailNumber).OrderByDescending(s => s.MailID).First();
                 mailEdit.CreatorID = mail.CreatorID;
                 mailEdit.CreatorNorrelinID = mail.CreatorNorrelinID;
                 mailEdit.DateRegister = mail.DateRegister;
