@@ -8,7 +8,7 @@ namespace DAL.Classes.ForeignMail
     {
         /// <summary>
         /// Collects relation rows from every group the letter belongs to, keeping only non-draft
-        /// letters that pass the date or time comparison against this letter.
+        /// letters registered no later (by date, then time) than this letter.
         /// </summary>
         public static List<Aut_ForeignMail_Relation_tb> GetPursuantTurning(Aut_ForeignMail_tb mail)
         {
@@ -24,8 +24,8 @@ namespace DAL.Classes.ForeignMail
                                     join m in db.Aut_ForeignMail_tb
                                     on r.MailNumber equals m.MailNumber
                                     where r.Groups == item && !m.IsDraft &&
-                                    (string.Compare(m.DateRegister, mail.DateRegister) == -1 || string.Compare(m.DateRegister, mail.DateRegister) == 0 ||
-                                    string.Compare(m.TimeRegister, mail.TimeRegister) == -1 || string.Compare(m.TimeRegister, mail.TimeRegister) == 0)
+                                    (string.Compare(m.DateRegister, mail.DateRegister) == -1 || (string.Compare(m.DateRegister, mail.DateRegister) == 0 &&
+                                    (string.Compare(m.TimeRegister, mail.TimeRegister) == -1 || string.Compare(m.TimeRegister, mail.TimeRegister) == 0)))
                                     select r;
 
                     // Intersect with the included set makes the related letter, its person and
@@ -71,8 +71,9 @@ namespace DAL.Classes.ForeignMail
         {
             using (AutomationEntities db = new AutomationEntities())
             {
-                // Single throws when the letter has no relation row or belongs to more than one.
-                return db.Aut_ForeignMail_Relation_tb.Single(s => s.MailNumber == mailNumber).Groups;
+                // Throws when the letter has no relation row; of a letter in several groups, the
+                // first one found is returned.
+                return db.Aut_ForeignMail_Relation_tb.First(s => s.MailNumber == mailNumber).Groups;
             }
         }
     }

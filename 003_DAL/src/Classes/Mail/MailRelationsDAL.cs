@@ -28,8 +28,8 @@ namespace DAL.Classes.Mail
                 {
                     var c = EF.Aut_Mail_Relation_tb.Join(EF.Aut_Mail_tb, r => r.MailNumber, m => m.MailNumber, (r, m) => new { r, m }).
                         Where(w => w.r.Groups == item && !w.m.IsDraft && (string.Compare(w.m.DateRegister, mail.DateRegister) == -1
-                           || string.Compare(w.m.DateRegister, mail.DateRegister) == 0 || string.Compare(w.m.TimeRegister, mail.TimeRegister) == -1
-                           || string.Compare(w.m.TimeRegister, mail.TimeRegister) == 0));
+                           || (string.Compare(w.m.DateRegister, mail.DateRegister) == 0 && (string.Compare(w.m.TimeRegister, mail.TimeRegister) == -1
+                           || string.Compare(w.m.TimeRegister, mail.TimeRegister) == 0))));
                     var mr = c.Select(s => s.r);
                     // Intersect keeps the mail, person and norrelin includes on the matched
                     // relations.
@@ -75,8 +75,9 @@ namespace DAL.Classes.Mail
         {
             using (var EF = new AutomationEntities())
             {
-                // Single throws when the mail has no relation row, or more than one.
-                return EF.Aut_Mail_Relation_tb.Single(s => s.MailNumber == mailNumber).Groups;
+                // Throws when the mail has no relation row; of a mail in several groups, the
+                // first one found is returned.
+                return EF.Aut_Mail_Relation_tb.First(s => s.MailNumber == mailNumber).Groups;
             }
         }
     }
