@@ -47,6 +47,9 @@ namespace Backend.Tests
                 Assert.Equal(3, ForeignMailBIL.AddEditMail(second, new Aut_ForeignMail_Flow_tb { MFID = 3 }).MailID);
                 Assert.Equal(3, ForeignMailFlowDAL.GetAllMailFlow(1).Single().MailID);
                 Assert.Equal(3, ForeignMailDAL.GetMaxMailID());
+                ForeignMailBIL.EditMail(Letter("Supplier offer, v3", number: 1));
+                Assert.Equal("Supplier offer, v3", ForeignMailDAL.GetOneMail(3).Title);
+                Assert.Equal(3, ForeignMailFlowDAL.GetAllMailFlow(1).Single().MailID);
 
                 ForeignMailDAL.RemoveMail(new Aut_Mail_tb { MailNumber = 1 });
                 Assert.Throws<InvalidOperationException>(() => ForeignMailDAL.GetMail(1));
@@ -63,7 +66,8 @@ namespace Backend.Tests
                 MailTests.Seed();
                 ForeignMailBIL.AddNewMail(Letter("Supplier offer"), new List<FileData_tb>());
                 Assert.StartsWith("فرستنده و گیرنده نامه نمی تواند یکسان باشد.", Assert.Throws<ArgumentException>(() => ForeignMailBIL.EditMail(Letter("Supplier offer", 2, 2, 1))).Message);
-                ForeignMailBIL.AddNewMail(Letter("To myself", 1, 1), new List<FileData_tb> { new FileData_tb { FileID = Guid.NewGuid(), Name = "lost" } });
+                Assert.Throws<ArgumentException>(() => ForeignMailBIL.AddNewMail(Letter("To myself", 1, 1), new List<FileData_tb> { new FileData_tb { FileID = Guid.NewGuid(), Name = "lost" } }));
+                Assert.Throws<ArgumentNullException>(() => ForeignMailBIL.AddNewMail(Letter(""), new List<FileData_tb>()));
                 Assert.Equal(1, ForeignMailDAL.GetMaxMailNumber());
                 Assert.Equal("Supplier offer", ForeignMailDAL.GetOneMail(1).Title);
                 Assert.Empty(FileDataDAL.GetAll());
@@ -119,6 +123,28 @@ namespace Backend.Tests
                 Assert.Equal(2, ForeignMailRelationsDAL.GetPursuantTurning(ForeignMailDAL.GetMail(2)).Count);
                 ForeignMailRelationsDAL.RemoveRelation(new Aut_ForeignMail_Relation_tb { MailNumber = 2, ParentMailNum = 1 });
                 Assert.Equal(1, ForeignMailRelationsDAL.GetRelations(groups).Single().MailNumber);
+            }
+        }
+
+        [Fact]
+        public void RelatedExternalLettersRegisteredLaterAreNotPursuantAndALetterMayBeInTwoGroups()
+        {
+            using (new TestDatabase())
+            {
+                MailTests.Seed();
+                ForeignMailBIL.AddNewMail(Letter("Supplier offer"), new List<FileData_tb>());
+                ForeignMailBIL.AddNewMail(Letter("Customs form", 2, 1), new List<FileData_tb>());
+                Aut_ForeignMail_tb later = Letter("Supplier answer");
+                later.DateRegister = "1403/02/12";
+                later.TimeRegister = "08:00";
+                ForeignMailBIL.AddNewMail(later, new List<FileData_tb>());
+                ForeignMailRelationsDAL.AddRelation(new Aut_ForeignMail_Relation_tb { MailNumber = 1, ParentMailNum = 1, Groups = 1, Kind = "اصل" });
+                ForeignMailRelationsDAL.AddRelation(new Aut_ForeignMail_Relation_tb { MailNumber = 2, ParentMailNum = 1, Groups = 1, Kind = "پیرو" });
+                ForeignMailRelationsDAL.AddRelation(new Aut_ForeignMail_Relation_tb { MailNumber = 3, ParentMailNum = 1, Groups = 1, Kind = "پیرو" });
+                Assert.Equal(new long[] { 1, 2 }, ForeignMailRelationsDAL.GetPursuantTurning(ForeignMailDAL.GetMail(2)).Select(r => r.MailNumber).OrderBy(i => i));
+
+                ForeignMailRelationsDAL.AddRelation(new Aut_ForeignMail_Relation_tb { MailNumber = 2, ParentMailNum = 2, Groups = 2, Kind = "اصل" });
+                Assert.Contains(ForeignMailRelationsDAL.GetGroups(2), new long[] { 1, 2 });
             }
         }
     }

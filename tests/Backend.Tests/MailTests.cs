@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity.Infrastructure;
 using System.Linq;
 using BIL.Classes.Mail;
 using DAL;
@@ -80,6 +81,10 @@ namespace Backend.Tests
                 Assert.Equal(3, version.MailID);
                 Assert.Equal("Second version", MailDAL.GetMail(1).Single().MailText);
                 Assert.Equal(3, MailFlowDAL.GetAllMailFlow(1).Single().MailID);
+                budget = Letter("Budget 1403, third", number: 1);
+                MailBIL.EditMail(budget);
+                Assert.Equal("Budget 1403, third", MailDAL.GetOneMail(3).Title);
+                Assert.Equal(3, MailFlowDAL.GetAllMailFlow(1).Single().MailID);
 
                 MailDAL.RemoveMail(budget);
                 Assert.Empty(MailDAL.GetMail(1));
@@ -102,9 +107,10 @@ namespace Backend.Tests
                 Assert.Throws<ArgumentException>(() => MailBIL.EditMail(budget));
                 Assert.Equal("Budget 1403", MailDAL.GetOneMail(1).Title);
 
-                MailBIL.AddNewMail(Letter("Ghost", 1, 1), new List<FileData_tb> { Attachment("ghost") });
+                Assert.Throws<ArgumentException>(() => MailBIL.AddNewMail(Letter("Ghost", 1, 1), new List<FileData_tb> { Attachment("ghost") }));
+                Assert.Throws<ArgumentNullException>(() => MailBIL.AddNewMail(Letter(""), new List<FileData_tb> { Attachment("untitled") }));
                 Aut_Mail_tb unknownPerson = Letter("Nobody", 1, 9);
-                MailBIL.AddNewMail(unknownPerson, new List<FileData_tb>());
+                Assert.Throws<DbUpdateException>(() => MailBIL.AddNewMail(unknownPerson, new List<FileData_tb>()));
                 Assert.Equal(1, MailDAL.GetMaxMailNumber());
                 Assert.Empty(FileDataDAL.GetAll());
             }
@@ -182,6 +188,28 @@ namespace Backend.Tests
                 MailRelationsDAL.RemoveRelation(new Aut_Mail_Relation_tb { MailNumber = 2, ParentMailNum = 1 });
                 Assert.Equal(1, MailRelationsDAL.GetRelations(groups).Single().MailNumber);
                 Assert.Equal(1, MailDAL.GetMaxRelationGroups());
+            }
+        }
+
+        [Fact]
+        public void RelatedLettersRegisteredLaterAreNotPursuantAndALetterMayBeInTwoGroups()
+        {
+            using (new TestDatabase())
+            {
+                Seed();
+                MailBIL.AddNewMail(Letter("Budget 1403"), new List<FileData_tb>());
+                MailBIL.AddNewMail(Letter("Leave plan", 2, 1), new List<FileData_tb>());
+                Aut_Mail_tb later = Letter("Budget answer");
+                later.DateRegister = "1403/02/11";
+                later.TimeRegister = "09:00";
+                MailBIL.AddNewMail(later, new List<FileData_tb>());
+                MailRelationsDAL.AddRelation(new Aut_Mail_Relation_tb { MailNumber = 1, ParentMailNum = 1, Groups = 1, Kind = "اصل" });
+                MailRelationsDAL.AddRelation(new Aut_Mail_Relation_tb { MailNumber = 2, ParentMailNum = 1, Groups = 1, Kind = "پیرو" });
+                MailRelationsDAL.AddRelation(new Aut_Mail_Relation_tb { MailNumber = 3, ParentMailNum = 1, Groups = 1, Kind = "پیرو" });
+                Assert.Equal(new long[] { 1, 2 }, MailRelationsDAL.GetPursuantTurning(MailDAL.GetMail(2).Single()).Select(r => r.MailNumber).OrderBy(i => i));
+
+                MailRelationsDAL.AddRelation(new Aut_Mail_Relation_tb { MailNumber = 2, ParentMailNum = 2, Groups = 2, Kind = "اصل" });
+                Assert.Contains(MailRelationsDAL.GetGroups(2), new long[] { 1, 2 });
             }
         }
     }
