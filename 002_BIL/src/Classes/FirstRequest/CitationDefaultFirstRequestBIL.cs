@@ -39,10 +39,8 @@ namespace BIL.Classes.FirstRequest
                     // throws and a climb of more than nine levels cannot be expressed.
                     int downCount=Convert.ToInt32(item.Refer.Substring(1,1));
                     CurrentNorrelin = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(currentpersonID, currentNorrelinID);
-                    if (CurrentNorrelin.ParentID!=null)
-                    {
-                        parent = (int)CurrentNorrelin.ParentID;
-                    }
+                    // A position with no parent starts from id 0, which matches no position.
+                    parent = CurrentNorrelin.ParentID ?? 0;
                     // Starts from the parent, so downCount 2 ends on the grandparent's parent. At
                     // the tree root ParentID is null, so parent stops moving and the same top
                     // position is fetched again.
