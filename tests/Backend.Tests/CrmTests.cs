@@ -144,6 +144,41 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void ActivitiesGoWithoutAContactAndTheirRemovalSparesOtherRequestsMessagesAndReminders()
+        {
+            using (new TestDatabase())
+            {
+                SeedForActivities();
+                DateTime future = DateTime.Now.AddDays(2);
+                CRMPerformanceDAL.AddNew(Activity("Call"), new List<Sms_Sms_tb> { Sms("first", future) }, new List<Rem_Appointment_tb>(), null);
+                CRM_Performance_tb call = CRMPerformanceDAL.Get(1);
+                call.Result = "Agreed";
+                CRMPerformanceDAL.Edit(call, new List<Sms_Sms_tb> { Sms("again", future) }, new List<Rem_Appointment_tb>(), null);
+                Assert.Equal("Agreed", CRMPerformanceDAL.Get(1).Result);
+
+                Sms_Sms_tb letter = Sms("letter", future);
+                letter.SmsID = 100;
+                letter.RequestID = "1";
+                letter.RequestType = "پیغام";
+                Rem_Appointment_tb task = Reminder("task", future);
+                task.RequestID = 1;
+                task.RequestType = "وظیفه";
+                using (var context = new AutomationEntities())
+                {
+                    context.Sms_Sms_tb.Add(letter);
+                    context.Rem_Appointment_tb.Add(task);
+                    context.SaveChanges();
+                }
+                CRMPerformanceDAL.Remove(CRMPerformanceDAL.Get(1));
+                using (var context = new AutomationEntities())
+                {
+                    Assert.Equal("letter", context.Sms_Sms_tb.Single().Title);
+                    Assert.Equal("task", context.Rem_Appointment_tb.Single().Title);
+                }
+            }
+        }
+
+        [Fact]
         public void LookupsInUseAreReportedAndADuplicateStatusIsRefused()
         {
             using (new TestDatabase())

@@ -263,10 +263,13 @@ namespace DAL.Classes.Asset
                         // carried on entry.
                         sms.RequestID = entity.ID.ToString();
                         sms.Sms_Contact_tb.Clear();
-                        // Each message is linked to the single given contact, which is attached as
-                        // existing so it is not inserted again.
-                        sms.Sms_Contact_tb.Add(contact);
-                        ctx.Set<Sms_Contact_tb>().Attach(contact);
+                        // Each message is linked to the single given contact, if any, which is
+                        // attached as existing so it is not inserted again.
+                        if (contact != null)
+                        {
+                            sms.Sms_Contact_tb.Add(contact);
+                            ctx.Set<Sms_Contact_tb>().Attach(contact);
+                        }
                         foreach (var log in sms.Sms_Logs_tb)
                         {
                             // Logs take the ID just given to their message.
@@ -324,8 +327,8 @@ namespace DAL.Classes.Asset
                 {
                     Sms_Contact_tb cont = null;
 
-                    // With a null contact, cont stays null and is still attached and linked to
-                    // each new message below.
+                    // With a null contact, cont stays null and the new messages below are linked
+                    // to no contact.
                     if (contact != null)
                         cont = ctx.Sms_Contact_tb.FirstOrDefault(x => x.ContactID == contact.ContactID);
 
@@ -380,8 +383,11 @@ namespace DAL.Classes.Asset
                             sms.SmsID = ++pishoid;
                             sms.RequestID = entity.ID.ToString();
                             sms.Sms_Contact_tb.Clear();
-                            ctx.Set<Sms_Contact_tb>().Attach(cont);
-                            sms.Sms_Contact_tb.Add(cont);
+                            if (cont != null)
+                            {
+                                ctx.Set<Sms_Contact_tb>().Attach(cont);
+                                sms.Sms_Contact_tb.Add(cont);
+                            }
 
                             foreach (var log in sms.Sms_Logs_tb)
                             {
@@ -449,9 +455,9 @@ namespace DAL.Classes.Asset
             {
 
 
-                // Deletion removes every message of this activity, past and future, and matches on
-                // RequestID only, without filtering on RequestType.
-                var sms = ctx.Sms_Sms_tb.Where(x => x.RequestID == entity.ID.ToString());
+                // Deletion removes every message of this activity, past and future; as in Edit,
+                // RequestType keeps messages of other requests with the same RequestID.
+                var sms = ctx.Sms_Sms_tb.Where(x => x.RequestID == entity.ID.ToString() && x.RequestType.Contains("عملکرد"));
 
                 if (sms != null && sms.Any())
                 {
@@ -466,8 +472,8 @@ namespace DAL.Classes.Asset
                 }
 
 
-                // All reminders of this activity are removed, whatever their type or date.
-                var rems = ctx.Rem_Appointment_tb.Where(x => x.RequestID == entity.ID);
+                // All reminders of this activity are removed, whatever their date.
+                var rems = ctx.Rem_Appointment_tb.Where(x => x.RequestID == entity.ID && x.RequestType.Contains("عملکرد"));
 
                 if (rems != null && rems.Any())
                 {
