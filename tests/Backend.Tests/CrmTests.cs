@@ -258,6 +258,19 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void AnActionTypeThatIsNotSavedLeavesNoDocument()
+        {
+            using (new TestDatabase())
+            {
+                People.AddTwoWithUsers();
+                CRMTypeActionDAL.AddNew(new CRM_TypeAction_tb { ActionID = 3, Name = "Call", PersonID = 1 }, new List<CRM_CustomerMoreColumn_tb>(), null);
+                Assert.Throws<System.Data.Entity.Infrastructure.DbUpdateException>(() => CRMTypeActionDAL.AddNew(new CRM_TypeAction_tb { ActionID = 3, Name = "Visit", PersonID = 1 }, new List<CRM_CustomerMoreColumn_tb>(), Picture("map")));
+                Assert.Equal("Call", CRMTypeActionDAL.Get(3).Name);
+                Assert.Empty(FileDataDAL.GetbyRequestID(3, "نوع عملکرد"));
+            }
+        }
+
+        [Fact]
         public void MoreColumnsAreAddedEditedAndAppliedByTheirState()
         {
             using (new TestDatabase())

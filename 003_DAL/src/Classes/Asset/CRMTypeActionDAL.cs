@@ -59,16 +59,16 @@ namespace DAL.Classes.Asset
                         columnNumber++;
                     }
 
+                    context.SaveChanges();
                     if (newDocument != null)
                     {
                         newDocument.RequestID = entity.ActionID;
                         newDocument.RequestType = "نوع عملکرد";
-                        // The document is saved through a separate DAL call, outside this
-                        // context's SaveChanges, so it can persist even if the save below fails.
+                        // The document is saved through a separate DAL call, after this context
+                        // saves, so a failed save leaves no document behind.
                         FileData.FileDataDAL.Add(newDocument);
                     }
                     
-                    context.SaveChanges();
                     return _entity;
                 }
             }
