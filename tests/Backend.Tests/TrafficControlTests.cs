@@ -87,9 +87,9 @@ namespace Backend.Tests
                 Assert.Equal(new bool?[] { true, null, true }, TCTinyCalenderDAL.GetAll().Select(d => d.HoliDay));
                 holiday.Date = tuesday;
                 TCDefaultCalenderDAL.Edit(holiday);
-                Assert.Equal(true, TCTinyCalenderDAL.GetBy(d => d.ID == tuesdayID).Single().HoliDay);
+                Assert.Equal(new bool?[] { false, true, false }, TCTinyCalenderDAL.GetAll().Select(d => d.HoliDay));
                 TCDefaultCalenderDAL.Remove(TCDefaultCalenderDAL.Get(holiday.ID));
-                Assert.Equal(new bool?[] { true, false, true }, TCTinyCalenderDAL.GetAll().Select(d => d.HoliDay));
+                Assert.Equal(new bool?[] { false, false, false }, TCTinyCalenderDAL.GetAll().Select(d => d.HoliDay));
                 Assert.Empty(TCDefaultCalenderDAL.GetAll());
 
                 TCTinyCalenderDAL.Remove(new List<TC_TinyCalender_tb> { days[0], new TC_TinyCalender_tb { ID = 99 } });

@@ -70,11 +70,15 @@ namespace DAL.Classes.Asset
             using (AutomationEntities context = new AutomationEntities())
             {
                 TC_DefaultCalender_tb u = context.TC_DefaultCalender_tb.Single(s => s.ID.Equals(entity.ID));
+                // Tiny calendar rows on the previous date are no longer holidays, as in Remove.
+                DateTime oldDate = u.Date.Value.Date;
+                foreach (TC_TinyCalender_tb n in context.TC_TinyCalender_tb.Where(c => c.Date.Equals(oldDate)).ToList())
+                    if (n.HoliDay == true)
+                        n.HoliDay = false;
                 u.Date = entity.Date;
                 u.DayName = entity.DayName;
                 {
-                    // Holidays are set on the new date only; tiny calendar rows on the previous
-                    // date keep HoliDay true.
+                    // Holidays are set on the new date.
                     DateTime date = entity.Date.Value.Date;
                     List<TC_TinyCalender_tb> tc_tiny = context.TC_TinyCalender_tb.Where(c => c.Date.Equals(date)).ToList();
                     if (tc_tiny.Any())
