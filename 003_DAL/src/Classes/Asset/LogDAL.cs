@@ -217,16 +217,18 @@ namespace DAL.Classes.Asset
                         if (a.EntityState == System.Data.Entity.EntityState.Added)
                         {
                             asset.Asset_Log_tb.Add(item);//add
-                            asset.Person_tb1.Add(send);
+                            // Remove before Add, as in AddNew, so the holder stays set when
+                            // deliverer and receiver are the same person.
                             asset.Person_tb1.Remove(send2);
+                            asset.Person_tb1.Add(send);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Deleted)
                         {
                             asset.Asset_Log_tb.Remove(item);
-                            asset.Person_tb1.Add(sen2);
-                            // Undoing a transfer returns the asset to the old deliverer and takes
-                            // it from the old receiver.
+                            // Undoing a transfer takes the asset from the old receiver and returns
+                            // it to the old deliverer.
                             asset.Person_tb1.Remove(sen);
+                            asset.Person_tb1.Add(sen2);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Unchanged)
                         {

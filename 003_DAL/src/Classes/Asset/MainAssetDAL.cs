@@ -145,7 +145,7 @@ namespace DAL.Classes.Asset
 
         /// <summary>
         /// Only assets whose holder has at least one Norrelin are returned. Of those, only the first
-        /// person and that person's first Norrelin are reported.
+        /// such person and that person's first Norrelin are reported.
         /// </summary>
         public static List<Asset_PersonAsset_tb> GetAllAssetWithPerson()
         {
@@ -156,7 +156,7 @@ namespace DAL.Classes.Asset
                 // are dropped from the result.
                 var result = assets.Join(context.Asset_Group_tb.AsEnumerable(), asset => asset.GroupID, g => g.GroupID, (asset, g) => new { asset, g })
                 .Join(context.Asset_SecondaryGroup_tb.AsEnumerable(), a => a.g.SecondaryGroupID, s => s.ID, (a, s) => new { assetGroup = a, s })
-                .Select(a => new { withGroup = a, person = a.assetGroup.asset.Person_tb1.FirstOrDefault() })
+                .Select(a => new { withGroup = a, person = a.assetGroup.asset.Person_tb1.FirstOrDefault(p => p.Norrelin_tb.Any()) })
                 .Select(a => new { withPerson = a, firstOrDefault = a.person.Norrelin_tb.FirstOrDefault() })
                 .Where(a => a.firstOrDefault != null)
                 .Select(a => new Asset_PersonAsset_tb()
