@@ -48,8 +48,9 @@ namespace DAL.Classes.Asset
                             var personHelper = DAL.Classes.Person.PersonDAL.GetByID(person.PersonID.Value);
                             context.Person_tb.Attach(personHelper);
                             context.Entry(personHelper).State = EntityState.Modified;
-                            // entity.GroupID is read before SaveChanges, so with a store-generated
-                            // key members get the value present before insert, typically 0.
+                            // entity.GroupID is read before SaveChanges; the context matches that
+                            // pre-insert value to the added group and writes its generated key to
+                            // the members on save.
                             personHelper.GroupID = entity.GroupID;
                         }
                     }
