@@ -44,12 +44,7 @@ namespace DAL
         #region GetAll
         public virtual List<T> GetAll<T>() where T : class
         {
-            // The using block disposes the shared context while _DataContext still points at it,
-            // so any later call on this instance works on a disposed context.
-            using (TContext context = DataContext)
-            {
-                return context.Set<T>().ToList();
-            }
+            return DataContext.Set<T>().ToList();
         }
         #endregion GetAll
 
@@ -58,10 +53,7 @@ namespace DAL
         {
             if (predicate != null)
             {
-                using (TContext context = DataContext)
-                {
-                    return context.Set<T>().Where(predicate).ToList();
-                }
+                return DataContext.Set<T>().Where(predicate).ToList();
             }
             else
             {
@@ -79,14 +71,11 @@ namespace DAL
             {
                 if (orderBy != null)
                 {
-                    using (TContext context = DataContext)
-                    {
-                        // Unspecified sorts ascending, like Ascending.
-                        if (order == SortOrder.Unspecified || order == SortOrder.Ascending)
-                            return context.Set<T>().Where(predicate).OrderBy(orderBy).ToList();
-                        else
-                            return context.Set<T>().Where(predicate).OrderByDescending(orderBy).ToList();
-                    }
+                    // Unspecified sorts ascending, like Ascending.
+                    if (order == SortOrder.Unspecified || order == SortOrder.Ascending)
+                        return DataContext.Set<T>().Where(predicate).OrderBy(orderBy).ToList();
+                    else
+                        return DataContext.Set<T>().Where(predicate).OrderByDescending(orderBy).ToList();
                 }
                 else
                     throw new ArgumentNullException("OrderBy value must be passed to FindBy<T,TKey>.");
@@ -101,11 +90,8 @@ namespace DAL
         {
             if (predicate != null)
             {
-                using (TContext context = DataContext)
-                {
-                    // Returns null when nothing matches and throws if more than one row matches.
-                    return context.Set<T>().SingleOrDefault(predicate);
-                }
+                // Returns null when nothing matches and throws if more than one row matches.
+                return DataContext.Set<T>().SingleOrDefault(predicate);
             }
             throw new ArgumentNullException("Predicate value must be passed to GetSingle<T>.");
         }

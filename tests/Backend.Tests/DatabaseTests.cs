@@ -128,6 +128,27 @@ namespace Backend.Tests
                     Assert.Equal("Predicate value must be passed to GetAllBy<T>.", Assert.Throws<ArgumentNullException>(() => repository.GetAll<Sms_Group_tb>(null)).ParamName);
             }
         }
+
+        [Fact]
+        public void DbDalReadsLeaveItsContextOpenForLaterCalls()
+        {
+            using (new TestDatabase())
+            {
+                People.AddTwoWithUsers();
+                using (var repository = new DbDAL<AutomationEntities>())
+                {
+                    repository.Add(new Sms_Group_tb { GroupID = 9, Title = "VIP", PersonID = 1, DateTimeRegister = DateTime.Now });
+                    repository.Save<Sms_Group_tb>(null);
+                    Assert.Single(repository.GetAll<Sms_Group_tb>());
+                    Assert.Single(repository.GetAll<Sms_Group_tb>(g => g.PersonID == 1));
+                    Assert.Single(repository.GetAll<Sms_Group_tb, long>(g => g.PersonID == 1, g => g.GroupID, SortOrder.Ascending));
+                    repository.GetSingleBy<Sms_Group_tb>(g => g.GroupID == 9).Title = "Very important";
+                    Assert.Equal(1, repository.Save<Sms_Group_tb>(null));
+                }
+                using (var repository = new DbDAL<AutomationEntities>())
+                    Assert.Equal("Very important", repository.GetSingleBy<Sms_Group_tb>(g => g.GroupID == 9).Title);
+            }
+        }
     }
 
     /// <summary>People with positions and users, added as the UI adds them.</summary>
