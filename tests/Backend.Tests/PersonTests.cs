@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity.Infrastructure;
 using System.Linq;
 using BIL.Calsses;
 using BIL.Classes.Person;
@@ -79,6 +80,25 @@ namespace Backend.Tests
                 Assert.Equal("نام", empty.ParamName);
                 Assert.Equal(2, PersonDAL.GetAllPersons().Count);
                 Assert.Throws<Exception>(() => PersonDAL.RemovePerson(new Person_tb { PersonID = 1 }, null, null));
+            }
+        }
+
+        [Fact]
+        public void AFailedAddOrRemoveOfAPersonIsReportedAndKeepsTheFiles()
+        {
+            using (new TestDatabase())
+            {
+                People.AddTwoWithUsers();
+                Assert.Throws<DbUpdateException>(() => PersonBIL.AddPerson(new Person_tb { PersonID = 3, FirstName = "Reza", LastName = "Karimi", MadrakID = 9 }, new List<Norrelin_tb>(), null, null, null));
+                Assert.Null(PersonDAL.GetPerson(3));
+
+                FileData_tb doc = File("doc");
+                doc.RequestID = 1;
+                doc.RequestType = "پرسنل";
+                FileDataDAL.Add(doc);
+                Assert.Throws<Exception>(() => PersonDAL.RemovePerson(new Person_tb { PersonID = 1 }, FileDataDAL.GetOnebyRequestID(1, "پرسنل"), null));
+                Assert.NotNull(PersonDAL.GetPerson(1));
+                Assert.Single(FileDataDAL.GetbyRequestID(1, "پرسنل"));
             }
         }
     

@@ -111,7 +111,7 @@ namespace DAL.Classes.Person
                             throw new Exception("پرسنلی با این نام و نام خانوادگی وجود دارد.");
 
                         }
-
+                    throw;
                 }
             }
         }
@@ -219,12 +219,13 @@ namespace DAL.Classes.Person
                     };
                     context.Person_tb.Attach(targetPerson);
                     context.Person_tb.Remove(targetPerson);
+                    context.SaveChanges();
 
+                    // The files go only once the person is gone, as FileDataDelete runs at once.
                     if (oldDocument != null)
                         context.FileDataDelete(oldDocument.Id);
                     if (oldSign != null)
                         context.FileDataDelete(oldSign.Id);
-                    context.SaveChanges();
                 }
             }
             catch (Exception)
