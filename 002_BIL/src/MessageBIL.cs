@@ -309,9 +309,8 @@ namespace BIL
             }
             catch (Exception err)
             {
-                // Rethrows only the inner exception; when there is none this throws null, which
-                // surfaces as a NullReferenceException.
-                throw err.InnerException;
+                // Rethrows the inner exception, or the exception itself when it has none.
+                throw err.InnerException ?? err;
             }
         }
 

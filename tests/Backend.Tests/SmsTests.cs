@@ -100,6 +100,20 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void AFailedMessageEditReportsItsOwnError()
+        {
+            using (new TestDatabase())
+            {
+                SeedLookups();
+                MessageBIL.AddMessage(new Sms_Sms_tb { Title = "Meeting", Message = "At 10", PersonID = 1, DateTimeRegister = DateTime.Now, StartDateTime = DateTime.Now, EndDateTime = DateTime.Now, TypeSend = 1 },
+                    new List<Sms_Logs_tb>(), new List<Sms_Contact_tb> { ContactBIL.GetContact(1) });
+                Assert.Throws<InvalidOperationException>(() => MessageBIL.EditMessage(new Sms_Sms_tb { SmsID = 1, Title = "Meeting", Message = "At 11", TypeSend = 1 },
+                    new List<Sms_Logs_tb>(), null, new List<Sms_Contact_tb> { ContactBIL.GetContact(2) }));
+                Assert.Equal("At 10", MessageBIL.GetMessage(1).Message);
+            }
+        }
+
+        [Fact]
         public void SendLogsAndLookupsAreRead()
         {
             using (new TestDatabase())
