@@ -36,6 +36,21 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void ASettingWithNoGridFlagIsNotShownInTheGrid()
+        {
+            using (new TestDatabase())
+            {
+                using (var context = new AutomationEntities())
+                {
+                    context.Aut_RequstSetting_tb.Add(new Aut_RequstSetting_tb { ID = 1, FormID = 5, ObjectName = "txt1", ObjectTitle = "Amount", IsShowInGrid = true, IsShow = true });
+                    context.Aut_RequstSetting_tb.Add(new Aut_RequstSetting_tb { ID = 2, FormID = 5, ObjectName = "txt2", ObjectTitle = "Note", IsShow = true });
+                    context.SaveChanges();
+                }
+                Assert.Equal("Amount", Assert.Single(RequstSettingDAL.GetShowInGrid(5)).ObjectTitle);
+            }
+        }
+
+        [Fact]
         public void SearchDefaultsAreSavedPerTableAndCombo()
         {
             using (new TestDatabase())

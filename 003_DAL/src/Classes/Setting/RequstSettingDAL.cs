@@ -84,8 +84,8 @@ namespace DAL.Classes.Setting
         #region GetShowInGrid
         public static IEnumerable<Aut_RequstSetting_tb> GetShowInGrid(int formId)
         {
-            // IsShowInGrid.Value throws InvalidOperationException for any row with a null flag.
-            var result = GetAllRequstSettings().Where(z => z.FormID.Equals(formId) && z.IsShowInGrid.Value);
+            // A row with a null flag is not shown in the grid.
+            var result = GetAllRequstSettings().Where(z => z.FormID.Equals(formId) && z.IsShowInGrid == true);
             if (result.Any())
             {
                 return result;
