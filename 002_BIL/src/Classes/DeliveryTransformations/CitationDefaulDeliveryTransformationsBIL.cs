@@ -102,7 +102,7 @@ namespace BIL.Classes.DeliveryTransformations
                         newCition.PicPath = person.PicPath;
                         // Pass -1 gives the first approver priority 1 and each later one the last
                         // priority plus one, so priorities run 1, 2, 3 with no gaps.
-                        if (l == -1)
+                        if (l == -1 && listDeliveryTransformationsCitation.Count == 0)
                             newCition.Priority = items;
                         else
                             newCition.Priority = items + 1;

@@ -53,9 +53,8 @@ namespace BIL.Classes.TakeGood
                     case -1:
                         //نوع:فرستنده
                         sematsenderID = senderID;
-                        // Only the sender pass sets this. The receiver pass keeps walking up from
-                        // the sender's post, because it changes sematsenderID but not
-                        // senderOrParentid.
+                        // The sender pass starts from the sender's post; the receiver pass starts
+                        // from the receiver's post in the chart.
                         senderOrParentid = senderNorrelinID;
                         lstRecord1 =
                             lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
@@ -67,6 +66,7 @@ namespace BIL.Classes.TakeGood
                         break;
                     case 0:
                         sematsenderID = recivingID;
+                        senderOrParentid = NorrelinBIL.GetListByPersonID(recivingID).Select(n => n.NorrelinID).FirstOrDefault();
                         //نوع:گیرنده
                         lstRecord1 =
                             lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
@@ -128,10 +128,9 @@ namespace BIL.Classes.TakeGood
                         lstCitationTakeGoodDAL.PersonID = (int)norrelinBIZ.PersonID;
                         lstCitationTakeGoodDAL.NorrelinID = norrelinBIZ.NorrelinID;
                         lstCitationTakeGoodDAL.TypeRefer = record.Type;
-                        // Sender entries reuse the current counter value, so the first one gets
-                        // priority 1. Every later entry takes counter + 1, which keeps priorities
-                        // unique after the first.
-                        if (typeRefer == -1) lstCitationTakeGoodDAL.Priority = priority;
+                        // The first sender entry takes the current counter value, priority 1. Every
+                        // later entry takes counter + 1, which keeps priorities unique.
+                        if (typeRefer == -1 && lstCitationTakeGoodBIL.Count == 0) lstCitationTakeGoodDAL.Priority = priority;
                         else lstCitationTakeGoodDAL.Priority = priority + 1;
                         lstCitationTakeGoodBIL.Add(lstCitationTakeGoodDAL);
                         priority = lstCitationTakeGoodDAL.Priority;
