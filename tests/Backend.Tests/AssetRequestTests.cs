@@ -161,5 +161,57 @@ namespace Backend.Tests
                 Assert.Equal(3, DeliveryTransformationsStatusDAL.GetAllDeliveryTransformationsStatus().Count);
             }
         }
+
+        [Fact]
+        public void GoodsRequestChainsNumberEverySenderStepAndClimbFromTheReceiversPost()
+        {
+            using (new TestDatabase())
+            {
+                AddPeopleGroupsAndAssets();
+                CitationDefaultTakeGoodDAL.Add(new List<Aut_DefaultTakeGood_tb> { new Aut_DefaultTakeGood_tb { Title = "نسبی", Refer = "-1", Type = -1 },
+                    new Aut_DefaultTakeGood_tb { Title = "مطلق", Refer = "1", Type = -1 }, new Aut_DefaultTakeGood_tb { Title = "نسبی", Refer = "-1", Type = 0 } });
+                List<Aut_CitationTakeGood_tb> chain = CitationDefaultTakeGoodBIL.GetSortList(3, 3, 2);
+                Assert.Equal(new[] { 2, 1, 2, 1 }, chain.Select(c => c.PersonID));
+                Assert.Equal(new[] { 1, 2, 3, 4 }, chain.Select(c => c.Priority));
+            }
+        }
+
+        [Fact]
+        public void GoodsRequestSaveFailuresReachTheCaller()
+        {
+            using (new TestDatabase())
+            {
+                AddPeopleGroupsAndAssets();
+                CitationDefaultTakeGoodDAL.Add(new List<Aut_DefaultTakeGood_tb> { new Aut_DefaultTakeGood_tb { Title = "مطلق", Refer = "1", Type = 1 } });
+                TakeGoodBIL.AddTakeGood(Request("2 monitors"), CitationDefaultTakeGoodBIL.GetSortList(3, 3, 1), new[] { new Asset_Group_tb { GroupID = 1 } });
+                Aut_TakeGoods_tb again = Request("1 desk");
+                again.TGID = 1;
+                Assert.Equal("خطا.", Assert.Throws<Exception>(() => TakeGoodBIL.AddTakeGood(again, new List<Aut_CitationTakeGood_tb>(), new Asset_Group_tb[0])).Message);
+
+                Aut_TakeGoods_tb unknownStatus = TakeGoodDAL.GetBy(t => t.TGID == 1).Single();
+                unknownStatus.TGStatusID = 9;
+                Assert.ThrowsAny<System.Data.Entity.Infrastructure.DbUpdateException>(() => TakeGoodDAL.Edit(CitationTakeGoodBIL.GetCitationEachTakeGood(1), unknownStatus, null));
+                Assert.Equal(1, TakeGoodDAL.GetAllTakeGood().Single().TGStatusID);
+            }
+        }
+
+        [Fact]
+        public void HandOverChainsNumberEverySenderStepAndAFailedAddReachesTheCaller()
+        {
+            using (new TestDatabase())
+            {
+                AddPeopleGroupsAndAssets();
+                CitationDefaultDeliveryTransformationsDAL.Add(new List<Aut_DefaultDeliveryTransformations_tb>
+                    { new Aut_DefaultDeliveryTransformations_tb { Title = "نسبی", Refer = "-1", Type = -1 }, new Aut_DefaultDeliveryTransformations_tb { Title = "مطلق", Refer = "1", Type = -1 } });
+                List<Aut_CitationDeliveryTransformation_tb> chain = CitationDefaulDeliveryTransformationsBIL.GetSortList(3, 3, 2, 2);
+                Assert.Equal(new[] { 2, 1, 2 }, chain.Select(c => c.PersonID));
+                Assert.Equal(new[] { 1, 2, 3 }, chain.Select(c => c.Priority));
+
+                Aut_DeliveryTransformations_tb handOver = new Aut_DeliveryTransformations_tb { DeliveryTransformationsID = -1, SenderID = 3, SenderNorrelinID = 3, ReciverID = 2, ReciverNorrelinID = 2,
+                    StoragePersonID = 1, StorageNorrelinID = 1, RequestDate = "1403/02/20", DeliveryTransformationsStatusID = 1 };
+                Assert.Throws<InvalidOperationException>(() => DeliveryTransformationsBIL.AddDeliveryTransformations(handOver, chain, new[] { new Asset_MainAsset_tb { Code = 9999 } }));
+                Assert.Empty(DeliveryTransformationsDAL.GetAllDeliveryTransformations());
+            }
+        }
     }
 }

@@ -91,9 +91,9 @@ namespace DAL.Classes.DeliveryTransformations
             }
             catch (Exception)
             {
-                // Any failure, including a bad predicate or a connection error, returns null
-                // instead of an empty list, so callers must check for null.
-                return null;
+                // Any failure, including a bad predicate or a connection error, reaches the
+                // caller.
+                throw;
             }
         }
     }

@@ -93,14 +93,15 @@ namespace DAL.Classes.DeliveryTransformations
                     }
 
 
-                    // Any exception, including the one from Single above, is swallowed.
-                    // The entity is then returned whether or not it was saved.
+                    // Any exception, including the one from Single above, reaches the caller,
+                    // so the entity is returned only when it was saved.
                     entities.SaveChanges();
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             { 
+                throw;
             }
 
             return Entity;
@@ -135,9 +136,9 @@ namespace DAL.Classes.DeliveryTransformations
                 // are updated.
                 if (financialEachDeliveryList.Count() != 0)
                 {
-                    var FinancialList = item.Asset_MainAsset_tb;
-                    // This removes from the request's own asset collection while iterating it,
-                    // because each Remove also updates the opposite side of the many-to-many link.
+                    var FinancialList = item.Asset_MainAsset_tb.ToList();
+                    // A copy is iterated, because each Remove also updates the request's own asset
+                    // collection, the opposite side of the many-to-many link.
                     foreach (var item1 in FinancialList)
                     {
                         Asset_MainAsset_tb item2 = entities.Asset_MainAsset_tb.Single(s => s.Code.Equals(item1.Code));
@@ -301,7 +302,7 @@ namespace DAL.Classes.DeliveryTransformations
                     // an asset list is given. This is repeated for each matching citation.
                     if (citations[i].PersonID == delivery.StoragePersonID && assets != null)
                     {
-                        var tmpassets = delivery.Asset_MainAsset_tb;
+                        var tmpassets = delivery.Asset_MainAsset_tb.ToList();
                         // Clears existing links through the detached graph before adding the
                         // listed assets.
                         foreach (var item in tmpassets)

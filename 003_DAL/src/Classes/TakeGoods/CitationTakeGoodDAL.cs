@@ -69,9 +69,8 @@ namespace DAL.Classes.TakeGoods
             catch (Exception)
             {
 
-                // Any failure, including a filter that cannot be translated, comes back as null
-                // rather than an empty list, so callers must check for null.
-                return null;
+                // Any failure, including a filter that cannot be translated, reaches the caller.
+                throw;
             }
         }
     }

@@ -86,15 +86,16 @@ namespace DAL.Classes.TakeGoods
                     context.SaveChanges();
                 }
             }
-            catch (System.Data.Entity.Validation.DbEntityValidationException Exp)
+            catch (System.Data.Entity.Infrastructure.DbUpdateException Exp)
             {
                 // Only SQL errors 2627 and 2601 (duplicate key) are turned into a new exception.
-                // In every other case control falls through and the same entity is returned.
-                SqlException dbException = Exp.InnerException.InnerException as SqlException;
+                // Every other error is rethrown as it is.
+                SqlException dbException = Exp.InnerException?.InnerException as SqlException;
                 if (dbException != null && (dbException.Number == 2627 || dbException.Number == 2601))
                 {
                     throw new Exception("خطا.");
                 }
+                throw;
             }
             return takeGoodEntity;
         }
@@ -125,7 +126,7 @@ namespace DAL.Classes.TakeGoods
                 if (groupEachTakeGoodList != null)
                 {
                     //for edit Asset_Group_tb
-                    var DeletedRecord = takeGood.Asset_Group_tb;
+                    var DeletedRecord = takeGood.Asset_Group_tb.ToList();
                     foreach (var item in DeletedRecord)
                     {
                         item.Aut_TakeGoods_tb.Remove(takeGood);
@@ -142,7 +143,7 @@ namespace DAL.Classes.TakeGoods
                 if (assetEachTakeGoodList != null)
                 {
                     //for edit Asset_MainAsset_tb
-                    var DeleteRecord = takeGood.Asset_MainAsset_tb;
+                    var DeleteRecord = takeGood.Asset_MainAsset_tb.ToList();
                     foreach (var i in DeleteRecord)
                     {
                         i.Aut_TakeGoods_tb.Remove(takeGood);
@@ -194,7 +195,7 @@ namespace DAL.Classes.TakeGoods
 
                             if (assets != null)
                             {
-                                var oldMainAsset = takegood.Asset_MainAsset_tb;
+                                var oldMainAsset = takegood.Asset_MainAsset_tb.ToList();
                                 // The receiver is looked up once. The same Person_tb is unlinked
                                 // from every old asset and linked to every new asset in
                                 // Person_tb1, alongside the request link.
@@ -224,6 +225,7 @@ namespace DAL.Classes.TakeGoods
             }
             catch (System.Data.Entity.Infrastructure.DbUpdateException)
             {
+                throw;
             }
         }
 
@@ -248,6 +250,7 @@ namespace DAL.Classes.TakeGoods
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException)
             {
+                throw;
             }
         }
         #endregion
