@@ -64,10 +64,9 @@ namespace BIL.Classes.DeliveryTransformations
                     {
                         int nesbiRanking = Convert.ToInt32(itemDefault.Refer.Substring(1, 1));
                         ssemaHalat = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(selectedPersonID, selectedNorrelinID);
-                        // If there is no parent, newNorrelinID keeps its earlier value, which is 0
-                        // or, in pass 1, whatever the last relative rule left.
-                        if (ssemaHalat.ParentID.HasValue)
-                            newNorrelinID = ssemaHalat.ParentID.Value;
+                        // If there is no parent, the climb starts from id 0, which matches no
+                        // position.
+                        newNorrelinID = ssemaHalat.ParentID ?? 0;
                         // Each step loads newNorrelinID and moves to its parent. After n steps ssema
                         // is the position n-1 levels above the parent, and climbing stops at the
                         // top of the tree.

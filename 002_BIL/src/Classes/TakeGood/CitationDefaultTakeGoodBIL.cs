@@ -99,9 +99,9 @@ namespace BIL.Classes.TakeGood
                         // be expressed.
                         var count = Convert.ToInt32(record.Refer.Substring(1, 1));
                         parentNorrelinBIZ = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(sematsenderID, senderOrParentid);
-                        // When the starting post has no parent, lstRecord keeps its previous
-                        // value. The climb then starts from that stale id.
-                        if (parentNorrelinBIZ.ParentID != null) lstRecord = (int)parentNorrelinBIZ.ParentID;
+                        // When the starting post has no parent, the climb starts from id 0,
+                        // which matches no post.
+                        lstRecord = parentNorrelinBIZ.ParentID ?? 0;
                         for (int loop = 1; loop <= count; loop++)
                         {
                             norrelinBIZ = NorrelinBIL.GetByNorrelinID(lstRecord);
