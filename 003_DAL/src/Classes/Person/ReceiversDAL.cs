@@ -66,7 +66,7 @@ namespace DAL.Classes.Person
 
 
                 //حذف 
-                foreach (var norrelin in group.Norrelin_tb)
+                foreach (var norrelin in group.Norrelin_tb.ToList())
                 {
                     var target = context.Norrelin_tb.Single(s => s.NorrelinID.Equals(norrelin.NorrelinID));
                     target.GroupReceivers_tb.Remove(group);
