@@ -89,13 +89,18 @@ namespace Backend.Tests
             using (new TestDatabase())
             {
                 People.AddTwoWithUsers();
-                Assert.Throws<DbUpdateException>(() => PersonBIL.AddPerson(new Person_tb { PersonID = 3, FirstName = "Reza", LastName = "Karimi", MadrakID = 9 }, new List<Norrelin_tb>(), null, null, null));
+                Assert.Throws<DbUpdateException>(() => PersonBIL.AddPerson(new Person_tb { PersonID = 3, FirstName = "Reza", LastName = "Karimi", MadrakID = 9 }, new List<Norrelin_tb>(), null, File("doc"), null));
                 Assert.Null(PersonDAL.GetPerson(3));
+                Assert.Empty(FileDataDAL.GetbyRequestID(3, "پرسنل"));
 
                 FileData_tb doc = File("doc");
                 doc.RequestID = 1;
                 doc.RequestType = "پرسنل";
                 FileDataDAL.Add(doc);
+                Person_tb unknownDegree = PersonDAL.GetPerson(1);
+                unknownDegree.MadrakID = 9;
+                Assert.Throws<DbUpdateException>(() => PersonBIL.EditPerson(unknownDegree, new List<Norrelin_tb>(), null, File("new"), doc, null, null));
+                Assert.Equal("doc", Assert.Single(FileDataDAL.GetbyRequestID(1, "پرسنل")).Name);
                 Assert.Throws<Exception>(() => PersonDAL.RemovePerson(new Person_tb { PersonID = 1 }, FileDataDAL.GetOnebyRequestID(1, "پرسنل"), null));
                 Assert.NotNull(PersonDAL.GetPerson(1));
                 Assert.Single(FileDataDAL.GetbyRequestID(1, "پرسنل"));
