@@ -33,8 +33,7 @@ namespace ATCommand
         public void RecieveMessage()
         {
             // Reads messages of every status from the "SM" storage.
-            GsmComm.GsmCommunication.DecodedShortMessage[] msg
-    = port.ReadMessages(GsmComm.GsmCommunication.PhoneMessageStatus.All, "SM");
+            port.ReadMessages(GsmComm.GsmCommunication.PhoneMessageStatus.All, "SM");
         }
         public void DeleteMessage()
         {
