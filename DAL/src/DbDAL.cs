@@ -37,9 +37,7 @@ namespace DAL
         /// </summary>
         public virtual DbContextTransaction GetTransaction()
         {
-            var context = DataContext;
-            var t = context.Database.BeginTransaction();
-            return t;
+            return DataContext.Database.BeginTransaction();
         }
         #region GetAll
         public virtual List<T> GetAll<T>() where T : class
@@ -110,16 +108,14 @@ namespace DAL
             {
                 addQuery = addQuery.Include(includeProperty);
             }
-            var query = addQuery;
-            return query;
+            return addQuery;
         }
         #endregion GetIncluding
 
         #region LoadContext,Query
         public IQueryable<T> Query<T>() where T : class
         {
-            IQueryable<T> query = DataContext.Set<T>();
-            return query;
+            return DataContext.Set<T>();
         }
         #endregion LoadContext,Query
 
@@ -168,8 +164,7 @@ namespace DAL
         /// </summary>
         public virtual int Save<T>(T entity) where T : class
         {
-            var queryResult = DataContext.SaveChanges();
-            return queryResult;
+            return DataContext.SaveChanges();
         }
 
         #endregion CRUD
