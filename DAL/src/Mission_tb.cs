@@ -49,7 +49,7 @@ namespace DAL
 
                 // DurationTimeMission is in minutes: 1440 per day and 60 per hour, so 1565 gives 1
                 // day, 2 hours, 5 minutes.
-                int tempall = Convert.ToInt32(DurationTimeMission);
+                int tempall = DurationTimeMission;
                 int day;
                 int min;
                 if (tempall >= 1440)

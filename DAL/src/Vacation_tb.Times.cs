@@ -44,7 +44,7 @@ namespace DAL
                 // Stays null when every part is zero, so a zero duration yields null rather than
                 // an empty string.
                 string FinalDurationVac = null;
-                int time = Convert.ToInt32(this.DurationTimeVacation);
+                int time = this.DurationTimeVacation;
 
                 int d, m;
                 if (time >= 1440)
