@@ -45,22 +45,22 @@ namespace DAL
         {
             get
             {
-                string str = null;
+                string durationText = null;
 
                 // DurationTimeMission is in minutes: 1440 per day and 60 per hour, so 1565 gives 1
                 // day, 2 hours, 5 minutes.
-                int tempall = DurationTimeMission;
+                int totalMinutes = DurationTimeMission;
                 int day;
                 int min;
-                if (tempall >= 1440)
+                if (totalMinutes >= 1440)
                 {
-                    day = (tempall / 1440);
-                    min = (tempall % 1440);
+                    day = (totalMinutes / 1440);
+                    min = (totalMinutes % 1440);
                 }
                 else
                 {
                     day = 0;
-                    min = tempall;
+                    min = totalMinutes;
                 }
 
                 int hour;
@@ -84,16 +84,16 @@ namespace DAL
                 // Zero parts are left out, and the units follow their numbers with no spaces, e.g.
                 // "1روز2ساعت5دقیقه".
                 if (day != 0)
-                    str = str + day + "روز";
+                    durationText = durationText + day + "روز";
 
                 if (hour != 0)
-                    str = str + hour + "ساعت";
+                    durationText = durationText + hour + "ساعت";
 
                 if (minutes != 0)
-                    str = str + minutes + "دقیقه";
+                    durationText = durationText + minutes + "دقیقه";
 
                 // A total of zero or less returns null, not an empty string.
-                return str;
+                return durationText;
             }
         }
 
