@@ -73,10 +73,10 @@ namespace DAL
                     // Refer must be non-null and contain 'V', or this throws. Only the text
                     // between the first and second 'V' is used. For example, "xV2" gives "2", and
                     // "aV3Vb" gives "3".
-                    string str = this.Refer.Split(new char[] { 'V' })[1];
-                    // No space is inserted between str and the following literal, so the label is
-                    // joined exactly as written.
-                    return ("مسئول " + str + "سطح بالاتر");
+                    string number = this.Refer.Split(new char[] { 'V' })[1];
+                    // No space is inserted between number and the following literal, so the label
+                    // is joined exactly as written.
+                    return ("مسئول " + number + "سطح بالاتر");
                 }
                 return this._parent;
             }
