@@ -115,12 +115,12 @@ namespace DAL
             {
                 // Combine must be non-null; Split on a null string throws. An empty Combine gives
                 // one empty part, so Key1 returns "".
-                string[] __keys = Combine.Split('+');
+                string[] keys = Combine.Split('+');
 
                 // Modifier names are returned as they are instead of passing through the mapping.
-                if ((__keys[0]) == "Alt" || (__keys[0]) == "Shift" || (__keys[0]) == "Ctrl") return (__keys[0]);
+                if ((keys[0]) == "Alt" || (keys[0]) == "Shift" || (keys[0]) == "Ctrl") return (keys[0]);
 
-                return GetEqualNameKey(__keys[0]);
+                return GetEqualNameKey(keys[0]);
             }
         }
 
@@ -128,15 +128,15 @@ namespace DAL
         {
             get
             {
-                string[] __keys = Combine.Split('+');
+                string[] keys = Combine.Split('+');
 
                 // Each later key checks the part count first, so a combination with fewer parts
                 // gives "" instead of an index error.
-                if (__keys.Count() > 1)
-                    if ((__keys[1]) == "Alt" || (__keys[1]) == "Shift" || (__keys[1]) == "Ctrl") return (__keys[1]);
+                if (keys.Count() > 1)
+                    if ((keys[1]) == "Alt" || (keys[1]) == "Shift" || (keys[1]) == "Ctrl") return (keys[1]);
 
-                if (__keys.Count() > 1)
-                    return GetEqualNameKey(__keys[1]);
+                if (keys.Count() > 1)
+                    return GetEqualNameKey(keys[1]);
 
                 return "";
             }
@@ -146,13 +146,13 @@ namespace DAL
         {
             get
             {
-                string[] __keys = Combine.Split('+');
+                string[] keys = Combine.Split('+');
 
-                if (__keys.Count() > 2)
-                    if ((__keys[2]) == "Alt" || (__keys[2]) == "Shift" || (__keys[2]) == "Ctrl") return (__keys[2]);
+                if (keys.Count() > 2)
+                    if ((keys[2]) == "Alt" || (keys[2]) == "Shift" || (keys[2]) == "Ctrl") return (keys[2]);
 
-                if (__keys.Count() > 2)
-                    return GetEqualNameKey(__keys[2]);
+                if (keys.Count() > 2)
+                    return GetEqualNameKey(keys[2]);
 
                 return "";
             }
@@ -162,13 +162,13 @@ namespace DAL
         {
             get
             {
-                string[] __keys = Combine.Split('+');
+                string[] keys = Combine.Split('+');
                 // Uses equality rather than "greater than", so a combination of five or more parts
                 // also yields "" here.
-                if (__keys.Count() == 4)
-                    if ((__keys[3]) == "Alt" || (__keys[3]) == "Shift" || (__keys[3]) == "Ctrl") return (__keys[3]);
-                if (__keys.Count() == 4)
-                    return GetEqualNameKey(__keys[3]);
+                if (keys.Count() == 4)
+                    if ((keys[3]) == "Alt" || (keys[3]) == "Shift" || (keys[3]) == "Ctrl") return (keys[3]);
+                if (keys.Count() == 4)
+                    return GetEqualNameKey(keys[3]);
 
                 return "";
             }
