@@ -32,8 +32,8 @@ namespace DAL.Classes.OEE
         /// </summary>
         public static bool DuplicateCode(long code, long oldcode, string oldTitle, bool isNew)
         {
-            List<OEE_Action_tb> EmployeeData = ActionDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_Action_tb> actions = ActionDAL.GetAll();
+            foreach (var c in actions)
             {
                 if (isNew)
                 {
@@ -65,8 +65,8 @@ namespace DAL.Classes.OEE
         /// </summary>
         public static bool DuplicateTitle(string Title, long oldcode, bool isNew)
         {
-            List<OEE_Action_tb> EmployeeData = ActionDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_Action_tb> actions = ActionDAL.GetAll();
+            foreach (var c in actions)
             {
                 if (isNew)
                 {
@@ -115,12 +115,12 @@ namespace DAL.Classes.OEE
             {
                 // Finds the row by the incoming code, so the code cannot be changed here; Single
                 // throws if no row matches.
-                OEE_Action_tb User = db.OEE_Action_tb.Single(s => s.CodeAction.Equals(entity.CodeAction));
-                User.CodeAction = entity.CodeAction;
-                User.CommentAction = entity.CommentAction;
-                User.NameAction = entity.NameAction;
+                OEE_Action_tb action = db.OEE_Action_tb.Single(s => s.CodeAction.Equals(entity.CodeAction));
+                action.CodeAction = entity.CodeAction;
+                action.CommentAction = entity.CommentAction;
+                action.NameAction = entity.NameAction;
                 db.SaveChanges();
-                return User;
+                return action;
             }
         }
 

@@ -32,8 +32,8 @@ namespace DAL.Classes.OEE
         /// </summary>
         public static bool DuplicateCode(long code, long oldcode, string oldTitle, bool isNew)
         {
-            List<OEE_Machin_tb> EmployeeData = MachinDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_Machin_tb> machins = MachinDAL.GetAll();
+            foreach (var c in machins)
             {
                 if (isNew)
                 {
@@ -62,8 +62,8 @@ namespace DAL.Classes.OEE
         /// </summary>
         public static bool DuplicateTitle(string Title, long oldcode, bool isNew)
         {
-            List<OEE_Machin_tb> EmployeeData = MachinDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_Machin_tb> machins = MachinDAL.GetAll();
+            foreach (var c in machins)
             {
                 if (isNew)
                 {
@@ -112,16 +112,16 @@ namespace DAL.Classes.OEE
             {
                 // Looked up by the new entity's code, so assigning CodeMachin below writes back
                 // the same value.
-                OEE_Machin_tb User = db.OEE_Machin_tb.Single(s => s.CodeMachin.Equals(entity.CodeMachin));
-                User.NameMachin = entity.NameMachin;
-                User.NameLine = entity.NameLine;
-                User.CommentMachin = entity.CommentMachin;
+                OEE_Machin_tb machin = db.OEE_Machin_tb.Single(s => s.CodeMachin.Equals(entity.CodeMachin));
+                machin.NameMachin = entity.NameMachin;
+                machin.NameLine = entity.NameLine;
+                machin.CommentMachin = entity.CommentMachin;
                 // Has no effect, since the row was selected by this same code.
-                User.CodeMachin = entity.CodeMachin;
-                User.StatusMachin = entity.StatusMachin;
-                User.TypeMachin = entity.TypeMachin;
+                machin.CodeMachin = entity.CodeMachin;
+                machin.StatusMachin = entity.StatusMachin;
+                machin.TypeMachin = entity.TypeMachin;
                 db.SaveChanges();
-                return User;
+                return machin;
             }
         }
 

@@ -32,8 +32,8 @@ namespace DAL.Classes.OEE
         /// </summary>
         public static bool DuplicateCode(long codePart, long oldcode, string oldTitle, bool isNew)
         {
-            List<OEE_Part_tb> EmployeeData = PartDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_Part_tb> parts = PartDAL.GetAll();
+            foreach (var c in parts)
             {
                 if (isNew)
                 {
@@ -63,8 +63,8 @@ namespace DAL.Classes.OEE
         /// </summary>
         public static bool DuplicateTitle(string TitlePart, long oldcode, bool isNew)
         {
-            List<OEE_Part_tb> EmployeeData = PartDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_Part_tb> parts = PartDAL.GetAll();
+            foreach (var c in parts)
             {
                 if (isNew)
                 {
@@ -116,24 +116,24 @@ namespace DAL.Classes.OEE
                 using (var db = new AutomationEntities())
                 {
                     // Single throws if no part has the old code.
-                    OEE_Part_tb User = db.OEE_Part_tb.Single(s => s.CodePart.Equals(old));
+                    OEE_Part_tb part = db.OEE_Part_tb.Single(s => s.CodePart.Equals(old));
                     // A tracked row's key can't be changed, so a new code is written by SQL and the
                     // row read again; its production counts and cycle times follow through the
                     // schema's ON UPDATE CASCADE.
                     if (entity.CodePart != old)
                     {
                         db.Database.ExecuteSqlCommand("UPDATE OEE_Part_tb SET CodePart = {0} WHERE CodePart = {1}", entity.CodePart, old);
-                        db.Entry(User).State = System.Data.Entity.EntityState.Detached;
-                        User = db.OEE_Part_tb.Single(s => s.CodePart.Equals(entity.CodePart));
+                        db.Entry(part).State = System.Data.Entity.EntityState.Detached;
+                        part = db.OEE_Part_tb.Single(s => s.CodePart.Equals(entity.CodePart));
                     }
 
-                    User.NamePart = entity.NamePart;
+                    part.NamePart = entity.NamePart;
                     // Only code, name and weight are updated; other columns keep their stored
                     // values.
-                    User.WeightPart = entity.WeightPart;
+                    part.WeightPart = entity.WeightPart;
                 
                     db.SaveChanges();
-                    return User;
+                    return part;
                 }
             }
             catch (ArgumentNullException e)

@@ -52,16 +52,16 @@ namespace DAL.Classes.OEE
             using (var db = new AutomationEntities())
             {
                 // Single throws when no row has this ID.
-                OEE_PartPerTime_tb User = db.OEE_PartPerTime_tb.Single(s => s.IDPartPerTime.Equals(entity.IDPartPerTime));
-                User.CodeMachin = entity.CodeMachin;
-                User.DatePartPerTime = entity.DatePartPerTime;
-                User.CodePart = entity.CodePart;
+                OEE_PartPerTime_tb partPerTime = db.OEE_PartPerTime_tb.Single(s => s.IDPartPerTime.Equals(entity.IDPartPerTime));
+                partPerTime.CodeMachin = entity.CodeMachin;
+                partPerTime.DatePartPerTime = entity.DatePartPerTime;
+                partPerTime.CodePart = entity.CodePart;
                 // Writes back the same ID that selected the row.
-                User.IDPartPerTime = entity.IDPartPerTime;
-                User.DurationBuildPart = entity.DurationBuildPart;
-                User.CommentPartPerTime = entity.CommentPartPerTime;
+                partPerTime.IDPartPerTime = entity.IDPartPerTime;
+                partPerTime.DurationBuildPart = entity.DurationBuildPart;
+                partPerTime.CommentPartPerTime = entity.CommentPartPerTime;
                 db.SaveChanges();
-                return User;
+                return partPerTime;
             }
         }
 

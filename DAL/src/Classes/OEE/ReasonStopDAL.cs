@@ -29,14 +29,14 @@ namespace DAL.Classes.OEE
         /// <summary>
         /// Reads every row and checks codes in memory.
         /// </summary>
-        public static bool DuplicateCode(long codePart, long oldcode, string oldTitle, bool isNew)
+        public static bool DuplicateCode(long code, long oldcode, string oldTitle, bool isNew)
         {
-            List<OEE_ReasonStop_tb> EmployeeData = ReasonStopDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_ReasonStop_tb> reasonStops = ReasonStopDAL.GetAll();
+            foreach (var c in reasonStops)
             {
                 if (isNew)
                 {
-                    if (c.CodeReasonStop == codePart)
+                    if (c.CodeReasonStop == code)
                     {
                         return true;
                     }
@@ -45,9 +45,9 @@ namespace DAL.Classes.OEE
                 {
                     // While editing, a code clash only counts when the code differs from oldcode
                     // and the row's reason differs from oldTitle.
-                    if (oldTitle != c.ReasonStop && oldcode != codePart)
+                    if (oldTitle != c.ReasonStop && oldcode != code)
                     {
-                        if (c.CodeReasonStop == codePart)
+                        if (c.CodeReasonStop == code)
                         {
                             return true;
                         }
@@ -61,14 +61,14 @@ namespace DAL.Classes.OEE
         /// <summary>
         /// The isNew flag decides whether names are trimmed and whether the oldcode row is skipped.
         /// </summary>
-        public static bool DuplicateTitle(string TitlePart, long oldcode, bool isNew)
+        public static bool DuplicateTitle(string title, long oldcode, bool isNew)
         {
-            List<OEE_ReasonStop_tb> EmployeeData = ReasonStopDAL.GetAll();
-            foreach (var c in EmployeeData)
+            List<OEE_ReasonStop_tb> reasonStops = ReasonStopDAL.GetAll();
+            foreach (var c in reasonStops)
             {
                 if (isNew)
                 {
-                    if (c.ReasonStop == TitlePart)
+                    if (c.ReasonStop == title)
                     {
                         return true;
                     }
@@ -76,7 +76,7 @@ namespace DAL.Classes.OEE
                 else
                 {
                     // Throws if a stored ReasonStop is null.
-                    if (c.ReasonStop.Trim() == TitlePart && c.CodeReasonStop != oldcode)
+                    if (c.ReasonStop.Trim() == title && c.CodeReasonStop != oldcode)
                     {
                         return true;
                     }
@@ -113,15 +113,15 @@ namespace DAL.Classes.OEE
             {
                 // Matched by the incoming CodeReasonStop, so the code cannot change through this
                 // method; Single throws if the row is missing.
-                OEE_ReasonStop_tb User = db.OEE_ReasonStop_tb.Single(s => s.CodeReasonStop.Equals(entity.CodeReasonStop));
-                User.CodeReasonStop = entity.CodeReasonStop;
-                User.CommentReasonStop = entity.CommentReasonStop;
-                User.ReasonStop = entity.ReasonStop;
+                OEE_ReasonStop_tb reasonStop = db.OEE_ReasonStop_tb.Single(s => s.CodeReasonStop.Equals(entity.CodeReasonStop));
+                reasonStop.CodeReasonStop = entity.CodeReasonStop;
+                reasonStop.CommentReasonStop = entity.CommentReasonStop;
+                reasonStop.ReasonStop = entity.ReasonStop;
                 // The stop type is copied along with the text fields.
-                User.IDTypeStop = entity.IDTypeStop;
+                reasonStop.IDTypeStop = entity.IDTypeStop;
 
                 db.SaveChanges();
-                return User;
+                return reasonStop;
             }
         }
 
