@@ -33,11 +33,10 @@ namespace DAL.Classes.CorrectTraffic
                     int ControlFact2 = 1;
                     foreach (var item in trafficList)
                     {
-                        Aut_CorrectTraffic_CitationDefault_tb trafficItem = item;
-                        trafficItem.Priority = ControlFact;
+                        item.Priority = ControlFact;
                         // IDs are renumbered from 1 in the same order, so for three items ID
                         // equals Priority.
-                        trafficItem.ID = ControlFact2;
+                        item.ID = ControlFact2;
                         ControlFact2++;
                         ControlFact++;
 
@@ -50,8 +49,7 @@ namespace DAL.Classes.CorrectTraffic
                     List<Aut_CorrectTraffic_CitationDefault_tb> defaultReqList = GetCitationDefaultFirstRequest();
                     foreach (var item in defaultReqList)
                     {
-                        Aut_CorrectTraffic_CitationDefault_tb trafficItem = item;
-                        context.Entry(trafficItem).State = EntityState.Deleted;
+                        context.Entry(item).State = EntityState.Deleted;
                     }
                     context.SaveChanges();
                 }

@@ -48,8 +48,7 @@ namespace DAL.Classes.DeliveryTransformations
                 var oldItems = GetCitationDefaultDelivery();
                 foreach (var oldItem in oldItems)
                 {
-                    var item = oldItem;
-                    db.Entry(item).State = System.Data.Entity.EntityState.Deleted;
+                    db.Entry(oldItem).State = System.Data.Entity.EntityState.Deleted;
                 }
 
                 db.SaveChanges();

@@ -38,9 +38,8 @@ namespace DAL.Classes.Mission
                 // decides priority. For three items, both run 1, 2, 3.
                 foreach (var item in missionList)
                 {
-                    CitationDefaultMission_tb defaultMission = item;
-                    defaultMission.Priority = ItemPriority;
-                    defaultMission.CitationDefaultMissionID = IDitem;
+                    item.Priority = ItemPriority;
+                    item.CitationDefaultMissionID = IDitem;
                     IDitem++;
                     ItemPriority++;
                 }
@@ -51,8 +50,7 @@ namespace DAL.Classes.Mission
                 List<CitationDefaultMission_tb> listDefaultMission = GetCitationDefaultMission();
                 foreach (var item in listDefaultMission)
                 {
-                    CitationDefaultMission_tb defaultMission = item;
-                    dbContext.Entry(defaultMission).State = System.Data.Entity.EntityState.Deleted;
+                    dbContext.Entry(item).State = System.Data.Entity.EntityState.Deleted;
 
                 }
 

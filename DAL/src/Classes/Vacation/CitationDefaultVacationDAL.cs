@@ -20,12 +20,10 @@ namespace DAL.Classes.Vacation
             {
                 int priority = 1;
                 int i = 1;
-                CitationDefaultVacation_tb newCitation;
                 foreach (var citationDefaultVacationTb in newList)
                 {
-                    newCitation = citationDefaultVacationTb;
-                    newCitation.Priority = priority;
-                    newCitation.CitationDefaultVacationID = i;
+                    citationDefaultVacationTb.Priority = priority;
+                    citationDefaultVacationTb.CitationDefaultVacationID = i;
                     i++;
                     priority++;
                 }
@@ -35,8 +33,7 @@ namespace DAL.Classes.Vacation
                 var removeList = GetCitationDefaultVacation();
                 foreach (var item in removeList)
                 {
-                    newCitation = item;
-                    db.Entry(newCitation).State = EntityState.Deleted;
+                    db.Entry(item).State = EntityState.Deleted;
                 }
                 db.SaveChanges();
             }
