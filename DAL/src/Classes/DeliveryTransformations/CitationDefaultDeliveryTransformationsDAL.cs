@@ -36,7 +36,7 @@ namespace DAL.Classes.DeliveryTransformations
                 {
                     // Priority and DeliveryTransformationsID both count from 1 in sorted order, so
                     // three items get 1, 2 and 3 for both values.
-                    defaultEntity.Priority = Convert.ToInt32(priority);
+                    defaultEntity.Priority = priority;
                     defaultEntity.DeliveryTransformationsID = dtId;
                     dtId++;
                     priority++;
