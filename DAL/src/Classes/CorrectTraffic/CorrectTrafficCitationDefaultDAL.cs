@@ -29,16 +29,16 @@ namespace DAL.Classes.CorrectTraffic
                     // Ordering by Title descending fixes the numbering. For titles C, B, A the
                     // priorities are 1, 2, 3.
                     trafficList = trafficList.OrderByDescending(x => x.Title).ToList();
-                    int ControlFact = 1;
-                    int ControlFact2 = 1;
+                    int priority = 1;
+                    int id = 1;
                     foreach (var item in trafficList)
                     {
-                        item.Priority = ControlFact;
+                        item.Priority = priority;
                         // IDs are renumbered from 1 in the same order, so for three items ID
                         // equals Priority.
-                        item.ID = ControlFact2;
-                        ControlFact2++;
-                        ControlFact++;
+                        item.ID = id;
+                        id++;
+                        priority++;
 
                     }
                     context.Aut_CorrectTraffic_CitationDefault_tb.AddRange(trafficList);
