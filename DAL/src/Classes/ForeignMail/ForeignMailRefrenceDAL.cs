@@ -30,13 +30,13 @@ namespace DAL.Classes.ForeignMail
             {
                 //هم ساختار بودن موارد زیر  در اینر جوین حائز اهمیت است
                 //===================================================
-                var test1 = from q in db.Aut_ForeignMail_Refrence_tb.Include("Person_tb").Include("Norrelin_tb").Include("Person_tb1").Include("Norrelin_tb1")
+                var mailRefs = from q in db.Aut_ForeignMail_Refrence_tb.Include("Person_tb").Include("Norrelin_tb").Include("Person_tb1").Include("Norrelin_tb1")
                     .Intersect(from r in db.Aut_ForeignMail_Refrence_tb
                                join m in db.Aut_ForeignMail_Flow_tb.Where(w => w.Aut_ForeignMail_tb.MailNumber == mailNumber)
                                on r.MFID equals m.MFID
                                select r)
                             select q;
-                return test1.ToList();
+                return mailRefs.ToList();
             }
         }
 
@@ -82,22 +82,22 @@ namespace DAL.Classes.ForeignMail
             using (AutomationEntities db = new AutomationEntities())
             {
                 // Single throws when none or several rows match these four fields.
-                var relation = db.Aut_ForeignMail_Refrence_tb.Single(s => s.MFID == mailRef.MFID &&
+                var storedRef = db.Aut_ForeignMail_Refrence_tb.Single(s => s.MFID == mailRef.MFID &&
                                   s.Priority == mailRef.Priority &&
                                   s.MiddleID == mailRef.MiddleID &&
                                   s.ReceiverID == mailRef.ReceiverID);
 
-                relation.DateRegister = mailRef.DateRegister;
-                relation.DateSeeing = mailRef.DateSeeing;
-                relation.Description = mailRef.Description;
-                relation.IsRead = mailRef.IsRead;
-                relation.MiddleID = mailRef.MiddleID;
-                relation.MiddleNorrelinID = mailRef.MiddleNorrelinID;
-                relation.ReceiverNorrelinID = mailRef.ReceiverNorrelinID;
-                relation.ReceiverID = mailRef.ReceiverID;
-                relation.StatusID = mailRef.StatusID;
-                relation.TimeRegister = mailRef.TimeRegister;
-                relation.TimeSeeing = mailRef.TimeSeeing;
+                storedRef.DateRegister = mailRef.DateRegister;
+                storedRef.DateSeeing = mailRef.DateSeeing;
+                storedRef.Description = mailRef.Description;
+                storedRef.IsRead = mailRef.IsRead;
+                storedRef.MiddleID = mailRef.MiddleID;
+                storedRef.MiddleNorrelinID = mailRef.MiddleNorrelinID;
+                storedRef.ReceiverNorrelinID = mailRef.ReceiverNorrelinID;
+                storedRef.ReceiverID = mailRef.ReceiverID;
+                storedRef.StatusID = mailRef.StatusID;
+                storedRef.TimeRegister = mailRef.TimeRegister;
+                storedRef.TimeSeeing = mailRef.TimeSeeing;
 
                 // nextRef is added as given, without assigning a RefID.
                 if (nextRef != null)

@@ -34,12 +34,12 @@ namespace DAL.Classes.Mail
             {
                 // Builds the set of referrals whose mail flow belongs to the given mail number;
                 // the intersect below keeps the navigation includes on the result.
-                var c = EF.Aut_Mail_Refrence_tb.
+                var mailRefs = EF.Aut_Mail_Refrence_tb.
                         Join(EF.Aut_Mail_Flow_tb.Where(w => w.Aut_Mail_tb.MailNumber == mailNumber), r => r.MFID, j => j.MFID, (r, j) => r);
                 return
                     EF.Aut_Mail_Refrence_tb.Include("Person_tb").Include("Norrelin_tb")
                     .Include("Person_tb1").Include("Norrelin_tb1")
-                    .Intersect(c)
+                    .Intersect(mailRefs)
                     .ToList<Aut_Mail_Refrence_tb>();
                 
             }

@@ -20,24 +20,24 @@ namespace DAL.Classes.Mail
 
             using (var EF  = new AutomationEntities())
             {
-                List<Aut_Mail_Relation_tb> lmrt = new List<Aut_Mail_Relation_tb>();
+                List<Aut_Mail_Relation_tb> relations = new List<Aut_Mail_Relation_tb>();
                 // A mail may sit in several groups, so each distinct group is queried once.
-                var lstI = EF.Aut_Mail_Relation_tb.Where(s => s.MailNumber == mail.MailNumber).Select(s => s.Groups).Distinct().ToList<long>();
+                var groups = EF.Aut_Mail_Relation_tb.Where(s => s.MailNumber == mail.MailNumber).Select(s => s.Groups).Distinct().ToList<long>();
                 
-                foreach (var item in lstI)
+                foreach (var item in groups)
                 {
-                    var c = EF.Aut_Mail_Relation_tb.Join(EF.Aut_Mail_tb, r => r.MailNumber, m => m.MailNumber, (r, m) => new { r, m }).
+                    var matches = EF.Aut_Mail_Relation_tb.Join(EF.Aut_Mail_tb, r => r.MailNumber, m => m.MailNumber, (r, m) => new { r, m }).
                         Where(w => w.r.Groups == item && !w.m.IsDraft && (string.Compare(w.m.DateRegister, mail.DateRegister) == -1
                            || (string.Compare(w.m.DateRegister, mail.DateRegister) == 0 && (string.Compare(w.m.TimeRegister, mail.TimeRegister) == -1
                            || string.Compare(w.m.TimeRegister, mail.TimeRegister) == 0))));
-                    var mr = c.Select(s => s.r);
+                    var groupRelations = matches.Select(s => s.r);
                     // Intersect keeps the mail, person and norrelin includes on the matched
                     // relations.
-                    lmrt.AddRange(EF.Aut_Mail_Relation_tb.Include("Aut_Mail_tb.Person_tb.Norrelin_tb")
-                        .Intersect(mr).ToList<Aut_Mail_Relation_tb>());
+                    relations.AddRange(EF.Aut_Mail_Relation_tb.Include("Aut_Mail_tb.Person_tb.Norrelin_tb")
+                        .Intersect(groupRelations).ToList<Aut_Mail_Relation_tb>());
                 }
 
-                return lmrt;
+                return relations;
             }
         }
 
