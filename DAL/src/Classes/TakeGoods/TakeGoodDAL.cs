@@ -65,14 +65,14 @@ namespace DAL.Classes.TakeGoods
 
                     // The entity returned by Add is the same instance that was passed in, so
                     // citations added through it attach to the new request.
-                    Aut_TakeGoods_tb group = context.Aut_TakeGoods_tb.Add(takeGoodEntity);
+                    Aut_TakeGoods_tb addedTakeGood = context.Aut_TakeGoods_tb.Add(takeGoodEntity);
 
-                    foreach (var id in groups)
+                    foreach (var group in groups)
                     {
                         // Single throws if any passed group id does not exist. The link is written
                         // from the group side of the many-to-many relation.
-                        Asset_Group_tb group2 = context.Asset_Group_tb.Single(z => z.GroupID == id.GroupID);
-                        group2.Aut_TakeGoods_tb.Add(takeGoodEntity);
+                        Asset_Group_tb groupEntity = context.Asset_Group_tb.Single(z => z.GroupID == group.GroupID);
+                        groupEntity.Aut_TakeGoods_tb.Add(takeGoodEntity);
                     }
                     // lastID starts at max + 1 and is pre-incremented before use, so with a
                     // citation maximum of 10 the first citation gets 12 and the next 13.
@@ -80,7 +80,7 @@ namespace DAL.Classes.TakeGoods
                     foreach (var citation in citiations)
                     {
                         citation.CitationTGID = ++lastID;
-                        group.Aut_CitationTakeGood_tb.Add(citation);
+                        addedTakeGood.Aut_CitationTakeGood_tb.Add(citation);
                     }
 
                     context.SaveChanges();
@@ -144,9 +144,9 @@ namespace DAL.Classes.TakeGoods
                 {
                     //for edit Asset_MainAsset_tb
                     var DeleteRecord = takeGood.Asset_MainAsset_tb.ToList();
-                    foreach (var i in DeleteRecord)
+                    foreach (var oldAsset in DeleteRecord)
                     {
-                        i.Aut_TakeGoods_tb.Remove(takeGood);
+                        oldAsset.Aut_TakeGoods_tb.Remove(takeGood);
 
                     }
                     foreach (var asset in assetEachTakeGoodList)
@@ -199,11 +199,11 @@ namespace DAL.Classes.TakeGoods
                                 // The receiver is looked up once. The same Person_tb is unlinked
                                 // from every old asset and linked to every new asset in
                                 // Person_tb1, alongside the request link.
-                                Person_tb Persons = context.Person_tb.Where(x => x.PersonID == takegood.ReciverID).SingleOrDefault();
+                                Person_tb receiver = context.Person_tb.Where(x => x.PersonID == takegood.ReciverID).SingleOrDefault();
                                 foreach (var mainAsset in oldMainAsset)
                                 {
                                     mainAsset.Aut_TakeGoods_tb.Remove(takegood);
-                                    mainAsset.Person_tb1.Remove(Persons);
+                                    mainAsset.Person_tb1.Remove(receiver);
 
                                 }
                                 // This block runs once per matching citation, so several matching
@@ -212,7 +212,7 @@ namespace DAL.Classes.TakeGoods
                                 {
                                     var assetEntity = context.Asset_MainAsset_tb.Single(s => s.Code == asset.Code);
                                     assetEntity.Aut_TakeGoods_tb.Add(takegood);
-                                    assetEntity.Person_tb1.Add(Persons);
+                                    assetEntity.Person_tb1.Add(receiver);
 
 
                                 } 
@@ -316,12 +316,12 @@ namespace DAL.Classes.TakeGoods
         {
             using (var context = new AutomationEntities())
             {
-                List<Aut_TakeGoods_tb> lstTG = new List<Aut_TakeGoods_tb>();
+                List<Aut_TakeGoods_tb> takeGoods = new List<Aut_TakeGoods_tb>();
 
                 // Citations are filtered by the citation's IsRead, not the request's, and then
                 // joined to the requests by TGID.
-                List<Aut_CitationTakeGood_tb> lstCN = CitationTakeGoodDAL.GetAllTakeGoodCitation().Where(f => f.PersonID.Equals(personID) & (f.IsRead ?? false).Equals(IsRead)).ToList();
-                var list = lstCN.Join(TakeGoodDAL.GetAllTakeGood(),
+                List<Aut_CitationTakeGood_tb> citations = CitationTakeGoodDAL.GetAllTakeGoodCitation().Where(f => f.PersonID.Equals(personID) & (f.IsRead ?? false).Equals(IsRead)).ToList();
+                var list = citations.Join(TakeGoodDAL.GetAllTakeGood(),
                              f => f.TGID,
                              m => m.TGID,
                              (f, m) => new { f, m })
@@ -346,8 +346,8 @@ namespace DAL.Classes.TakeGoods
                             })
                             .Select(a => new
                             {
-                                f = a.TGID,
-                                m = a.StoragePersonID,
+                                TGID = a.TGID,
+                                StoragePersonID = a.StoragePersonID,
                                 StorageNorrelinId = a.StorageNorrelinID,
                                 ReciverID = a.ReciverID,
                                 ReciverNorrelinID = a.ReciverNorrelinID,
@@ -366,8 +366,8 @@ namespace DAL.Classes.TakeGoods
                 // citations on request 7, the join yields two rows and one request comes back.
                 var groupedList = list.GroupBy(a => new
                 {
-                    TGID = a.f,
-                    StoragePersonID = a.m,
+                    TGID = a.TGID,
+                    StoragePersonID = a.StoragePersonID,
                     StorageNorrelinID = a.StorageNorrelinId,
                     ReciverID = a.ReciverID,
                     ReciverNorrelinID = a.ReciverNorrelinID,
@@ -422,9 +422,9 @@ namespace DAL.Classes.TakeGoods
                         entity.CommentStoragePerson = item.CommentStoragePerson;
                         entity.AgreeReciver = item.AgreeReciver;
                         entity.CommentReciver = item.CommentReciver;
-                        lstTG.Add(entity);
+                        takeGoods.Add(entity);
                     }
-                    return lstTG;
+                    return takeGoods;
                 }
                 return new List<Aut_TakeGoods_tb>();
             }
