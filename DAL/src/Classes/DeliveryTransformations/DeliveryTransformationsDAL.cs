@@ -139,18 +139,18 @@ namespace DAL.Classes.DeliveryTransformations
                     var FinancialList = item.Asset_MainAsset_tb.ToList();
                     // A copy is iterated, because each Remove also updates the request's own asset
                     // collection, the opposite side of the many-to-many link.
-                    foreach (var item1 in FinancialList)
+                    foreach (var oldAsset in FinancialList)
                     {
-                        Asset_MainAsset_tb item2 = entities.Asset_MainAsset_tb.Single(s => s.Code.Equals(item1.Code));
-                        item2.Aut_DeliveryTransformations_tb.Remove(item);
+                        Asset_MainAsset_tb asset = entities.Asset_MainAsset_tb.Single(s => s.Code.Equals(oldAsset.Code));
+                        asset.Aut_DeliveryTransformations_tb.Remove(item);
                     }
 
                     // The new asset set replaces the old one completely, so assets that are not
                     // listed are unlinked.
                     foreach (var financial in financialEachDeliveryList)
                     {
-                        Asset_MainAsset_tb item1 = entities.Asset_MainAsset_tb.Single(s => s.Code.Equals(financial.Code));
-                        item1.Aut_DeliveryTransformations_tb.Add(item);
+                        Asset_MainAsset_tb asset = entities.Asset_MainAsset_tb.Single(s => s.Code.Equals(financial.Code));
+                        asset.Aut_DeliveryTransformations_tb.Add(item);
                     }
                 }
                 entities.SaveChanges();
@@ -183,12 +183,12 @@ namespace DAL.Classes.DeliveryTransformations
                         deliveryTransformationsEntity.DeliveryTransformationsID);
              
                     var financialList = item.Asset_MainAsset_tb.ToList();
-                    foreach (var item1 in financialList)
+                    foreach (var oldAsset in financialList)
                     {
-                        Asset_MainAsset_tb item2 = entities.Asset_MainAsset_tb.Single(s => s.Code.Equals(item1.Code));
+                        Asset_MainAsset_tb asset = entities.Asset_MainAsset_tb.Single(s => s.Code.Equals(oldAsset.Code));
                         // The removal uses the caller's detached instance, not the tracked item,
                         // so whether the link is actually removed depends on entity equality.
-                        item2.Aut_DeliveryTransformations_tb.Remove(deliveryTransformationsEntity);
+                        asset.Aut_DeliveryTransformations_tb.Remove(deliveryTransformationsEntity);
                     }
 
                    
