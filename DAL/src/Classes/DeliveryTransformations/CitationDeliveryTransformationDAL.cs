@@ -78,7 +78,7 @@ namespace DAL.Classes.DeliveryTransformations
             }
         }
 
-        public static IEnumerable<Aut_CitationDeliveryTransformation_tb> Where(System.Linq.Expressions.Expression<Func<Aut_CitationDeliveryTransformation_tb, bool>> u)
+        public static IEnumerable<Aut_CitationDeliveryTransformation_tb> Where(System.Linq.Expressions.Expression<Func<Aut_CitationDeliveryTransformation_tb, bool>> predicate)
         {
             try
             {
@@ -86,7 +86,7 @@ namespace DAL.Classes.DeliveryTransformations
                 {
                     // ToList runs the query before the context is disposed, so callers get loaded
                     // objects rather than a deferred query.
-                    return db.Aut_CitationDeliveryTransformation_tb.Where(u).ToList();
+                    return db.Aut_CitationDeliveryTransformation_tb.Where(predicate).ToList();
                 }
             }
             catch (Exception)

@@ -54,7 +54,7 @@ namespace DAL.Classes.TakeGoods
                 return (Context.Aut_CitationTakeGood_tb.Any()) ? Context.Aut_CitationTakeGood_tb.Max(m => m.CitationTGID) : 0;
             }
         }
-        public static IEnumerable<Aut_CitationTakeGood_tb> Where(Expression<Func<Aut_CitationTakeGood_tb, bool>> u)
+        public static IEnumerable<Aut_CitationTakeGood_tb> Where(Expression<Func<Aut_CitationTakeGood_tb, bool>> predicate)
         {
             try
             {
@@ -63,7 +63,7 @@ namespace DAL.Classes.TakeGoods
                     // The includes load the goods request with its group and main asset before the
                     // context closes. The filter runs in the database, so it must be an expression
                     // Entity Framework can translate.
-                    return Context.Aut_CitationTakeGood_tb.Include("Aut_TakeGoods_tb.Asset_Group_tb").Include("Aut_TakeGoods_tb.Asset_MainAsset_tb").Where(u).ToList();
+                    return Context.Aut_CitationTakeGood_tb.Include("Aut_TakeGoods_tb.Asset_Group_tb").Include("Aut_TakeGoods_tb.Asset_MainAsset_tb").Where(predicate).ToList();
                 }
             }
             catch (Exception)
