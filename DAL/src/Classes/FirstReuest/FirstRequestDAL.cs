@@ -105,10 +105,10 @@ namespace DAL.Classes.FirstReuest
             {
                 var result=new List<Aut_FirstRequest_tb>();
                 // Both the citation and request lists are loaded in full and joined in memory.
-                var cft = FirstRequestCitationDAL.GetAllFirstRequestCitation().Where(z => z.PersonID.Equals(personID) && (z.ISRead ?? false).Equals(IsRead));
+                var citations = FirstRequestCitationDAL.GetAllFirstRequestCitation().Where(z => z.PersonID.Equals(personID) && (z.ISRead ?? false).Equals(IsRead));
                 // Grouping on every copied column collapses duplicate citations, so a request on
                 // which the person is cited twice appears once.
-                var firstRequestView = (from f in cft
+                var firstRequestView = (from f in citations
                                         join m in GetAllFirstRequest() on f.FirstRequestID equals m.FirstRequestID
                                         group new { f, m }
                                         by new { m.FirstRequestID, m.PersonID, m.NorrelinID, m.Title, m.RequestDate, m.RequestTime, m.FirstRequestStatusID, m.IsRead, m.Cbo1, m.Cbo2, m.Cbo3, m.txt1, m.txt2, m.txt3, m.txtM1, m.txtM2, m.txtM3, m.Date1, m.Date2, m.Time1, m.Time2, m.IsSendSMS }
