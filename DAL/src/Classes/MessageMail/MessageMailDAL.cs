@@ -133,10 +133,10 @@ namespace DAL.Classes.MessageMail
             using (var dbContext = new AutomationEntities())
             {
                 // Throws unless exactly one receiver row matches this message and receiver pair.
-                MessageMailReceiver_tb query = dbContext.MessageMailReceiver_tb.Single(s => s.MsgID.Equals(messageReceiver.MsgID)&&s.ReceiverID.Equals(messageReceiver.ReceiverID));
+                MessageMailReceiver_tb receiver = dbContext.MessageMailReceiver_tb.Single(s => s.MsgID.Equals(messageReceiver.MsgID)&&s.ReceiverID.Equals(messageReceiver.ReceiverID));
 
-                query.IsRead = messageReceiver.IsRead;
-                query.ReceiverID = messageReceiver.ReceiverID;
+                receiver.IsRead = messageReceiver.IsRead;
+                receiver.ReceiverID = messageReceiver.ReceiverID;
                 dbContext.SaveChanges();
             }
         }
