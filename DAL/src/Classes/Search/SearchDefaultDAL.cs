@@ -49,9 +49,9 @@ namespace DAL.Classes.Search
                 {
                     // Add returns the same instance, and after SaveChanges it carries any
                     // store-generated ID.
-                    Search_Default_tb e = entities.Search_Default_tb.Add(entity);
+                    Search_Default_tb newEntry = entities.Search_Default_tb.Add(entity);
                     entities.SaveChanges();
-                    return e;
+                    return newEntry;
                 }
             }
             catch (Exception ex)
@@ -69,14 +69,14 @@ namespace DAL.Classes.Search
         /// </summary>
         public static Search_Default_tb Edit(Search_Default_tb entity)
         {
-            using (AutomationEntities e = new AutomationEntities())
+            using (AutomationEntities entities = new AutomationEntities())
             {
-                var result = e.Search_Default_tb.Single(s => s.ID.Equals(entity.ID));
+                var result = entities.Search_Default_tb.Single(s => s.ID.Equals(entity.ID));
                 result.ID = entity.ID;
                 result.ComboName = entity.ComboName;
                 result.TableName = entity.TableName;
                 result.SelectedValue = entity.SelectedValue;
-                e.SaveChanges();
+                entities.SaveChanges();
                 return result;
             }
         }

@@ -53,9 +53,9 @@ namespace DAL.Classes.TrafficControl
             {
                 using (AutomationEntities context = new AutomationEntities())
                 {
-                    TC_Log_tb tmp = context.TC_Log_tb.Add(entity);
+                    TC_Log_tb newEntry = context.TC_Log_tb.Add(entity);
                     context.SaveChanges();
-                    return tmp;
+                    return newEntry;
                 }
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException)
@@ -88,18 +88,18 @@ namespace DAL.Classes.TrafficControl
         {
             using (AutomationEntities context = new AutomationEntities())
             {
-                TC_Log_tb u = context.TC_Log_tb.Single(s => s.ID.Equals(entity.ID));
-                u.PersonID = entity.PersonID;
-                u.DateTime = entity.DateTime;
-                u.ID = entity.ID;
-                u.RegisterID = entity.RegisterID;
-                u.RegisterDate = entity.RegisterDate;
-                u.RegisterTime = entity.RegisterTime;
-                u.EditorID = entity.EditorID;
-                u.Vorood = entity.Vorood;
-                u.TypeEdit = entity.TypeEdit;
+                TC_Log_tb storedLog = context.TC_Log_tb.Single(s => s.ID.Equals(entity.ID));
+                storedLog.PersonID = entity.PersonID;
+                storedLog.DateTime = entity.DateTime;
+                storedLog.ID = entity.ID;
+                storedLog.RegisterID = entity.RegisterID;
+                storedLog.RegisterDate = entity.RegisterDate;
+                storedLog.RegisterTime = entity.RegisterTime;
+                storedLog.EditorID = entity.EditorID;
+                storedLog.Vorood = entity.Vorood;
+                storedLog.TypeEdit = entity.TypeEdit;
                 context.SaveChanges();
-                return u;
+                return storedLog;
             }
         }
         public static void Remove(TC_Log_tb entity)

@@ -78,14 +78,14 @@ namespace DAL.Classes.User
         {
             using (var db = new AutomationEntities())
             {
-                var u = db.User_tb.Single(s => s.UserID.Equals(user.UserID));
+                var storedUser = db.User_tb.Single(s => s.UserID.Equals(user.UserID));
 
-                u.DateRegister = user.DateRegister;
-                u.LastLoginDate = user.LastLoginDate;
-                u.LastLoginTime = user.LastLoginTime;
-                u.Password = user.Password;
-                u.TimeRegister = user.TimeRegister;
-                u.UserName = user.UserName;
+                storedUser.DateRegister = user.DateRegister;
+                storedUser.LastLoginDate = user.LastLoginDate;
+                storedUser.LastLoginTime = user.LastLoginTime;
+                storedUser.Password = user.Password;
+                storedUser.TimeRegister = user.TimeRegister;
+                storedUser.UserName = user.UserName;
 
                 db.SaveChanges();
             }
@@ -95,10 +95,10 @@ namespace DAL.Classes.User
         {
             using (var db = new AutomationEntities())
             {
-                var u = db.User_tb.Single(s => s.UserID.Equals(userID));
+                var storedUser = db.User_tb.Single(s => s.UserID.Equals(userID));
 
-                u.LastLoginDate = lastLoginDate;
-                u.LastLoginTime = lastLoginTime;
+                storedUser.LastLoginDate = lastLoginDate;
+                storedUser.LastLoginTime = lastLoginTime;
 
                 db.SaveChanges();
             }
