@@ -10,12 +10,12 @@ namespace DAL.Classes.Vacation
     public class TinyVacationDAL
     {
 
-        public static void AddTinyVacation(List<TC_TinyVacation_tb> vacationEntity)
+        public static void AddTinyVacation(List<TC_TinyVacation_tb> vacations)
         {
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
-                entity.TC_TinyVacation_tb.AddRange(vacationEntity);
-                entity.SaveChanges();
+                context.TC_TinyVacation_tb.AddRange(vacations);
+                context.SaveChanges();
 
             }
         }
@@ -23,32 +23,32 @@ namespace DAL.Classes.Vacation
         // Edit 
         public static void EditVacation(TC_TinyVacation_tb vacationEntity)
         {
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
 
                 // Looked up by VacationID rather than the primary key; Single throws unless
                 // exactly one entry matches.
-                TC_TinyVacation_tb tinyVacation = entity.TC_TinyVacation_tb.Single(s => s.VacationID.Equals(vacationEntity.VacationID));
+                TC_TinyVacation_tb tinyVacation = context.TC_TinyVacation_tb.Single(s => s.VacationID.Equals(vacationEntity.VacationID));
                 // Only person, date, start and end time are copied; other columns keep their
                 // stored values.
                 tinyVacation.PersonID = vacationEntity.PersonID;
                 tinyVacation.Date = vacationEntity.Date;
                 tinyVacation.StartTime = vacationEntity.StartTime;
                 tinyVacation.EndTime = vacationEntity.EndTime;
-                entity.SaveChanges();
+                context.SaveChanges();
             }
         }
 
         // Remove 
         public static void RemoveVacation(TC_TinyVacation_tb vacationEntity)
         {
-            using (AutomationEntities entity = new AutomationEntities())
+            using (AutomationEntities context = new AutomationEntities())
             {
                 // Attach then Remove deletes by key without first loading the row; a key with no
                 // row makes SaveChanges throw.
-                entity.TC_TinyVacation_tb.Attach(vacationEntity);
-                entity.TC_TinyVacation_tb.Remove(vacationEntity);
-                entity.SaveChanges();
+                context.TC_TinyVacation_tb.Attach(vacationEntity);
+                context.TC_TinyVacation_tb.Remove(vacationEntity);
+                context.SaveChanges();
             }
         }
 
@@ -58,10 +58,10 @@ namespace DAL.Classes.Vacation
         {
             List<TC_TinyVacation_tb> objList = new List<TC_TinyVacation_tb>();
 
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
                 // Loads every entry; the initial empty list is always replaced.
-                objList = entity.TC_TinyVacation_tb.ToList();
+                objList = context.TC_TinyVacation_tb.ToList();
             }
 
 
