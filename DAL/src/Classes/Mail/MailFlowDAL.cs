@@ -35,8 +35,7 @@ namespace DAL.Classes.Mail
                     return null;
                 // Picks the latest flow by highest MFID, e.g. flows 7 and 12 give 12.
                 var id = oldMailFlow.Max(m => m.MFID);
-                var flow = context.Aut_Mail_Flow_tb.FirstOrDefault(x => x.MFID == id);
-                return flow;
+                return context.Aut_Mail_Flow_tb.FirstOrDefault(x => x.MFID == id);
             }
         }
         /// <summary>

@@ -241,9 +241,7 @@ namespace DAL.Classes.Person
             using (AutomationEntities context = new AutomationEntities())
             {
                 // Single throws when no person has this ID.
-                var person = context.Person_tb.Include("Asset_MainAsset_tb1").Single(s => s.PersonID.Equals(personID));
-
-                return person;
+                return context.Person_tb.Include("Asset_MainAsset_tb1").Single(s => s.PersonID.Equals(personID));
             }
         }
         public static List<Person_tb> GetBy(System.Linq.Expressions.Expression<Func<Person_tb, bool>> expression)

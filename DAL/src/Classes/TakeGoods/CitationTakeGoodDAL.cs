@@ -9,8 +9,7 @@ namespace DAL.Classes.TakeGoods
     {
         private static AutomationEntities GetContext()
         {
-            AutomationEntities Context = new AutomationEntities();
-            return Context;
+            return new AutomationEntities();
         }
 
         public static void EditTakeGoodCitation(Aut_CitationTakeGood_tb takeGoodCitationEntity)

@@ -27,8 +27,7 @@ namespace DAL.Classes.TakeGoods
         /// </summary>
         private static AutomationEntities GetContext()
         {
-            AutomationEntities context = new AutomationEntities();            
-            return context;
+            return new AutomationEntities();
 
         }
         public static IEnumerable<Aut_TakeGoods_tb> GetBy(System.Linq.Expressions.Expression<Func<Aut_TakeGoods_tb, bool>> predicate)

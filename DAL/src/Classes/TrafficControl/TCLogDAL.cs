@@ -17,7 +17,7 @@ namespace DAL.Classes.TrafficControl
                 // AsEnumerable runs the join in memory so new TC_Log_tb objects carrying LastName
                 // and FirstName can be built, which LINQ to Entities cannot project into a mapped
                 // type.
-                var q = context.TC_Log_tb.Include("Person_tb").AsEnumerable().Select(a => new TC_Log_tb
+                return context.TC_Log_tb.Include("Person_tb").AsEnumerable().Select(a => new TC_Log_tb
                 {
                     DateTime = a.DateTime,
                     PersonID = a.PersonID,
@@ -34,7 +34,6 @@ namespace DAL.Classes.TrafficControl
                   
                 }
                     ).ToList();
-                return q;
             }
         }
         public static TC_Log_tb Get(int entityID)
@@ -72,7 +71,7 @@ namespace DAL.Classes.TrafficControl
             {
                 using (AutomationEntities context = new AutomationEntities())
                 {
-                    var tmp = context.TC_Log_tb.AddRange(entityList);
+                    context.TC_Log_tb.AddRange(entityList);
                     context.SaveChanges();
                 }
             }
