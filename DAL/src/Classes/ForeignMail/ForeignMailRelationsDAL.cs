@@ -14,11 +14,11 @@ namespace DAL.Classes.ForeignMail
         {
             using (AutomationEntities db = new AutomationEntities())
             {
-                List<Aut_ForeignMail_Relation_tb> lstmail = new List<Aut_ForeignMail_Relation_tb>();
-                List<long> lstgroup = db.Aut_ForeignMail_Relation_tb.Where(s => s.MailNumber == mail.MailNumber)
+                List<Aut_ForeignMail_Relation_tb> relations = new List<Aut_ForeignMail_Relation_tb>();
+                List<long> groups = db.Aut_ForeignMail_Relation_tb.Where(s => s.MailNumber == mail.MailNumber)
                     .Select(s => s.Groups).Distinct().ToList();
 
-                foreach (var item in lstgroup)
+                foreach (var item in groups)
                 {
                     var qRelation = from r in db.Aut_ForeignMail_Relation_tb
                                     join m in db.Aut_ForeignMail_tb
@@ -30,11 +30,11 @@ namespace DAL.Classes.ForeignMail
 
                     // Intersect with the included set makes the related letter, its person and
                     // post load with each row.
-                    lstmail.AddRange(db.Aut_ForeignMail_Relation_tb.Include("Aut_ForeignMail_tb.Person_tb.Norrelin_tb")
+                    relations.AddRange(db.Aut_ForeignMail_Relation_tb.Include("Aut_ForeignMail_tb.Person_tb.Norrelin_tb")
                                       .Intersect(qRelation).ToList());
                 }
 
-                return lstmail;
+                return relations;
             }
         }
 
