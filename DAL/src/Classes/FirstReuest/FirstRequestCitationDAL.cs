@@ -56,13 +56,13 @@ namespace DAL.Classes.FirstReuest
 
         public static List<Aut_CitationFirstRequest_tb> GetAllFirstRequestCitation()
         {
-            var FirstRequestCitationEntity = new List<Aut_CitationFirstRequest_tb>();
+            var citations = new List<Aut_CitationFirstRequest_tb>();
             using (var db = new AutomationEntities())
             {
                 // Reads the whole citation table into memory; callers filter the list afterwards.
-                FirstRequestCitationEntity = db.Aut_CitationFirstRequest_tb.ToList();
+                citations = db.Aut_CitationFirstRequest_tb.ToList();
             }
-            return FirstRequestCitationEntity;
+            return citations;
         }
     }
 }

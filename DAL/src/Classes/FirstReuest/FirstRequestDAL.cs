@@ -71,14 +71,14 @@ namespace DAL.Classes.FirstReuest
 
         public static List<Aut_FirstRequest_tb> GetAllFirstRequest()
         {
-            var FirstRequestEntity = new List<Aut_FirstRequest_tb>();
+            var requests = new List<Aut_FirstRequest_tb>();
             using (var db = new AutomationEntities())
             {
                 // Loads the entire request table; the filtering methods below rely on this full
                 // list.
-                FirstRequestEntity = db.Aut_FirstRequest_tb.ToList();
+                requests = db.Aut_FirstRequest_tb.ToList();
             }
-            return FirstRequestEntity;
+            return requests;
         }
         /// <summary>
         /// Lists the requests this person sent whose IsRead flag equals the given value.
