@@ -17,7 +17,7 @@ namespace DAL.Classes.TrafficControl
                 // AsEnumerable runs the join in memory so new TC_Log_tb objects carrying LastName
                 // and FirstName can be built, which LINQ to Entities cannot project into a mapped
                 // type.
-                var q = context.TC_Log_tb.Include("Person_tb").AsEnumerable().Select(a => new TC_Log_tb
+                return context.TC_Log_tb.Include("Person_tb").AsEnumerable().Select(a => new TC_Log_tb
                 {
                     DateTime = a.DateTime,
                     PersonID = a.PersonID,
@@ -34,7 +34,6 @@ namespace DAL.Classes.TrafficControl
                   
                 }
                     ).ToList();
-                return q;
             }
         }
         public static TC_Log_tb Get(int entityID)
@@ -53,9 +52,9 @@ namespace DAL.Classes.TrafficControl
             {
                 using (AutomationEntities context = new AutomationEntities())
                 {
-                    TC_Log_tb tmp = context.TC_Log_tb.Add(entity);
+                    TC_Log_tb newEntry = context.TC_Log_tb.Add(entity);
                     context.SaveChanges();
-                    return tmp;
+                    return newEntry;
                 }
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException)
@@ -72,7 +71,7 @@ namespace DAL.Classes.TrafficControl
             {
                 using (AutomationEntities context = new AutomationEntities())
                 {
-                    var tmp = context.TC_Log_tb.AddRange(entityList);
+                    context.TC_Log_tb.AddRange(entityList);
                     context.SaveChanges();
                 }
             }
@@ -88,18 +87,18 @@ namespace DAL.Classes.TrafficControl
         {
             using (AutomationEntities context = new AutomationEntities())
             {
-                TC_Log_tb u = context.TC_Log_tb.Single(s => s.ID.Equals(entity.ID));
-                u.PersonID = entity.PersonID;
-                u.DateTime = entity.DateTime;
-                u.ID = entity.ID;
-                u.RegisterID = entity.RegisterID;
-                u.RegisterDate = entity.RegisterDate;
-                u.RegisterTime = entity.RegisterTime;
-                u.EditorID = entity.EditorID;
-                u.Vorood = entity.Vorood;
-                u.TypeEdit = entity.TypeEdit;
+                TC_Log_tb storedLog = context.TC_Log_tb.Single(s => s.ID.Equals(entity.ID));
+                storedLog.PersonID = entity.PersonID;
+                storedLog.DateTime = entity.DateTime;
+                storedLog.ID = entity.ID;
+                storedLog.RegisterID = entity.RegisterID;
+                storedLog.RegisterDate = entity.RegisterDate;
+                storedLog.RegisterTime = entity.RegisterTime;
+                storedLog.EditorID = entity.EditorID;
+                storedLog.Vorood = entity.Vorood;
+                storedLog.TypeEdit = entity.TypeEdit;
                 context.SaveChanges();
-                return u;
+                return storedLog;
             }
         }
         public static void Remove(TC_Log_tb entity)
