@@ -16,7 +16,7 @@ namespace DAL.Classes.Asset
             {
                 // AsEnumerable loads every company and runs the projection in memory, so the
                 // navigation reads below load lazily per row while the context is still open.
-                var list = context.CRM_Company_tb.AsEnumerable().Select(a => new CRM_Company_tb
+                return context.CRM_Company_tb.AsEnumerable().Select(a => new CRM_Company_tb
                 {
                     Address = a.Address,
                     PersonID = a.PersonID,
@@ -41,7 +41,6 @@ namespace DAL.Classes.Asset
                     TitleTypeOwner = a.CRM_TypeOwner_tb != null ? a.CRM_TypeOwner_tb.Title : "",
                     CRM_Customer_tb = a.CRM_Customer_tb
                 }).ToList();
-                return list;
             }
         }
 

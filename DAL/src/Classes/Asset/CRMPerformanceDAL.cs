@@ -20,7 +20,9 @@ namespace DAL.Classes.Asset
                 // AsEnumerable pulls every row into memory before projecting, because Entity
                 // Framework cannot project into the mapped entity type inside a query; the
                 // navigation lookups then run per row while the context is still open.
-                List<CRM_Performance_tb> list = ctx.CRM_Performance_tb
+                // The list must be built before the using block ends, since the projection reads
+                // navigation properties that need a live context.
+                return ctx.CRM_Performance_tb
                     .AsEnumerable()
                     .Select(a => new CRM_Performance_tb
                     {
@@ -68,9 +70,6 @@ namespace DAL.Classes.Asset
                         TypeActionID = a.TypeActionID,
                         TitleProduct = a.CRM_Product_tb != null ? a.CRM_Product_tb.Name : ""
                     }).ToList();
-                // The list must be built before the using block ends, since the projection reads
-                // navigation properties that need a live context.
-                return list;
             }
         }
 

@@ -14,8 +14,7 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
-                var returnValue = _dbContext.Asset_ColumnGroup_tb.ToList();
-                return returnValue;
+                return _dbContext.Asset_ColumnGroup_tb.ToList();
             }
         }
         /// <summary>
@@ -25,8 +24,7 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
-                var returnValue = _dbContext.Asset_ColumnGroup_tb.Where(x => x.ID.Equals(entityID) && x.GroupID == groupID).SingleOrDefault();
-                return returnValue;
+                return _dbContext.Asset_ColumnGroup_tb.Where(x => x.ID.Equals(entityID) && x.GroupID == groupID).SingleOrDefault();
             }
         }
         /// <summary>
@@ -37,8 +35,7 @@ namespace DAL.Classes.Asset
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
                 var cur = _dbContext.Asset_ColumnGroup_tb.Where(x => x.GroupID.Equals(groupID));
-                var returnValue = cur.ToList();
-                return returnValue;
+                return cur.ToList();
             }
         }
         /// <summary>

@@ -13,8 +13,7 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
-                var returnValue = _dbContext.Asset_Condition_tb.ToList();
-                return returnValue;
+                return _dbContext.Asset_Condition_tb.ToList();
             }
         }
         /// <summary>
@@ -33,8 +32,7 @@ namespace DAL.Classes.Asset
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
                 // Returns null for an unknown ID rather than throwing.
-                var returnValue = _dbContext.Asset_Condition_tb.Where(x => x.ConditionID.Equals(entityID)).SingleOrDefault();
-                return returnValue;
+                return _dbContext.Asset_Condition_tb.Where(x => x.ConditionID.Equals(entityID)).SingleOrDefault();
             }
         }
         public static Asset_Condition_tb AddNew(Asset_Condition_tb entity)

@@ -13,8 +13,7 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
-                var returnValue = _dbContext.Asset_Cost_tb.ToList();
-                return returnValue;
+                return _dbContext.Asset_Cost_tb.ToList();
             }
         }
          public static Asset_Cost_tb Get(int entityID)
@@ -23,8 +22,7 @@ namespace DAL.Classes.Asset
             {
                 // Unlike the condition lookup, an unknown ID throws here instead of returning
                 // null.
-                var returnValue = _dbContext.Asset_Cost_tb.Where(x => x.CostID.Equals(entityID)).Single();
-                return returnValue;
+                return _dbContext.Asset_Cost_tb.Where(x => x.CostID.Equals(entityID)).Single();
             }
         }
          public static Asset_Cost_tb AddNew(Asset_Cost_tb entity)

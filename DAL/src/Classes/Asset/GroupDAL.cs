@@ -79,10 +79,9 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
-                var returnValue = _dbContext.Asset_Group_tb
+                return _dbContext.Asset_Group_tb
                     .Include(x => x.Asset_ColumnGroup_tb).Include(x => x.Asset_MainAsset_tb).Include(x => x.Asset_SecondaryGroup_tb)
                     .Where(x => x.GroupID.Equals(entityID)).Single();
-                return returnValue;
             }
         }
         /// <summary>

@@ -13,8 +13,7 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
-                var returnValue = _dbContext.Asset_Location_tb.ToList();
-                return returnValue;
+                return _dbContext.Asset_Location_tb.ToList();
             }
         }
          public static Asset_Location_tb Get(int entityID)
@@ -22,8 +21,7 @@ namespace DAL.Classes.Asset
             using (AutomationEntities _dbContext = new AutomationEntities())
             {
                 // An unknown ID throws, as does a duplicate.
-                var returnValue = _dbContext.Asset_Location_tb.Where(x => x.LocationID.Equals(entityID)).Single();
-                return returnValue;
+                return _dbContext.Asset_Location_tb.Where(x => x.LocationID.Equals(entityID)).Single();
             }
         }
          public static Asset_Location_tb AddNew(Asset_Location_tb entity)

@@ -19,7 +19,7 @@ namespace DAL.Classes.Asset
                 // AsEnumerable pulls every log row into memory before projecting; the name fields
                 // are then read through navigation properties while the context is still open, so
                 // this must finish before the using block ends.
-                List<Asset_Log_tb> result = DLEntities.Asset_Log_tb.AsEnumerable().Select(a => new Asset_Log_tb()
+                return DLEntities.Asset_Log_tb.AsEnumerable().Select(a => new Asset_Log_tb()
                 {
                     ID = a.ID,
                     DeliveryID = a.DeliveryID,
@@ -40,8 +40,6 @@ namespace DAL.Classes.Asset
                     ReceiverID=a.ReceiverID
                 }
                 ).ToList();
-
-                return result;
             }
         }
 

@@ -11,8 +11,7 @@ namespace DAL.Classes.Asset
         {
             using (var context = new AutomationEntities())
             {
-                var list = context.Asset_Store_tb.ToList();
-                return list;
+                return context.Asset_Store_tb.ToList();
             }
         }
 
@@ -42,10 +41,9 @@ namespace DAL.Classes.Asset
             using (var context = new AutomationEntities())
             {
                 // Single throws if no store, or more than one store, has this ID.
-                var item = (from x in context.Asset_Store_tb
-                            where x.StoreID.Equals(entityID)
-                            select x).Single();
-                return item;
+                return (from x in context.Asset_Store_tb
+                        where x.StoreID.Equals(entityID)
+                        select x).Single();
             }
         }
 

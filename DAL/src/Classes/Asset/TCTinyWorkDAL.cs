@@ -30,9 +30,7 @@ namespace DAL.Classes.Asset
             {
                 // Runs in memory; FirstName, LastName and TitleStatus come from lazily loaded
                 // person and status rows, one query per record.
-                List<TC_TinyWork_tb> result = (from a in entity.TC_TinyWork_tb.AsEnumerable() select new TC_TinyWork_tb() { EditorID = a.EditorID, PersonID = a.PersonID, ID = a.ID, StatusID = a.StatusID, EndDateTime = a.EndDateTime, RegisterDate = a.RegisterDate, RegisterID = a.RegisterID, RegisterTime = a.RegisterTime, StartDateTime = a.StartDateTime, TypeAdd = a.TypeAdd, TypeEdit = a.TypeEdit, FirstName = a.Person_tb.FirstName, LastName = a.Person_tb.LastName, TitleStatus = a.TC_StatusLog_tb != null ? a.TC_StatusLog_tb.Title : "" }).ToList();
-
-                return result;
+                return (from a in entity.TC_TinyWork_tb.AsEnumerable() select new TC_TinyWork_tb() { EditorID = a.EditorID, PersonID = a.PersonID, ID = a.ID, StatusID = a.StatusID, EndDateTime = a.EndDateTime, RegisterDate = a.RegisterDate, RegisterID = a.RegisterID, RegisterTime = a.RegisterTime, StartDateTime = a.StartDateTime, TypeAdd = a.TypeAdd, TypeEdit = a.TypeEdit, FirstName = a.Person_tb.FirstName, LastName = a.Person_tb.LastName, TitleStatus = a.TC_StatusLog_tb != null ? a.TC_StatusLog_tb.Title : "" }).ToList();
             }
         }
 

@@ -19,9 +19,7 @@ namespace DAL.Classes.Asset
             using (var entity = new AutomationEntities())
             {
                 // Runs in memory; names are read through the lazily loaded person of each row.
-                List<TC_ResultsLog_tb> result = (from a in entity.TC_ResultsLog_tb.AsEnumerable() select new TC_ResultsLog_tb() { PersonID = a.PersonID, LastName = a.Person_tb.LastName, FirstName = a.Person_tb.FirstName, ID = a.ID, Date = a.Date, Sum = a.Sum, TotalABSENCE = a.TotalABSENCE, TotalBREAK = a.TotalBREAK, TotalDelay = a.TotalDelay, TotalMission = a.TotalMission, TotalOVERTIME = a.TotalOVERTIME, TotalPRESENCE = a.TotalPRESENCE, TotalVacation = a.TotalVacation, BalanceVacation = a.BalanceVacation, BalancePresence = a.BalancePresence, BalanceOverTime = a.BalanceOverTime, BalanceMission = a.BalanceMission, BalanceBreak = a.BalanceBreak, BalanceAbsence = a.BalanceAbsence }).ToList();
-
-                return result;
+                return (from a in entity.TC_ResultsLog_tb.AsEnumerable() select new TC_ResultsLog_tb() { PersonID = a.PersonID, LastName = a.Person_tb.LastName, FirstName = a.Person_tb.FirstName, ID = a.ID, Date = a.Date, Sum = a.Sum, TotalABSENCE = a.TotalABSENCE, TotalBREAK = a.TotalBREAK, TotalDelay = a.TotalDelay, TotalMission = a.TotalMission, TotalOVERTIME = a.TotalOVERTIME, TotalPRESENCE = a.TotalPRESENCE, TotalVacation = a.TotalVacation, BalanceVacation = a.BalanceVacation, BalancePresence = a.BalancePresence, BalanceOverTime = a.BalanceOverTime, BalanceMission = a.BalanceMission, BalanceBreak = a.BalanceBreak, BalanceAbsence = a.BalanceAbsence }).ToList();
             }
         }
 

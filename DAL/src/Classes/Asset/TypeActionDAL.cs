@@ -11,8 +11,7 @@ namespace DAL.Classes.Asset
         {
             using (var context = new AutomationEntities())
             {
-                var list = context.Asset_TypeAction_tb.ToList();
-                return list;
+                return context.Asset_TypeAction_tb.ToList();
             }
         }
 
@@ -21,10 +20,9 @@ namespace DAL.Classes.Asset
             using (var context = new AutomationEntities())
             {
                 // Single throws when the ID matches no row, or when it matches several rows.
-                var item = (from x in context.Asset_TypeAction_tb
-                            where x.ActionTypeID.Equals(entityID)
-                            select x).Single();
-                return item;
+                return (from x in context.Asset_TypeAction_tb
+                        where x.ActionTypeID.Equals(entityID)
+                        select x).Single();
             }
         }
 

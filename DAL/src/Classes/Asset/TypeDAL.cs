@@ -11,8 +11,7 @@ namespace DAL.Classes.Asset
         {
             using (var context = new AutomationEntities())
             {
-                var list = context.Asset_Type_tb.ToList();
-                return list;
+                return context.Asset_Type_tb.ToList();
             }
         }
 
@@ -41,10 +40,9 @@ namespace DAL.Classes.Asset
             using (var context = new AutomationEntities())
             {
                 // Single throws if the TypeID is missing or duplicated.
-                var item = (from x in context.Asset_Type_tb
-                            where x.TypeID.Equals(entityID)
-                            select x).Single();
-                return item;
+                return (from x in context.Asset_Type_tb
+                        where x.TypeID.Equals(entityID)
+                        select x).Single();
             }
         }
 

@@ -11,8 +11,7 @@ namespace DAL.Classes.Asset
         {
             using (var context = new AutomationEntities())
             {
-                var list = context.Asset_UnitsMeasure_tb.ToList();
-                return list;
+                return context.Asset_UnitsMeasure_tb.ToList();
             }
         }
 
@@ -41,10 +40,9 @@ namespace DAL.Classes.Asset
             using (var context = new AutomationEntities())
             {
                 // Single throws if no row, or more than one row, has this UnitsMeasureID.
-                var item = (from x in context.Asset_UnitsMeasure_tb
-                            where x.UnitsMeasureID.Equals(entityID)
-                            select x).Single();
-                return item;
+                return (from x in context.Asset_UnitsMeasure_tb
+                        where x.UnitsMeasureID.Equals(entityID)
+                        select x).Single();
             }
         }
 

@@ -16,7 +16,7 @@ namespace DAL.Classes.CRM
             {
                 // Loads all customers and projects in memory; missing lead source, leader person
                 // or company give empty strings instead of nulls.
-                var list = context.CRM_Customer_tb.AsEnumerable().Select(a => new CRM_Customer_tb
+                return context.CRM_Customer_tb.AsEnumerable().Select(a => new CRM_Customer_tb
                 {
                     PersonID = a.PersonID,
                     Comment = a.Comment,
@@ -68,7 +68,6 @@ namespace DAL.Classes.CRM
                     CertificateNumber = a.CertificateNumber,
 
                 }).ToList();
-                return list;
             }
         }
 
