@@ -56,18 +56,16 @@ namespace DAL.Classes
                 if (karpardazbody.Sms_Sms_tb != null)
                 {
                     karpardazbody.SmsID = karpardazbody.Sms_Sms_tb.SmsID;
-                    var attachable1 = karpardazbody.Sms_Sms_tb;
-                    automationEntity.Sms_Sms_tb.Attach(attachable1);
-                    automationEntity.Entry(attachable1).State = System.Data.Entity.EntityState.Modified;
+                    automationEntity.Sms_Sms_tb.Attach(karpardazbody.Sms_Sms_tb);
+                    automationEntity.Entry(karpardazbody.Sms_Sms_tb).State = System.Data.Entity.EntityState.Modified;
                     // Cleared so attaching the body does not attach the Sms graph a second time.
                     karpardazbody.Sms_Sms_tb = null;
                 }
 
-                var attachable = karpardazbody;
-                automationEntity.KarpardazBody_tb.Attach(attachable);
+                automationEntity.KarpardazBody_tb.Attach(karpardazbody);
                 // Marks every scalar column modified, so the caller must pass a fully populated
                 // entity or blank fields overwrite stored values.
-                automationEntity.Entry(attachable).State = System.Data.Entity.EntityState.Modified;
+                automationEntity.Entry(karpardazbody).State = System.Data.Entity.EntityState.Modified;
                 automationEntity.SaveChanges();
             }
         }

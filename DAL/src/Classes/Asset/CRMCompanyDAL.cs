@@ -93,18 +93,16 @@ namespace DAL.Classes.Asset
 
                 foreach (CRM_Customer_tb item in deleteList)
                 {
-                   var _entity  = item ;
-                    context.CRM_Customer_tb.Attach(_entity);
+                    context.CRM_Customer_tb.Attach(item);
                     // Setting CompanyID to null unlinks the customer but keeps its row.
-                    _entity.CompanyID = null;
-                    context.Entry(_entity).State = EntityState.Modified;
+                    item.CompanyID = null;
+                    context.Entry(item).State = EntityState.Modified;
                 }
                 foreach (CRM_Customer_tb item in newList)
                 {
-                   var _entity  = item ;
-                    context.CRM_Customer_tb.Attach(_entity);
-                    _entity.CompanyID = entity.CompanyID;
-                    context.Entry(_entity).State = EntityState.Modified;
+                    context.CRM_Customer_tb.Attach(item);
+                    item.CompanyID = entity.CompanyID;
+                    context.Entry(item).State = EntityState.Modified;
                 }
                 
                 context.SaveChanges();

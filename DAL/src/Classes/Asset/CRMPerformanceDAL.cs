@@ -245,8 +245,7 @@ namespace DAL.Classes.Asset
                     // maximum.
                     if (entity.CodeRelation == 0)
                     {
-                        int codeRel = GetMaxCodeRelation() + 1;
-                        entity.CodeRelation = codeRel;
+                        entity.CodeRelation = GetMaxCodeRelation() + 1;
                     }
 
                     var newEntity = ctx.CRM_Performance_tb.Add(entity);
@@ -362,8 +361,7 @@ namespace DAL.Classes.Asset
                     {
                         foreach (var rem in rems)
                         {
-                            var rem2 = rem;
-                            ctx.Rem_Appointment_tb.Attach(rem2);
+                            ctx.Rem_Appointment_tb.Attach(rem);
                         }
 
 
@@ -402,8 +400,7 @@ namespace DAL.Classes.Asset
                     {
                         foreach (var rem in reminders)
                         {
-                            var rem2 = rem;
-                            rem2.RequestID = entity.ID;
+                            rem.RequestID = entity.ID;
                         }
 
                         ctx.Rem_Appointment_tb.AddRange(reminders);

@@ -60,9 +60,7 @@ namespace DAL.Classes.Asset
                 if (dbEntity.Asset_MainGroup_tb.Any())
                 {
 
-                    var obj = dbEntity.Asset_MainGroup_tb.Max(x => x.ID);
-
-                    Result = obj;
+                    Result = dbEntity.Asset_MainGroup_tb.Max(x => x.ID);
                 }
                 else
                     Result = 0;
