@@ -83,8 +83,8 @@ namespace DAL.Classes.Asset
                     var AddedItem = DLEntities.Asset_Log_tb.Add(entity);
                     // Single throws if the receiver or deliverer ID matches no person, so both
                     // must exist before any asset is touched.
-                    var sen = DLEntities.Person_tb.Single(s => s.PersonID == entity.ReceiverID);
-                    var sen2 = DLEntities.Person_tb.Single(s => s.PersonID == entity.DeliveryID);
+                    var receiver = DLEntities.Person_tb.Single(s => s.PersonID == entity.ReceiverID);
+                    var deliverer = DLEntities.Person_tb.Single(s => s.PersonID == entity.DeliveryID);
                     foreach (var item in list)
                     {
                         // Each asset is re-read by Code in this context; a code with no match or
@@ -96,19 +96,19 @@ namespace DAL.Classes.Asset
                         // log.
                         if (entity.ActionTypeID == 1)
                         {
-                            asset.Person_tb1.Add(sen);
+                            asset.Person_tb1.Add(receiver);
                         }
                         else if (entity.ActionTypeID == 2)
                         {
-                            asset.Person_tb1.Remove(sen2);
+                            asset.Person_tb1.Remove(deliverer);
                         }
                         else if (entity.ActionTypeID == 3)
                         {
 
                             // Remove before Add so that when deliverer and receiver are the same
                             // person the holder stays set.
-                            asset.Person_tb1.Remove(sen2);
-                            asset.Person_tb1.Add(sen);
+                            asset.Person_tb1.Remove(deliverer);
+                            asset.Person_tb1.Add(receiver);
                         }
                     }
                     // One SaveChanges writes the log row, its asset links and the holder changes
@@ -129,13 +129,14 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities DLEntities = new AutomationEntities())
             {
-                // sen and sen2 are the stored receiver and deliverer, send and send2 the new ones;
-                // they must be read before the fields below are overwritten.
+                // oldReceiver and oldDeliverer are the stored receiver and deliverer, newReceiver
+                // and newDeliverer the new ones; they must be read before the fields below are
+                // overwritten.
                 var item = DLEntities.Asset_Log_tb.Single(s => s.ID.Equals(entity.ID));
-                var sen=DLEntities.Person_tb.Single(s => s.PersonID == item.ReceiverID);
-                var sen2 = DLEntities.Person_tb.Single(s => s.PersonID == item.DeliveryID);
-                var send = DLEntities.Person_tb.Single(s => s.PersonID == entity.ReceiverID);
-                var send2 = DLEntities.Person_tb.Single(s => s.PersonID == entity.DeliveryID);
+                var oldReceiver=DLEntities.Person_tb.Single(s => s.PersonID == item.ReceiverID);
+                var oldDeliverer = DLEntities.Person_tb.Single(s => s.PersonID == item.DeliveryID);
+                var newReceiver = DLEntities.Person_tb.Single(s => s.PersonID == entity.ReceiverID);
+                var newDeliverer = DLEntities.Person_tb.Single(s => s.PersonID == entity.DeliveryID);
                 item.ID = entity.ID;
                 item.Comment = entity.Comment;
                 item.DateRegister = entity.DateRegister;
@@ -161,20 +162,20 @@ namespace DAL.Classes.Asset
                         if (a.EntityState == System.Data.Entity.EntityState.Added)
                         {
                             asset.Asset_Log_tb.Add(item);//add
-                            asset.Person_tb1.Add(send);
+                            asset.Person_tb1.Add(newReceiver);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Deleted)
                         {
                             asset.Asset_Log_tb.Remove(item);
                             // Undoing an issue takes the asset back from the old receiver.
-                            asset.Person_tb1.Remove(sen);
+                            asset.Person_tb1.Remove(oldReceiver);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Unchanged)
                         {
                             // Kept assets move from the old holder to the new one, so a change of
                             // receiver is carried over.
-                            asset.Person_tb1.Remove(sen);
-                            asset.Person_tb1.Add(send);
+                            asset.Person_tb1.Remove(oldReceiver);
+                            asset.Person_tb1.Add(newReceiver);
                         }
                     }
                 }
@@ -188,20 +189,20 @@ namespace DAL.Classes.Asset
                         if (a.EntityState == System.Data.Entity.EntityState.Added)
                         {
                             asset.Asset_Log_tb.Add(item);//add
-                            asset.Person_tb1.Remove(send2);
+                            asset.Person_tb1.Remove(newDeliverer);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Deleted)
                         {
                             asset.Asset_Log_tb.Remove(item);
                             // Undoing a return gives the asset back to the old deliverer.
-                            asset.Person_tb1.Add(sen2);
+                            asset.Person_tb1.Add(oldDeliverer);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Unchanged)
                         {
                             // A kept asset goes back to the old deliverer and is taken from the
                             // new one.
-                            asset.Person_tb1.Add(sen2);
-                            asset.Person_tb1.Remove(send2);
+                            asset.Person_tb1.Add(oldDeliverer);
+                            asset.Person_tb1.Remove(newDeliverer);
                         }
                     }
                 }
@@ -217,21 +218,21 @@ namespace DAL.Classes.Asset
                             asset.Asset_Log_tb.Add(item);//add
                             // Remove before Add, as in AddNew, so the holder stays set when
                             // deliverer and receiver are the same person.
-                            asset.Person_tb1.Remove(send2);
-                            asset.Person_tb1.Add(send);
+                            asset.Person_tb1.Remove(newDeliverer);
+                            asset.Person_tb1.Add(newReceiver);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Deleted)
                         {
                             asset.Asset_Log_tb.Remove(item);
                             // Undoing a transfer takes the asset from the old receiver and returns
                             // it to the old deliverer.
-                            asset.Person_tb1.Remove(sen);
-                            asset.Person_tb1.Add(sen2);
+                            asset.Person_tb1.Remove(oldReceiver);
+                            asset.Person_tb1.Add(oldDeliverer);
                         }
                         else if (a.EntityState == System.Data.Entity.EntityState.Unchanged)
                         {
-                            asset.Person_tb1.Remove(sen);
-                            asset.Person_tb1.Add(send);
+                            asset.Person_tb1.Remove(oldReceiver);
+                            asset.Person_tb1.Add(newReceiver);
                         }
                     }
                 }
@@ -248,8 +249,8 @@ namespace DAL.Classes.Asset
             {
                 // Uses the receiver and deliverer on the passed entity, not the stored row, to
                 // reverse the holder change.
-                var inserter = DLEntities.Person_tb.Single(s => s.PersonID == entity.ReceiverID);
-                var deliver = DLEntities.Person_tb.Single(s => s.PersonID == entity.DeliveryID);
+                var receiver = DLEntities.Person_tb.Single(s => s.PersonID == entity.ReceiverID);
+                var deliverer = DLEntities.Person_tb.Single(s => s.PersonID == entity.DeliveryID);
                 // Requires entity.Asset_MainAsset_tb to be loaded, as Get and GetBy do with
                 // Include.
                 var assets=entity.Asset_MainAsset_tb.ToList();
@@ -261,14 +262,14 @@ namespace DAL.Classes.Asset
                     switch (entity.ActionTypeID)
                     {
                         case 1:
-                            asset.Person_tb1.Remove(inserter);
+                            asset.Person_tb1.Remove(receiver);
                             break;
                         case 2:
-                            asset.Person_tb1.Add(deliver);
+                            asset.Person_tb1.Add(deliverer);
                             break;
                         case 3:
-                            asset.Person_tb1.Remove(inserter);
-                            asset.Person_tb1.Add(deliver);
+                            asset.Person_tb1.Remove(receiver);
+                            asset.Person_tb1.Add(deliverer);
                             break;
                     }
                 }
