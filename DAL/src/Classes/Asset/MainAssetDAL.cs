@@ -151,14 +151,14 @@ namespace DAL.Classes.Asset
         {
             using (var context = new AutomationEntities())
             {
-                var assets = context.Asset_MainAsset_tb.Where(asset1 => asset1.Person_tb1.Any(person => person.Norrelin_tb.Any())).AsEnumerable();
+                var assets = context.Asset_MainAsset_tb.Where(asset => asset.Person_tb1.Any(person => person.Norrelin_tb.Any())).AsEnumerable();
                 // These are inner joins, so assets whose group or secondary group does not exist
                 // are dropped from the result.
                 var result = assets.Join(context.Asset_Group_tb.AsEnumerable(), asset => asset.GroupID, g => g.GroupID, (asset, g) => new { asset, g })
                 .Join(context.Asset_SecondaryGroup_tb.AsEnumerable(), a => a.g.SecondaryGroupID, s => s.ID, (a, s) => new { assetGroup = a, s })
                 .Select(a => new { withGroup = a, person = a.assetGroup.asset.Person_tb1.FirstOrDefault(p => p.Norrelin_tb.Any()) })
-                .Select(a => new { withPerson = a, firstOrDefault = a.person.Norrelin_tb.FirstOrDefault() })
-                .Where(a => a.firstOrDefault != null)
+                .Select(a => new { withPerson = a, norrelin = a.person.Norrelin_tb.FirstOrDefault() })
+                .Where(a => a.norrelin != null)
                 .Select(a => new Asset_PersonAsset_tb()
                 {
                     MainGroupID = a.withPerson.withGroup.s.MainGroupID,
@@ -169,7 +169,7 @@ namespace DAL.Classes.Asset
                     PersonID = a.withPerson.person.PersonID,
                     FirstName = a.withPerson.person.FirstName,
                     LastName = a.withPerson.person.LastName,
-                    Norrelin = a.firstOrDefault.Title
+                    Norrelin = a.norrelin.Title
                 });
 
                 return (result.ToList());
@@ -261,7 +261,7 @@ namespace DAL.Classes.Asset
                 // This query is deferred and runs only at the Count below. It reads
                 // assetTb.RecordID at that moment, so it sees the value assigned from
                 // entity.RecordID.
-                var assetTitle = context.Asset_MainAsset_tb.Where(s => s.RecordID.Equals(assetTb.RecordID));
+                var batchAssets = context.Asset_MainAsset_tb.Where(s => s.RecordID.Equals(assetTb.RecordID));
                 assetTb.Code = entity.Code;
                 assetTb.RecordID = entity.RecordID;
                 assetTb.RegisterID = entity.RegisterID;
@@ -359,7 +359,7 @@ namespace DAL.Classes.Asset
                 }
                 // Count runs a database query, so the batch membership comes from stored rows, not
                 // from unsaved changes.
-                if (old != null && assetTitle.Count() == 1) context.FileDataDelete(old.Id);
+                if (old != null && batchAssets.Count() == 1) context.FileDataDelete(old.Id);
 
                 if (newDocument != null)
                 {
@@ -383,15 +383,15 @@ namespace DAL.Classes.Asset
             using (var context = new AutomationEntities())
             {
                 // Single throws when entity.Code matches no asset.
-                var assetTitle = context.Asset_MainAsset_tb.Include("Asset_Cost_tb").Single(s => s.Code.Equals(entity.Code));
+                var assetByCode = context.Asset_MainAsset_tb.Include("Asset_Cost_tb").Single(s => s.Code.Equals(entity.Code));
 
-                var pa =
+                var batchAssets =
                     context.Asset_MainAsset_tb.Include("Asset_Cost_tb").Include("Asset_MoreInfoAsset_tb")
-                        .Where(x => x.RecordID == assetTitle.RecordID).ToList();
-                foreach (var oldAssetTb in pa)
+                        .Where(x => x.RecordID == assetByCode.RecordID).ToList();
+                foreach (var oldAssetTb in batchAssets)
                 {
                     // The asset is fetched again by code. The context returns the instance it is
-                    // already tracking, so edits land on the rows listed in pa.
+                    // already tracking, so edits land on the rows listed in batchAssets.
                     var assetTb = context.Asset_MainAsset_tb.Include("Asset_Cost_tb")
                         .Single(s => s.Code.Equals(oldAssetTb.Code));
                     assetTb.ConditionID = entity.ConditionID;
@@ -516,8 +516,8 @@ namespace DAL.Classes.Asset
                 var item = context.Asset_MainAsset_tb.Single(s => s.Code.Equals(assetTb.Code));
                 // The count includes the asset being removed, so a count of 1 means it is the last
                 // member of its batch. Only then is the shared document deleted.
-                var AssetTitle = context.Asset_MainAsset_tb.Where(s => s.RecordID.Equals(item.RecordID));
-                if (old != null && AssetTitle.Count() == 1) context.FileDataDelete(old.Id);
+                var batchAssets = context.Asset_MainAsset_tb.Where(s => s.RecordID.Equals(item.RecordID));
+                if (old != null && batchAssets.Count() == 1) context.FileDataDelete(old.Id);
                 context.SaveChanges();
             }
 
