@@ -74,8 +74,8 @@ namespace DAL.Classes.Asset
                         nextMaxID = list.Select(a => a.ID).Max() + 1;
                     foreach (CRM_CustomerMoreColumn_tb item in columnList)
                     {
-                        var exit = list.FirstOrDefault(x => x.ID == item.ID);
-                        if (exit == null)
+                        var existing = list.FirstOrDefault(x => x.ID == item.ID);
+                        if (existing == null)
                         {
                             item.ID = nextMaxID;
                             nextMaxID = nextMaxID + 1;

@@ -104,8 +104,8 @@ namespace DAL.Classes.Asset
 
                     // Items whose ID is not in the table get fresh IDs from the running maximum,
                     // as in AddNew.
-                    var exit = list.FirstOrDefault(x => x.ID == item.ID);
-                    if (exit == null)
+                    var existing = list.FirstOrDefault(x => x.ID == item.ID);
+                    if (existing == null)
                     {
                         item.ID = nextMaxID;
                         nextMaxID = nextMaxID + 1;
@@ -115,7 +115,7 @@ namespace DAL.Classes.Asset
                     item.NameTable = "CRM_TypeAction_tb";
                     if (item.EntityState == System.Data.Entity.EntityState.Added)
                         context.CRM_CustomerMoreColumn_tb.Add(item);
-                    if (exit != null)
+                    if (existing != null)
                     {
                         if (item.EntityState == System.Data.Entity.EntityState.Modified)
                         {
