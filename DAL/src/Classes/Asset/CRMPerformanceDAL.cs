@@ -81,10 +81,10 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.CustomerID == customerID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.CustomerID == customerID).ToList();
 
               
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -99,8 +99,8 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.StatusID == statusID).ToList();
-                if (oldPro.Any())
+                var activities = ctx.CRM_Performance_tb.Where(x => x.StatusID == statusID).ToList();
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -115,10 +115,10 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.ProductID == productID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.ProductID == productID).ToList();
 
 
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -133,9 +133,9 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.ServiceID == serviceID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.ServiceID == serviceID).ToList();
 
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -150,10 +150,10 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.TypeActionID == typeActionID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.TypeActionID == typeActionID).ToList();
 
 
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
