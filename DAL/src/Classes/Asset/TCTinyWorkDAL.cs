@@ -37,9 +37,9 @@ namespace DAL.Classes.Asset
 
         /// <summary>
         /// Replaces all records of one person for the calendar day of entity.StartDateTime with
-        /// list2; an empty list2 just clears that day.
+        /// newRecords; an empty newRecords list just clears that day.
         /// </summary>
-        public static void AddOrEditOrRemove(TC_TinyWork_tb entity, List<TC_TinyWork_tb> list2)
+        public static void AddOrEditOrRemove(TC_TinyWork_tb entity, List<TC_TinyWork_tb> newRecords)
         {
             using (AutomationEntities automation = new AutomationEntities())
             {
@@ -48,13 +48,13 @@ namespace DAL.Classes.Asset
 
                 // Compares day, month and year separately because a DateTime's Date property
                 // cannot be translated to SQL.
-                List<TC_TinyWork_tb> list1 =
+                List<TC_TinyWork_tb> storedRecords =
                      automation.TC_TinyWork_tb.Where(x => x.PersonID == entity.PersonID &&
                          x.StartDateTime.Day == date.Day && x.StartDateTime.Month == date.Month && x.StartDateTime.Year == date.Year).ToList();
 
-                if (list1.Any()) automation.TC_TinyWork_tb.RemoveRange(list1);
+                if (storedRecords.Any()) automation.TC_TinyWork_tb.RemoveRange(storedRecords);
 
-                if (list2.Any()) automation.TC_TinyWork_tb.AddRange(list2);
+                if (newRecords.Any()) automation.TC_TinyWork_tb.AddRange(newRecords);
 
                 // Removal and insertion are saved in one SaveChanges, so either both apply or
                 // neither does.
