@@ -41,9 +41,9 @@ namespace DAL.Classes.Asset
                 using (var db = new AutomationEntities())
                 {
                     // Add returns the same instance, whose ID is filled in after SaveChanges.
-                    var asset = db.TC_ResultsLog_tb.Add(entity);
+                    var addedResult = db.TC_ResultsLog_tb.Add(entity);
                     db.SaveChanges();
-                    return asset;
+                    return addedResult;
                 }
 
             }
@@ -118,15 +118,15 @@ namespace DAL.Classes.Asset
         // Remove TC_ResultsLog_tb 
         public static void Remove(TC_ResultsLog_tb entity)
         {
-            using (AutomationEntities entit = new AutomationEntities())
+            using (AutomationEntities db = new AutomationEntities())
             {
 
                 // Attach requires that no other instance with the same key is tracked; the entity
                 // needs at least its key set. Deleting a missing row makes SaveChanges throw a
                 // concurrency exception.
-                entit.TC_ResultsLog_tb.Attach(entity);
-                entit.TC_ResultsLog_tb.Remove(entity);
-                entit.SaveChanges();
+                db.TC_ResultsLog_tb.Attach(entity);
+                db.TC_ResultsLog_tb.Remove(entity);
+                db.SaveChanges();
             }
         }
     }
