@@ -16,7 +16,7 @@ namespace DAL.Classes.Asset
             {
                 // AsEnumerable loads every company and runs the projection in memory, so the
                 // navigation reads below load lazily per row while the context is still open.
-                var list = context.CRM_Company_tb.AsEnumerable().Select(a => new CRM_Company_tb
+                return context.CRM_Company_tb.AsEnumerable().Select(a => new CRM_Company_tb
                 {
                     Address = a.Address,
                     PersonID = a.PersonID,
@@ -41,7 +41,6 @@ namespace DAL.Classes.Asset
                     TitleTypeOwner = a.CRM_TypeOwner_tb != null ? a.CRM_TypeOwner_tb.Title : "",
                     CRM_Customer_tb = a.CRM_Customer_tb
                 }).ToList();
-                return list;
             }
         }
 
@@ -94,18 +93,16 @@ namespace DAL.Classes.Asset
 
                 foreach (CRM_Customer_tb item in deleteList)
                 {
-                   var _entity  = item ;
-                    context.CRM_Customer_tb.Attach(_entity);
+                    context.CRM_Customer_tb.Attach(item);
                     // Setting CompanyID to null unlinks the customer but keeps its row.
-                    _entity.CompanyID = null;
-                    context.Entry(_entity).State = EntityState.Modified;
+                    item.CompanyID = null;
+                    context.Entry(item).State = EntityState.Modified;
                 }
                 foreach (CRM_Customer_tb item in newList)
                 {
-                   var _entity  = item ;
-                    context.CRM_Customer_tb.Attach(_entity);
-                    _entity.CompanyID = entity.CompanyID;
-                    context.Entry(_entity).State = EntityState.Modified;
+                    context.CRM_Customer_tb.Attach(item);
+                    item.CompanyID = entity.CompanyID;
+                    context.Entry(item).State = EntityState.Modified;
                 }
                 
                 context.SaveChanges();

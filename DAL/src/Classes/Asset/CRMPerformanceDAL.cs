@@ -20,7 +20,9 @@ namespace DAL.Classes.Asset
                 // AsEnumerable pulls every row into memory before projecting, because Entity
                 // Framework cannot project into the mapped entity type inside a query; the
                 // navigation lookups then run per row while the context is still open.
-                List<CRM_Performance_tb> list = ctx.CRM_Performance_tb
+                // The list must be built before the using block ends, since the projection reads
+                // navigation properties that need a live context.
+                return ctx.CRM_Performance_tb
                     .AsEnumerable()
                     .Select(a => new CRM_Performance_tb
                     {
@@ -68,9 +70,6 @@ namespace DAL.Classes.Asset
                         TypeActionID = a.TypeActionID,
                         TitleProduct = a.CRM_Product_tb != null ? a.CRM_Product_tb.Name : ""
                     }).ToList();
-                // The list must be built before the using block ends, since the projection reads
-                // navigation properties that need a live context.
-                return list;
             }
         }
 
@@ -82,10 +81,10 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.CustomerID == customerID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.CustomerID == customerID).ToList();
 
               
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -100,8 +99,8 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.StatusID == statusID).ToList();
-                if (oldPro.Any())
+                var activities = ctx.CRM_Performance_tb.Where(x => x.StatusID == statusID).ToList();
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -116,10 +115,10 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.ProductID == productID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.ProductID == productID).ToList();
 
 
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -134,9 +133,9 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.ServiceID == serviceID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.ServiceID == serviceID).ToList();
 
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -151,10 +150,10 @@ namespace DAL.Classes.Asset
         {
             using (AutomationEntities ctx = new AutomationEntities())
             {
-                var oldPro = ctx.CRM_Performance_tb.Where(x => x.TypeActionID == typeActionID).ToList();
+                var activities = ctx.CRM_Performance_tb.Where(x => x.TypeActionID == typeActionID).ToList();
 
 
-                if (oldPro.Any())
+                if (activities.Any())
                 {
                     return true;
                 }
@@ -246,8 +245,7 @@ namespace DAL.Classes.Asset
                     // maximum.
                     if (entity.CodeRelation == 0)
                     {
-                        int codeRel = GetMaxCodeRelation() + 1;
-                        entity.CodeRelation = codeRel;
+                        entity.CodeRelation = GetMaxCodeRelation() + 1;
                     }
 
                     var newEntity = ctx.CRM_Performance_tb.Add(entity);
@@ -363,8 +361,7 @@ namespace DAL.Classes.Asset
                     {
                         foreach (var rem in rems)
                         {
-                            var rem2 = rem;
-                            ctx.Rem_Appointment_tb.Attach(rem2);
+                            ctx.Rem_Appointment_tb.Attach(rem);
                         }
 
 
@@ -403,8 +400,7 @@ namespace DAL.Classes.Asset
                     {
                         foreach (var rem in reminders)
                         {
-                            var rem2 = rem;
-                            rem2.RequestID = entity.ID;
+                            rem.RequestID = entity.ID;
                         }
 
                         ctx.Rem_Appointment_tb.AddRange(reminders);

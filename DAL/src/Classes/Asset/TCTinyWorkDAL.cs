@@ -30,18 +30,16 @@ namespace DAL.Classes.Asset
             {
                 // Runs in memory; FirstName, LastName and TitleStatus come from lazily loaded
                 // person and status rows, one query per record.
-                List<TC_TinyWork_tb> result = (from a in entity.TC_TinyWork_tb.AsEnumerable() select new TC_TinyWork_tb() { EditorID = a.EditorID, PersonID = a.PersonID, ID = a.ID, StatusID = a.StatusID, EndDateTime = a.EndDateTime, RegisterDate = a.RegisterDate, RegisterID = a.RegisterID, RegisterTime = a.RegisterTime, StartDateTime = a.StartDateTime, TypeAdd = a.TypeAdd, TypeEdit = a.TypeEdit, FirstName = a.Person_tb.FirstName, LastName = a.Person_tb.LastName, TitleStatus = a.TC_StatusLog_tb != null ? a.TC_StatusLog_tb.Title : "" }).ToList();
-
-                return result;
+                return (from a in entity.TC_TinyWork_tb.AsEnumerable() select new TC_TinyWork_tb() { EditorID = a.EditorID, PersonID = a.PersonID, ID = a.ID, StatusID = a.StatusID, EndDateTime = a.EndDateTime, RegisterDate = a.RegisterDate, RegisterID = a.RegisterID, RegisterTime = a.RegisterTime, StartDateTime = a.StartDateTime, TypeAdd = a.TypeAdd, TypeEdit = a.TypeEdit, FirstName = a.Person_tb.FirstName, LastName = a.Person_tb.LastName, TitleStatus = a.TC_StatusLog_tb != null ? a.TC_StatusLog_tb.Title : "" }).ToList();
             }
         }
 
 
         /// <summary>
         /// Replaces all records of one person for the calendar day of entity.StartDateTime with
-        /// list2; an empty list2 just clears that day.
+        /// newRecords; an empty newRecords list just clears that day.
         /// </summary>
-        public static void AddOrEditOrRemove(TC_TinyWork_tb entity, List<TC_TinyWork_tb> list2)
+        public static void AddOrEditOrRemove(TC_TinyWork_tb entity, List<TC_TinyWork_tb> newRecords)
         {
             using (AutomationEntities automation = new AutomationEntities())
             {
@@ -50,13 +48,13 @@ namespace DAL.Classes.Asset
 
                 // Compares day, month and year separately because a DateTime's Date property
                 // cannot be translated to SQL.
-                List<TC_TinyWork_tb> list1 =
+                List<TC_TinyWork_tb> storedRecords =
                      automation.TC_TinyWork_tb.Where(x => x.PersonID == entity.PersonID &&
                          x.StartDateTime.Day == date.Day && x.StartDateTime.Month == date.Month && x.StartDateTime.Year == date.Year).ToList();
 
-                if (list1.Any()) automation.TC_TinyWork_tb.RemoveRange(list1);
+                if (storedRecords.Any()) automation.TC_TinyWork_tb.RemoveRange(storedRecords);
 
-                if (list2.Any()) automation.TC_TinyWork_tb.AddRange(list2);
+                if (newRecords.Any()) automation.TC_TinyWork_tb.AddRange(newRecords);
 
                 // Removal and insertion are saved in one SaveChanges, so either both apply or
                 // neither does.

@@ -19,9 +19,7 @@ namespace DAL.Classes.Asset
             using (var entity = new AutomationEntities())
             {
                 // Runs in memory; names are read through the lazily loaded person of each row.
-                List<TC_ResultsLog_tb> result = (from a in entity.TC_ResultsLog_tb.AsEnumerable() select new TC_ResultsLog_tb() { PersonID = a.PersonID, LastName = a.Person_tb.LastName, FirstName = a.Person_tb.FirstName, ID = a.ID, Date = a.Date, Sum = a.Sum, TotalABSENCE = a.TotalABSENCE, TotalBREAK = a.TotalBREAK, TotalDelay = a.TotalDelay, TotalMission = a.TotalMission, TotalOVERTIME = a.TotalOVERTIME, TotalPRESENCE = a.TotalPRESENCE, TotalVacation = a.TotalVacation, BalanceVacation = a.BalanceVacation, BalancePresence = a.BalancePresence, BalanceOverTime = a.BalanceOverTime, BalanceMission = a.BalanceMission, BalanceBreak = a.BalanceBreak, BalanceAbsence = a.BalanceAbsence }).ToList();
-
-                return result;
+                return (from a in entity.TC_ResultsLog_tb.AsEnumerable() select new TC_ResultsLog_tb() { PersonID = a.PersonID, LastName = a.Person_tb.LastName, FirstName = a.Person_tb.FirstName, ID = a.ID, Date = a.Date, Sum = a.Sum, TotalABSENCE = a.TotalABSENCE, TotalBREAK = a.TotalBREAK, TotalDelay = a.TotalDelay, TotalMission = a.TotalMission, TotalOVERTIME = a.TotalOVERTIME, TotalPRESENCE = a.TotalPRESENCE, TotalVacation = a.TotalVacation, BalanceVacation = a.BalanceVacation, BalancePresence = a.BalancePresence, BalanceOverTime = a.BalanceOverTime, BalanceMission = a.BalanceMission, BalanceBreak = a.BalanceBreak, BalanceAbsence = a.BalanceAbsence }).ToList();
             }
         }
 
@@ -43,9 +41,9 @@ namespace DAL.Classes.Asset
                 using (var db = new AutomationEntities())
                 {
                     // Add returns the same instance, whose ID is filled in after SaveChanges.
-                    var asset = db.TC_ResultsLog_tb.Add(entity);
+                    var addedResult = db.TC_ResultsLog_tb.Add(entity);
                     db.SaveChanges();
-                    return asset;
+                    return addedResult;
                 }
 
             }
@@ -120,15 +118,15 @@ namespace DAL.Classes.Asset
         // Remove TC_ResultsLog_tb 
         public static void Remove(TC_ResultsLog_tb entity)
         {
-            using (AutomationEntities entit = new AutomationEntities())
+            using (AutomationEntities db = new AutomationEntities())
             {
 
                 // Attach requires that no other instance with the same key is tracked; the entity
                 // needs at least its key set. Deleting a missing row makes SaveChanges throw a
                 // concurrency exception.
-                entit.TC_ResultsLog_tb.Attach(entity);
-                entit.TC_ResultsLog_tb.Remove(entity);
-                entit.SaveChanges();
+                db.TC_ResultsLog_tb.Attach(entity);
+                db.TC_ResultsLog_tb.Remove(entity);
+                db.SaveChanges();
             }
         }
     }
