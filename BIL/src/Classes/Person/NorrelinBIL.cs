@@ -6,7 +6,6 @@ namespace BIL.Classes.Person
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using fn = BIL.Calsses;
 
     public static class NorrelinBIL
     {
