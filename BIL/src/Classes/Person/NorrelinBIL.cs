@@ -119,8 +119,8 @@ namespace BIL.Classes.Person
             semats = NorrelinDAL.GetAllSemats();
             // Single throws unless the person holds exactly one position; the result is that
             // position's parent.
-            int? person = semats.Single(s => s.PersonID == personID).ParentID;
-            items = semats.Where(s => s.NorrelinID == person);
+            int? parentID = semats.Single(s => s.PersonID == personID).ParentID;
+            items = semats.Where(s => s.NorrelinID == parentID);
             if (items.Any())
                 itemResult = items.First(); return itemResult;
         }
