@@ -88,7 +88,7 @@ namespace BIL.Classes.FirstRequest
 
        #region متد اعتبار سنجی
 
-       private static bool IsValid(Aut_CitationFirstRequest_tb vacationCitationEntity)
+       private static bool IsValid(Aut_CitationFirstRequest_tb firstRequestCitationEntity)
        {
            return true;
        }
