@@ -133,7 +133,7 @@ namespace BIL.Classes.TakeGood
             var lstAllCitationTakeGood = new List<Aut_CitationTakeGood_tb>();
             lstCitationTakeGoodDal = CitationTakeGoodDAL.GetAllTakeGoodCitation();
             lstAllCitationTakeGood =
-                lstCitationTakeGoodDal.Where(i => i.TGID.Equals((object)takeGood)).ToList();
+                lstCitationTakeGoodDal.Where(i => i.TGID.Equals(takeGood)).ToList();
             return lstAllCitationTakeGood;
         }
 
