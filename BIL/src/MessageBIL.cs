@@ -79,12 +79,9 @@ namespace BIL
 
                 // Recipients and logs are included because callers use them after the context is
                 // disposed. Single throws when no message has this ID.
-                var result = _dbContext
+                return _dbContext
                                         .GetIncluding<Sms_Sms_tb>(w => w.Sms_Contact_tb, w => w.Sms_Logs_tb)
                                            .Single(s => s.SmsID == msgID);
-
-
-                return result;
             }
         }
 
@@ -101,12 +98,9 @@ namespace BIL
             using (var _dbContext = GetContext())
             {
 
-                var result = _dbContext
+                return _dbContext
                                         .GetIncluding<Sms_Sms_tb>(w => w.Sms_Contact_tb, w => w.Sms_Logs_tb)
                                            .SingleOrDefault(s => s.RequestID == requestID.ToString() && s.RequestType == "عملکرد سفارشی");
-
-
-                return result;
             }
         }
 
@@ -207,8 +201,7 @@ namespace BIL
             {
                 IQueryable<Sms_Sms_tb> _queryable = _dbContext.Query<Sms_Sms_tb>();
                 // Returns 0 when there are no messages.
-                var result = _queryable.Any() ? _queryable.Max(m => m.SmsID) : 0;
-                return result;
+                return _queryable.Any() ? _queryable.Max(m => m.SmsID) : 0;
             }
         }
 

@@ -50,12 +50,10 @@ namespace BIL.Classes.DeliveryTransformations
         public static List<Aut_CitationDeliveryTransformation_tb> GetCitationEachDeliveryTransformation(int? deliveryTransformations)
         {
             List<Aut_CitationDeliveryTransformation_tb> getAll;
-            List<Aut_CitationDeliveryTransformation_tb> getListCitation;
             getAll = CitationDeliveryTransformationDAL.GetAllDeliveryTransformationCitation();
             // All citations are loaded and filtered in memory. A null ID matches citations that
             // have no hand-over.
-            getListCitation = getAll.Where(i => i.DeliveryTransformationsID.Equals(deliveryTransformations)).ToList();
-            return getListCitation;
+            return getAll.Where(i => i.DeliveryTransformationsID.Equals(deliveryTransformations)).ToList();
 
         }
 
@@ -80,8 +78,7 @@ namespace BIL.Classes.DeliveryTransformations
         public static Aut_CitationDeliveryTransformation_tb GetByID(int citationDeliveryTransformationID)
         {
             // Single throws if the ID is missing or appears more than once.
-            Aut_CitationDeliveryTransformation_tb entity = CitationDeliveryTransformationDAL.GetAllDeliveryTransformationCitation().Single(z => z.CitationDeliveryTransformationID.Equals(citationDeliveryTransformationID));
-            return entity;
+            return CitationDeliveryTransformationDAL.GetAllDeliveryTransformationCitation().Single(z => z.CitationDeliveryTransformationID.Equals(citationDeliveryTransformationID));
         }
 
         /// <summary>

@@ -77,8 +77,7 @@ namespace BIL.Classes.FirstRequest
              
             
            }
-           List<Aut_CitationFirstRequest_tb> list = citationEntityList;
-           return list;
+           return citationEntityList;
 
        }
 

@@ -76,8 +76,7 @@ namespace BIL.Classes.ForeignMail
 
         public static Aut_ForeignEdit_Mail_tb AddEditMail(Aut_ForeignMail_tb mail, Aut_ForeignMail_Flow_tb mailFlow)
         {
-            var edit = ForeignMailDAL.AddEditMail(mail, mailFlow);
-            return edit;
+            return ForeignMailDAL.AddEditMail(mail, mailFlow);
         }
 
         #endregion

@@ -76,8 +76,7 @@ namespace BIL.Classes.Mail
 
         public static Aut_Edit_Mail_tb AddEditMail(Aut_Mail_tb mail, Aut_Mail_Flow_tb mailFlow)
         {
-            var edit = MailDAL.AddEditMail(mail, mailFlow);
-            return edit;
+            return MailDAL.AddEditMail(mail, mailFlow);
         }
 
         #endregion

@@ -83,8 +83,7 @@ namespace BIL.Classes.Person
             List<DAL.Norrelin_vw> semats = new List<Norrelin_vw>();
             semats = NorrelinDAL.GetAllSemats();
             // Single throws unless exactly one position has no parent.
-            Norrelin_vw item = semats.Single(s => s.ParentID == null);
-            return item;
+            return semats.Single(s => s.ParentID == null);
         }
 
         /// <summary>
