@@ -19,9 +19,7 @@ namespace BIL.Classes.DeliveryTransformations
             List<Aut_DefaultDeliveryTransformations_tb> listDefaultCitation = new List<Aut_DefaultDeliveryTransformations_tb>();
             listDefaultCitation = CitationDefaultDeliveryTransformationsDAL.GetCitationDefaultDelivery();
 
-            List<Person_tb> listDefaultPerson = new List<Person_tb>();
             List<Aut_CitationDeliveryTransformation_tb> listDeliveryTransformationsCitation = new List<Aut_CitationDeliveryTransformation_tb>();
-            Norrelin_vw norrelin = new Norrelin_vw();
             Norrelin_vw ssema = new Norrelin_vw();
             Norrelin_vw ssemaHalat = new Norrelin_vw();
             int selectedPersonID = 0;

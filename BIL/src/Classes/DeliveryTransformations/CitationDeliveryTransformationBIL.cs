@@ -111,7 +111,6 @@ namespace BIL.Classes.DeliveryTransformations
             List<Aut_CitationDeliveryTransformation_tb> allTransformationDeliveryTransformation = new List<Aut_CitationDeliveryTransformation_tb>();
             List<Aut_CitationDeliveryTransformation_tb> listAllPreviuse = new List<Aut_CitationDeliveryTransformation_tb>();
             allTransformationDeliveryTransformation = GetCitationEachDeliveryTransformation(deliveryTransformation);
-            int count = allTransformationDeliveryTransformation.Count();
             foreach (Aut_CitationDeliveryTransformation_tb item in allTransformationDeliveryTransformation)
             {
                 if (item.Priority > priority && item.ISAgree != null)

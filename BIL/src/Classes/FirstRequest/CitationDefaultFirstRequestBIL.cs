@@ -21,10 +21,8 @@ namespace BIL.Classes.FirstRequest
        {
            List<Aut_DefaultFirstRequest_tb> defaultList = new List<Aut_DefaultFirstRequest_tb>();
            defaultList = DefaultFirstRequestDAL.GetCitationDefaultFirstRequest();
-           List<Person_tb> AllPerson = new List<Person_tb>();
            List<Aut_CitationFirstRequest_tb> citationEntityList = new List<Aut_CitationFirstRequest_tb>();
 
-           Person_tb pertsonEntity = new Person_tb();
            Norrelin_vw norrelinEntity = new Norrelin_vw();
            Norrelin_vw CurrentNorrelin = new Norrelin_vw();
            int parent = 0;

@@ -52,7 +52,6 @@ namespace BIL.Classes.FirstRequest
            List<Aut_CitationFirstRequest_tb> citationCitationEntityList = new List<Aut_CitationFirstRequest_tb>();
            List<Aut_CitationFirstRequest_tb> AcceptedPreviouseItemList = new List<Aut_CitationFirstRequest_tb>();
            citationCitationEntityList = GetCitationEachFirstRequest(firstRequestID);
-           int maxPriori = citationCitationEntityList.Count();
            foreach (Aut_CitationFirstRequest_tb item in citationCitationEntityList)
            {
                if (item.Priority>priority&&item.ISAgreement!=null)

@@ -21,7 +21,6 @@ namespace BIL.Classes.Mission
         {
             IOrderedEnumerable<CitationDefaultMission_tb> ListCitationDefaultMission = CitationDefaultMissionDAL.GetCitationDefaultMission().OrderBy(z => z.Priority);
 
-            List<Person_tb> ListPersons = new List<Person_tb>();
             List<MissionCitation_tb> ListCitation = new List<MissionCitation_tb>();
 
             Norrelin_vw _Parent = new Norrelin_vw();

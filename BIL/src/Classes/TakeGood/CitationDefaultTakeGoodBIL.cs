@@ -31,9 +31,7 @@ namespace BIL.Classes.TakeGood
         {
             var lstCitationDefaultTakeGoodBIL = new List<Aut_DefaultTakeGood_tb>();
             lstCitationDefaultTakeGoodBIL = CitationDefaultTakeGoodDAL.GetCitationDefaultTakeGood();
-            var lstPerson = new List<Person_tb>();
             var lstCitationTakeGoodBIL = new List<Aut_CitationTakeGood_tb>();
-            var person = new Person_tb();
             Norrelin_vw norrelinBIZ = new Norrelin_vw(), parentNorrelinBIZ = new Norrelin_vw();
             int sematsenderID = 0;
             int senderOrParentid = 0;

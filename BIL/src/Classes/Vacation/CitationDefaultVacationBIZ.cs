@@ -30,9 +30,7 @@ namespace BIL.Classes.Vacation
         {
             var lstCitationDefaultVacationBIZ = new List<CitationDefaultVacation_tb>();
             lstCitationDefaultVacationBIZ = CitationDefaultVacationDAL.GetCitationDefaultVacation();
-            var lstPerson = new List<Person_tb>();
             var lstVacationCitationBIZ = new List<VacationCitation_tb>();
-            var person = new Person_tb();
             var parent = new Norrelin_vw();
             var norrelin = new Norrelin_vw();
             int sematsenderID = 0;
