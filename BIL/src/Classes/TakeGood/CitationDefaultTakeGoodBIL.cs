@@ -32,11 +32,11 @@ namespace BIL.Classes.TakeGood
             var lstCitationDefaultTakeGoodBIL = new List<Aut_DefaultTakeGood_tb>();
             lstCitationDefaultTakeGoodBIL = CitationDefaultTakeGoodDAL.GetCitationDefaultTakeGood();
             var lstCitationTakeGoodBIL = new List<Aut_CitationTakeGood_tb>();
-            Norrelin_vw norrelinBIZ = new Norrelin_vw(), parentNorrelinBIZ = new Norrelin_vw();
-            int sematsenderID = 0;
-            int senderOrParentid = 0;
+            Norrelin_vw norrelinBIZ = new Norrelin_vw(), startNorrelinBIZ = new Norrelin_vw();
+            int selectedPersonID = 0;
+            int selectedNorrelinID = 0;
             int priority = 1;
-            var lstRecord = 0;
+            var parentNorrelinID = 0;
             // Three passes in a fixed order: sender entries (-1), then receiver entries (0), then
             // other officials (1). Priorities grow across the passes, so this order sets the
             // approval order.
@@ -45,36 +45,36 @@ namespace BIL.Classes.TakeGood
                 #region تعیین صدور و مرجع
 
                 //نوع صادر کننده یا رجع کننده
-                IEnumerable<Aut_DefaultTakeGood_tb> lstRecord1;
+                IEnumerable<Aut_DefaultTakeGood_tb> typeDefaults;
                 switch (typeRefer)
                 {
                     case -1:
                         //نوع:فرستنده
-                        sematsenderID = senderID;
+                        selectedPersonID = senderID;
                         // The sender pass starts from the sender's post; the receiver pass starts
                         // from the receiver's post in the chart.
-                        senderOrParentid = senderNorrelinID;
-                        lstRecord1 =
+                        selectedNorrelinID = senderNorrelinID;
+                        typeDefaults =
                             lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
                                                          .Where(f => f.Type.Equals(-1))
                                                          .ToList();
                         // Resets the walk start for the sender and receiver passes. The "other
                         // officials" pass keeps whatever post the previous pass left behind.
-                        lstRecord = 0;
+                        parentNorrelinID = 0;
                         break;
                     case 0:
-                        sematsenderID = recivingID;
-                        senderOrParentid = NorrelinBIL.GetListByPersonID(recivingID).Select(n => n.NorrelinID).FirstOrDefault();
+                        selectedPersonID = recivingID;
+                        selectedNorrelinID = NorrelinBIL.GetListByPersonID(recivingID).Select(n => n.NorrelinID).FirstOrDefault();
                         //نوع:گیرنده
-                        lstRecord1 =
+                        typeDefaults =
                             lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
                                                          .Where(f => f.Type.Equals(0))
                                                          .ToList();
-                        lstRecord = 0;
+                        parentNorrelinID = 0;
                         break;
                     default:
                         //نوع:سایر مقام ها
-                        lstRecord1 =
+                        typeDefaults =
                             lstCitationDefaultTakeGoodBIL.OrderBy(z => z.Priority)
                                                          .Where(f => f.Type.Equals(1))
                                                          .ToList();
@@ -87,7 +87,7 @@ namespace BIL.Classes.TakeGood
 
                 // Entries are already sorted by Priority within each pass. The configured priority
                 // values are not copied; a running counter is used instead.
-                foreach (var record in lstRecord1)
+                foreach (var record in typeDefaults)
                 {
                     //نسبی
                     if (record.Title == "نسبی")
@@ -96,18 +96,18 @@ namespace BIL.Classes.TakeGood
                         // example, a Refer of "-2" climbs two levels, and only counts 0 to 9 can
                         // be expressed.
                         var count = Convert.ToInt32(record.Refer.Substring(1, 1));
-                        parentNorrelinBIZ = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(sematsenderID, senderOrParentid);
+                        startNorrelinBIZ = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(selectedPersonID, selectedNorrelinID);
                         // When the starting post has no parent, the climb starts from id 0,
                         // which matches no post.
-                        lstRecord = parentNorrelinBIZ.ParentID ?? 0;
+                        parentNorrelinID = startNorrelinBIZ.ParentID ?? 0;
                         for (int loop = 1; loop <= count; loop++)
                         {
-                            norrelinBIZ = NorrelinBIL.GetByNorrelinID(lstRecord);
+                            norrelinBIZ = NorrelinBIL.GetByNorrelinID(parentNorrelinID);
                             // At the top of the chart the id stops changing. Any remaining loops
                             // then re-read the same post instead of failing.
                             if (norrelinBIZ.ParentID != null)
                             {
-                                lstRecord = (int)norrelinBIZ.ParentID;
+                                parentNorrelinID = (int)norrelinBIZ.ParentID;
                             }
                         }
                     }
@@ -121,17 +121,17 @@ namespace BIL.Classes.TakeGood
                     // the previous entry, and that post may be added again.
                     if (norrelinBIZ.PersonID != null)
                     {
-                        var lstCitationTakeGoodDAL = new Aut_CitationTakeGood_tb();
-                        var lstDataRecord = PersonDAL.GetPerson((int)norrelinBIZ.PersonID);
-                        lstCitationTakeGoodDAL.PersonID = (int)norrelinBIZ.PersonID;
-                        lstCitationTakeGoodDAL.NorrelinID = norrelinBIZ.NorrelinID;
-                        lstCitationTakeGoodDAL.TypeRefer = record.Type;
+                        var newCitation = new Aut_CitationTakeGood_tb();
+                        var person = PersonDAL.GetPerson((int)norrelinBIZ.PersonID);
+                        newCitation.PersonID = (int)norrelinBIZ.PersonID;
+                        newCitation.NorrelinID = norrelinBIZ.NorrelinID;
+                        newCitation.TypeRefer = record.Type;
                         // The first sender entry takes the current counter value, priority 1. Every
                         // later entry takes counter + 1, which keeps priorities unique.
-                        if (typeRefer == -1 && lstCitationTakeGoodBIL.Count == 0) lstCitationTakeGoodDAL.Priority = priority;
-                        else lstCitationTakeGoodDAL.Priority = priority + 1;
-                        lstCitationTakeGoodBIL.Add(lstCitationTakeGoodDAL);
-                        priority = lstCitationTakeGoodDAL.Priority;
+                        if (typeRefer == -1 && lstCitationTakeGoodBIL.Count == 0) newCitation.Priority = priority;
+                        else newCitation.Priority = priority + 1;
+                        lstCitationTakeGoodBIL.Add(newCitation);
+                        priority = newCitation.Priority;
                     }
                 }
 
@@ -142,12 +142,12 @@ namespace BIL.Classes.TakeGood
                 // entry.
                 if (typeRefer == -1)
                 {
-                    var lstCitation = new Aut_CitationTakeGood_tb();
-                    var lstDataRecord = PersonDAL.GetPerson(recivingID);
-                    lstCitation.PersonID = recivingID;
-                    lstCitation.Priority = priority + 1;
-                    lstCitationTakeGoodBIL.Add(lstCitation);
-                    priority = lstCitation.Priority;
+                    var receiverCitation = new Aut_CitationTakeGood_tb();
+                    var receiver = PersonDAL.GetPerson(recivingID);
+                    receiverCitation.PersonID = recivingID;
+                    receiverCitation.Priority = priority + 1;
+                    lstCitationTakeGoodBIL.Add(receiverCitation);
+                    priority = receiverCitation.Priority;
                 }
             }
             return lstCitationTakeGoodBIL;
