@@ -33,7 +33,7 @@ namespace BIL.Classes.Vacation
             var lstVacationCitationBIZ = new List<VacationCitation_tb>();
             var parent = new Norrelin_vw();
             var norrelin = new Norrelin_vw();
-            int sematsenderID = 0;
+            int parentNorrelinID = 0;
             foreach (
                 var item in lstCitationDefaultVacationBIZ.OrderBy(z => z.Priority))
             {
@@ -48,13 +48,13 @@ namespace BIL.Classes.Vacation
                     norrelin = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(currentpersonID, currentNorrelinID);
                     // When the person's post has no parent, the climb starts from id 0, which
                     // matches no post.
-                    sematsenderID = norrelin.ParentID ?? 0;
+                    parentNorrelinID = norrelin.ParentID ?? 0;
                     for (int loop = 1; loop <= count; loop++)
                     {
-                        parent = NorrelinBIL.GetByNorrelinID(sematsenderID);
+                        parent = NorrelinBIL.GetByNorrelinID(parentNorrelinID);
                         if (parent.ParentID != null)
                         {
-                            sematsenderID = (int) parent.ParentID;
+                            parentNorrelinID = (int) parent.ParentID;
                         }
                     }
                 }
@@ -68,21 +68,21 @@ namespace BIL.Classes.Vacation
                 // previous entry's post.
                 if (parent.PersonID != null && parent.PersonID != currentpersonID)
                 {
-                    var lstCitationTakeGoodDAL = new VacationCitation_tb();
-                    var lstDataRecord = PersonDAL.GetPerson((int) parent.PersonID);
-                    lstCitationTakeGoodDAL.FirstName = lstDataRecord.FirstName;
-                    lstCitationTakeGoodDAL.LastName = lstDataRecord.LastName;
-                    lstCitationTakeGoodDAL.PersonID = (int) parent.PersonID;
-                    lstCitationTakeGoodDAL.NorrelinID = parent.NorrelinID;
-                    lstCitationTakeGoodDAL.PicPath = lstDataRecord.PicPath;
+                    var newCitation = new VacationCitation_tb();
+                    var person = PersonDAL.GetPerson((int) parent.PersonID);
+                    newCitation.FirstName = person.FirstName;
+                    newCitation.LastName = person.LastName;
+                    newCitation.PersonID = (int) parent.PersonID;
+                    newCitation.NorrelinID = parent.NorrelinID;
+                    newCitation.PicPath = person.PicPath;
                     // Unlike the handover chain, the configured priority is kept, so gaps and ties
                     // from the configuration carry through.
-                    lstCitationTakeGoodDAL.Priority = item.Priority;
-                    lstCitationTakeGoodDAL.NorrelinTitle = parent.Title;
+                    newCitation.Priority = item.Priority;
+                    newCitation.NorrelinTitle = parent.Title;
                     // A person reached by several entries appears once, at their first and lowest
                     // priority.
                     if (!lstVacationCitationBIZ.Where(f=>f.PersonID.Equals(parent.PersonID)).Any())
-                        lstVacationCitationBIZ.Add(lstCitationTakeGoodDAL);
+                        lstVacationCitationBIZ.Add(newCitation);
                 }
 
                 #endregion
