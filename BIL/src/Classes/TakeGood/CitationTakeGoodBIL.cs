@@ -38,14 +38,14 @@ namespace BIL.Classes.TakeGood
             var nextTakeGoodCitation = new Aut_CitationTakeGood_tb();
             // IndexOf gives -1 when item is absent, so the first entry is returned. When item is
             // the last entry, a new empty entity is returned instead of null.
-            var nextRecord = listEachTakeGood.IndexOf(item) + 1;
-            if (nextRecord < listEachTakeGood.Count)
+            var nextIndex = listEachTakeGood.IndexOf(item) + 1;
+            if (nextIndex < listEachTakeGood.Count)
             {
-                var getAllTakeGoodCitation = listEachTakeGood[nextRecord];
+                var listedCitation = listEachTakeGood[nextIndex];
                 // Re-reads the entry from data access so the caller gets the stored copy and not
                 // the one held in the list.
                 var lstRecord =
-                    CitationTakeGoodDAL.Where(z => z.CitationTGID.Equals(getAllTakeGoodCitation.CitationTGID)).
+                    CitationTakeGoodDAL.Where(z => z.CitationTGID.Equals(listedCitation.CitationTGID)).
                         ToList();
                 if (lstRecord.Any())
                 {
@@ -79,10 +79,10 @@ namespace BIL.Classes.TakeGood
         public static Aut_CitationTakeGood_tb GetByPriority(List<Aut_CitationTakeGood_tb> listEachTakeGood,
                                                             int PriorityID)
         {
-            var lstRecord = new Aut_CitationTakeGood_tb();
+            var citation = new Aut_CitationTakeGood_tb();
             // Single enforces that priorities are unique within one handover's entries.
-            lstRecord = listEachTakeGood.Single(z => z.Priority.Equals(PriorityID));
-            return lstRecord;
+            citation = listEachTakeGood.Single(z => z.Priority.Equals(PriorityID));
+            return citation;
         }
 
         /// <summary>
@@ -97,13 +97,13 @@ namespace BIL.Classes.TakeGood
             // Returns false when any later entry (higher priority) already has an answer, whether
             // agree or reject.
             var lstRecord = new List<Aut_CitationTakeGood_tb>();
-            var lstAllCitation = new List<Aut_CitationTakeGood_tb>();
+            var lstAnsweredLater = new List<Aut_CitationTakeGood_tb>();
             lstRecord = GetCitationEachTakeGood(takeGood);
             foreach (var item in lstRecord)
             {
                 if (item.Priority > priority && item.ISAgree != null)
                 {
-                    lstAllCitation.Add(item);
+                    lstAnsweredLater.Add(item);
                 }
             }
             // For the first or last entry, the handover header is checked as well. If it is marked
@@ -116,7 +116,7 @@ namespace BIL.Classes.TakeGood
                 var gettakeGood = TakeGoodDAL.GetBy(x => x.TGID.Equals(takeGood)).SingleOrDefault();
                 if (gettakeGood.IsRead.Equals(true) && gettakeGood.TGStatusID != review) return false;
             }
-            if (lstAllCitation.Count() != 0) return false;
+            if (lstAnsweredLater.Count() != 0) return false;
             return true;
         }
 
