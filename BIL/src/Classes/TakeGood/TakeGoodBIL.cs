@@ -65,14 +65,14 @@ namespace BIL.Classes.TakeGood
                                                                int AcceptID, int ReViewID, int RejectID)
         {
             var lstCitation = new List<Aut_CitationTakeGood_tb>();
-            IEnumerable<Aut_TakeGoods_tb> querylstCitation = null;
+            IEnumerable<Aut_TakeGoods_tb> queryTakeGood = null;
             var lastReacord = new Aut_CitationTakeGood_tb();
-            querylstCitation =
+            queryTakeGood =
                 TakeGoodDAL.GetBy(z => z.TGID.Equals(takeGoodEntity.TGID));
             // When the handover is not found, the list stays empty and Max below throws.
-            if (querylstCitation.Any())
+            if (queryTakeGood.Any())
             {
-                lstCitation = querylstCitation.First().Aut_CitationTakeGood_tb.ToList();
+                lstCitation = queryTakeGood.First().Aut_CitationTakeGood_tb.ToList();
             }
             var allRejectCitation = lstCitation.Where(z => z.ISAgree.Equals(false));
             var maxPriority = lstCitation.Max(z => z.Priority);
