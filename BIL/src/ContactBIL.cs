@@ -77,8 +77,8 @@ namespace BIL
         {
             using (DbDAL<AutomationEntities> dbContext = GetContext())
             {
-                IQueryable<Sms_Contact_tb> tem = dbContext.Query<Sms_Contact_tb>();
-                long id = tem.Any() ? tem.Max(m => m.ContactID) : 0;
+                IQueryable<Sms_Contact_tb> query = dbContext.Query<Sms_Contact_tb>();
+                long id = query.Any() ? query.Max(m => m.ContactID) : 0;
                 for (int i = 0; i < contacts.Count; i++)
                 {
                     contacts[i].ContactID = ++id;
@@ -92,9 +92,9 @@ namespace BIL
         {
             using (DbDAL<AutomationEntities> dbContext = GetContext())
             {
-                IQueryable<Sms_Contact_tb> tem = dbContext.Query<Sms_Contact_tb>();
+                IQueryable<Sms_Contact_tb> query = dbContext.Query<Sms_Contact_tb>();
                 // A single contact gets the current maximum id plus one.
-                long id = tem.Any() ? tem.Max(m => m.ContactID) : 0;
+                long id = query.Any() ? query.Max(m => m.ContactID) : 0;
 
                 newContact.ContactID = ++id;
                 dbContext.Add<Sms_Contact_tb>(newContact);

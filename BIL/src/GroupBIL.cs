@@ -74,8 +74,8 @@ namespace BIL
                 IQueryable<Sms_Group_tb> _queryable = _dbContext.Query<Sms_Group_tb>();
                 // The next key is max plus one, starting at 1 for an empty table; for example
                 // existing IDs 3 and 7 give 8. Two concurrent inserts can read the same max.
-                long _i = _queryable.Any() ? _queryable.Max(m => m.GroupID) : 0;
-                newGroup.GroupID = ++_i;
+                long _id = _queryable.Any() ? _queryable.Max(m => m.GroupID) : 0;
+                newGroup.GroupID = ++_id;
                 _dbContext.Add<Sms_Group_tb>(newGroup);
                 _dbContext.Save<Sms_Group_tb>(newGroup);
             }

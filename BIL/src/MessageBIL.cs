@@ -156,9 +156,9 @@ namespace BIL
                 {
                     // New ID is max plus one, starting at 1 when the table is empty, for example
                     // max 41 gives 42. The value is not reserved, so concurrent adds can collide.
-                    long _i = _dbContext.Sms_Sms_tb.Any() ? _dbContext.Sms_Sms_tb.Max(m => m.SmsID) : 0;
+                    long _id = _dbContext.Sms_Sms_tb.Any() ? _dbContext.Sms_Sms_tb.Max(m => m.SmsID) : 0;
 
-                    newMessage.SmsID = ++_i;
+                    newMessage.SmsID = ++_id;
                     // Recipients are rebuilt from the contacts list; each is attached as an
                     // existing row so saving links it rather than inserting a duplicate contact.
                     newMessage.Sms_Contact_tb.Clear();
@@ -173,7 +173,7 @@ namespace BIL
                     {
                         // Logs take the new message ID before the single SaveChanges that stores
                         // message, links and logs together.
-                        log.SmsID = _i;
+                        log.SmsID = _id;
                         _dbContext.Sms_Logs_tb.Add(log);
                     }
 
