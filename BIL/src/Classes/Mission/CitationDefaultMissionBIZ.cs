@@ -24,7 +24,7 @@ namespace BIL.Classes.Mission
             List<MissionCitation_tb> ListCitation = new List<MissionCitation_tb>();
 
             Norrelin_vw _Parent = new Norrelin_vw();
-            Norrelin_vw _Sepm = new Norrelin_vw();
+            Norrelin_vw _CurrentNorrelin = new Norrelin_vw();
             int ResualtID = 0;
 
             // برای تمام استنادهای پیش فرض
@@ -47,8 +47,8 @@ namespace BIL.Classes.Mission
                     #region حرکت کردن به بالا
                     // The walk starts at the parent of the current person's position; a root
                     // position starts from id 0, which matches no position.
-                    _Sepm = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(currentpersonID, currentNorrelinID);
-                    ResualtID = _Sepm.ParentID ?? 0;
+                    _CurrentNorrelin = NorrelinBIL.GetNorrelinByPersonIDNorrelinID(currentpersonID, currentNorrelinID);
+                    ResualtID = _CurrentNorrelin.ParentID ?? 0;
                     
 
                     // Each pass moves one level further up; at the root ParentID is null and the
