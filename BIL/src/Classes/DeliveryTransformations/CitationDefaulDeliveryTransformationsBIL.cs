@@ -24,7 +24,7 @@ namespace BIL.Classes.DeliveryTransformations
             Norrelin_vw ssemaHalat = new Norrelin_vw();
             int selectedPersonID = 0;
             int selectedNorrelinID = 0;
-            int items = 1;
+            int priority = 1;
             int newNorrelinID = 0;
             // Defaults are taken in ascending Priority order inside each Type group.
             var getdefaultCitation = listDefaultCitation.OrderBy(z => z.Priority);
@@ -100,12 +100,12 @@ namespace BIL.Classes.DeliveryTransformations
                         // Pass -1 gives the first approver priority 1 and each later one the last
                         // priority plus one, so priorities run 1, 2, 3 with no gaps.
                         if (l == -1 && listDeliveryTransformationsCitation.Count == 0)
-                            newCition.Priority = items;
+                            newCition.Priority = priority;
                         else
-                            newCition.Priority = items + 1;
+                            newCition.Priority = priority + 1;
                         newCition.NorrelinTitle = ssema.Title;
                         listDeliveryTransformationsCitation.Add(newCition);
-                        items = newCition.Priority;
+                        priority = newCition.Priority;
 
                     }
                 }
@@ -121,10 +121,10 @@ namespace BIL.Classes.DeliveryTransformations
                     addDefault.PersonID = recivingID;
                     addDefault.NorrelinID = recivingNorrelinID;
                     addDefault.PicPath = person.PicPath;
-                    addDefault.Priority = items + 1;
+                    addDefault.Priority = priority + 1;
                     addDefault.NorrelinTitle = NorrelinBIL.GetByNorrelinID(recivingNorrelinID).Title;
                     listDeliveryTransformationsCitation.Add(addDefault);
-                    items = addDefault.Priority;
+                    priority = addDefault.Priority;
                 }
             }
             return listDeliveryTransformationsCitation;
