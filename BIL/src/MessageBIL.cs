@@ -79,12 +79,9 @@ namespace BIL
 
                 // Recipients and logs are included because callers use them after the context is
                 // disposed. Single throws when no message has this ID.
-                var result = _dbContext
+                return _dbContext
                                         .GetIncluding<Sms_Sms_tb>(w => w.Sms_Contact_tb, w => w.Sms_Logs_tb)
                                            .Single(s => s.SmsID == msgID);
-
-
-                return result;
             }
         }
 
@@ -101,12 +98,9 @@ namespace BIL
             using (var _dbContext = GetContext())
             {
 
-                var result = _dbContext
+                return _dbContext
                                         .GetIncluding<Sms_Sms_tb>(w => w.Sms_Contact_tb, w => w.Sms_Logs_tb)
                                            .SingleOrDefault(s => s.RequestID == requestID.ToString() && s.RequestType == "عملکرد سفارشی");
-
-
-                return result;
             }
         }
 
@@ -162,9 +156,9 @@ namespace BIL
                 {
                     // New ID is max plus one, starting at 1 when the table is empty, for example
                     // max 41 gives 42. The value is not reserved, so concurrent adds can collide.
-                    long _i = _dbContext.Sms_Sms_tb.Any() ? _dbContext.Sms_Sms_tb.Max(m => m.SmsID) : 0;
+                    long _id = _dbContext.Sms_Sms_tb.Any() ? _dbContext.Sms_Sms_tb.Max(m => m.SmsID) : 0;
 
-                    newMessage.SmsID = ++_i;
+                    newMessage.SmsID = ++_id;
                     // Recipients are rebuilt from the contacts list; each is attached as an
                     // existing row so saving links it rather than inserting a duplicate contact.
                     newMessage.Sms_Contact_tb.Clear();
@@ -179,7 +173,7 @@ namespace BIL
                     {
                         // Logs take the new message ID before the single SaveChanges that stores
                         // message, links and logs together.
-                        log.SmsID = _i;
+                        log.SmsID = _id;
                         _dbContext.Sms_Logs_tb.Add(log);
                     }
 
@@ -207,8 +201,7 @@ namespace BIL
             {
                 IQueryable<Sms_Sms_tb> _queryable = _dbContext.Query<Sms_Sms_tb>();
                 // Returns 0 when there are no messages.
-                var result = _queryable.Any() ? _queryable.Max(m => m.SmsID) : 0;
-                return result;
+                return _queryable.Any() ? _queryable.Max(m => m.SmsID) : 0;
             }
         }
 

@@ -6,7 +6,6 @@ namespace BIL.Classes.Person
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using fn = BIL.Calsses;
 
     public static class NorrelinBIL
     {
@@ -84,8 +83,7 @@ namespace BIL.Classes.Person
             List<DAL.Norrelin_vw> semats = new List<Norrelin_vw>();
             semats = NorrelinDAL.GetAllSemats();
             // Single throws unless exactly one position has no parent.
-            Norrelin_vw item = semats.Single(s => s.ParentID == null);
-            return item;
+            return semats.Single(s => s.ParentID == null);
         }
 
         /// <summary>
@@ -120,8 +118,8 @@ namespace BIL.Classes.Person
             semats = NorrelinDAL.GetAllSemats();
             // Single throws unless the person holds exactly one position; the result is that
             // position's parent.
-            int? person = semats.Single(s => s.PersonID == personID).ParentID;
-            items = semats.Where(s => s.NorrelinID == person);
+            int? parentID = semats.Single(s => s.PersonID == personID).ParentID;
+            items = semats.Where(s => s.NorrelinID == parentID);
             if (items.Any())
                 itemResult = items.First(); return itemResult;
         }
