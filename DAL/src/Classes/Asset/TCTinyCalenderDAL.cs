@@ -16,24 +16,24 @@ namespace DAL.Classes.Asset
         // Retrive all TCTinyCalender
         public static List<TC_TinyCalender_tb> GetAll()
         {
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
                 // AsEnumerable pulls all rows with their group and persons into memory before
                 // projecting, so TitleGroup can be filled from the group name; a row with no group
                 // would throw here.
-                return (from a in entity.TC_TinyCalender_tb.Include("TC_Group_tb.Person_tb").AsEnumerable() select new TC_TinyCalender_tb() { ID = a.ID, GroupID = a.GroupID, StartTimeWork = a.StartTimeWork, EndTimeWork = a.EndTimeWork, StartTimeOvertime = a.StartTimeOvertime, StartTimePause = a.StartTimePause, EndTimeOvertime = a.EndTimeOvertime, EndTimePause = a.EndTimePause, HoliDay = a.HoliDay, DayName = a.DayName, StartTimeWork2 = a.StartTimeWork2, EndTimeWork2 = a.EndTimeWork2, StartTimeOvertime2 = a.StartTimeOvertime2, EndTimeOvertime2 = a.EndTimeOvertime2, StartTimePause2 = a.StartTimePause2, EndTimePause2 = a.EndTimePause2, StartTimeOvertime4 = a.StartTimeOvertime4, EndTimeOvertime4 = a.EndTimeOvertime4, StartTimeOvertime3 = a.StartTimeOvertime3, EndTimeOvertime3 = a.EndTimeOvertime3, RecordID = a.RecordID, NightShift = a.NightShift, Date = a.Date, TitleGroup = a.TC_Group_tb.Name, TC_Group_tb = a.TC_Group_tb }).ToList();
+                return (from a in context.TC_TinyCalender_tb.Include("TC_Group_tb.Person_tb").AsEnumerable() select new TC_TinyCalender_tb() { ID = a.ID, GroupID = a.GroupID, StartTimeWork = a.StartTimeWork, EndTimeWork = a.EndTimeWork, StartTimeOvertime = a.StartTimeOvertime, StartTimePause = a.StartTimePause, EndTimeOvertime = a.EndTimeOvertime, EndTimePause = a.EndTimePause, HoliDay = a.HoliDay, DayName = a.DayName, StartTimeWork2 = a.StartTimeWork2, EndTimeWork2 = a.EndTimeWork2, StartTimeOvertime2 = a.StartTimeOvertime2, EndTimeOvertime2 = a.EndTimeOvertime2, StartTimePause2 = a.StartTimePause2, EndTimePause2 = a.EndTimePause2, StartTimeOvertime4 = a.StartTimeOvertime4, EndTimeOvertime4 = a.EndTimeOvertime4, StartTimeOvertime3 = a.StartTimeOvertime3, EndTimeOvertime3 = a.EndTimeOvertime3, RecordID = a.RecordID, NightShift = a.NightShift, Date = a.Date, TitleGroup = a.TC_Group_tb.Name, TC_Group_tb = a.TC_Group_tb }).ToList();
             }
         }
 
         // Get By Predicate
         public static List<TC_TinyCalender_tb> GetBy(System.Linq.Expressions.Expression<Func<TC_TinyCalender_tb, bool>> predicate)
         {
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
                 // The predicate is translated to SQL, so it may only use members Entity Framework
                 // can map; the group and its persons are loaded eagerly because the context is
                 // gone after return.
-                return entity.TC_TinyCalender_tb.Include("TC_Group_tb.Person_tb").Where(predicate).ToList();
+                return context.TC_TinyCalender_tb.Include("TC_Group_tb.Person_tb").Where(predicate).ToList();
             }
 
         }
@@ -42,13 +42,13 @@ namespace DAL.Classes.Asset
         {
             try
             {
-                using (var entity = new AutomationEntities())
+                using (var context = new AutomationEntities())
                 {
                     // AddRange returns the same instances it was given; after SaveChanges they
                     // carry their database-generated keys.
-                    var dbEntityList = entity.TC_TinyCalender_tb.AddRange(entityList);
+                    var dbEntityList = context.TC_TinyCalender_tb.AddRange(entityList);
 
-                    entity.SaveChanges();
+                    context.SaveChanges();
 
                     return dbEntityList.ToList();
                 }
@@ -66,7 +66,7 @@ namespace DAL.Classes.Asset
         {
             // All matched rows are updated in one context and saved together in a single
             // SaveChanges.
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
                 TC_TinyCalender_tb resultEntity;
 
@@ -74,7 +74,7 @@ namespace DAL.Classes.Asset
                 {
 
                     // One query per item; SingleOrDefault throws if two rows share the ID.
-                    resultEntity = entity.TC_TinyCalender_tb.SingleOrDefault(s => s.ID == item.ID);
+                    resultEntity = context.TC_TinyCalender_tb.SingleOrDefault(s => s.ID == item.ID);
 
                     // Items whose ID is not in the table are skipped silently and still appear in
                     // the returned list.
@@ -110,7 +110,7 @@ namespace DAL.Classes.Asset
                     }
 
                 }
-                entity.SaveChanges();
+                context.SaveChanges();
                 // Returns the input list, not the tracked rows, so values the database set are not
                 // reflected.
                 return entityList;
@@ -120,17 +120,17 @@ namespace DAL.Classes.Asset
         // Remove TCTinyCalender 
         public static void Remove(List<TC_TinyCalender_tb> entityList)
         {
-            using (AutomationEntities entity = new AutomationEntities())
+            using (AutomationEntities context = new AutomationEntities())
             {
 
                 // The whole table is loaded into memory and matched by ID on the client; IDs with
                 // no row are ignored.
                 List<TC_TinyCalender_tb> list =
-                    entity.TC_TinyCalender_tb.AsEnumerable().Where(c => entityList.Any(a => a.ID == c.ID)).ToList();
+                    context.TC_TinyCalender_tb.AsEnumerable().Where(c => entityList.Any(a => a.ID == c.ID)).ToList();
 
-                entity.TC_TinyCalender_tb.RemoveRange(list);
+                context.TC_TinyCalender_tb.RemoveRange(list);
 
-                entity.SaveChanges();
+                context.SaveChanges();
 
 
             }

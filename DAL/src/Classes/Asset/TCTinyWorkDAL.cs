@@ -15,22 +15,22 @@ namespace DAL.Classes.Asset
 
         public static IEnumerable<TC_TinyWork_tb> GetBy(System.Linq.Expressions.Expression<Func<TC_TinyWork_tb, bool>> predicate)
         {
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
                 // Materialised before the context is disposed, so lazy navigation properties on
                 // the results cannot be loaded.
-                return entity.TC_TinyWork_tb.Where(predicate).ToList();
+                return context.TC_TinyWork_tb.Where(predicate).ToList();
             }
 
         }
 
         public static List<TC_TinyWork_tb> GetAll()
         {
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
                 // Runs in memory; FirstName, LastName and TitleStatus come from lazily loaded
                 // person and status rows, one query per record.
-                return (from a in entity.TC_TinyWork_tb.AsEnumerable() select new TC_TinyWork_tb() { EditorID = a.EditorID, PersonID = a.PersonID, ID = a.ID, StatusID = a.StatusID, EndDateTime = a.EndDateTime, RegisterDate = a.RegisterDate, RegisterID = a.RegisterID, RegisterTime = a.RegisterTime, StartDateTime = a.StartDateTime, TypeAdd = a.TypeAdd, TypeEdit = a.TypeEdit, FirstName = a.Person_tb.FirstName, LastName = a.Person_tb.LastName, TitleStatus = a.TC_StatusLog_tb != null ? a.TC_StatusLog_tb.Title : "" }).ToList();
+                return (from a in context.TC_TinyWork_tb.AsEnumerable() select new TC_TinyWork_tb() { EditorID = a.EditorID, PersonID = a.PersonID, ID = a.ID, StatusID = a.StatusID, EndDateTime = a.EndDateTime, RegisterDate = a.RegisterDate, RegisterID = a.RegisterID, RegisterTime = a.RegisterTime, StartDateTime = a.StartDateTime, TypeAdd = a.TypeAdd, TypeEdit = a.TypeEdit, FirstName = a.Person_tb.FirstName, LastName = a.Person_tb.LastName, TitleStatus = a.TC_StatusLog_tb != null ? a.TC_StatusLog_tb.Title : "" }).ToList();
             }
         }
 
@@ -64,10 +64,10 @@ namespace DAL.Classes.Asset
 
         public static void AddList(List<TC_TinyWork_tb> entityList)
         {
-            using (var entity = new AutomationEntities())
+            using (var context = new AutomationEntities())
             {
-                entity.TC_TinyWork_tb.AddRange(entityList);
-                entity.SaveChanges();
+                context.TC_TinyWork_tb.AddRange(entityList);
+                context.SaveChanges();
             }
         }
 

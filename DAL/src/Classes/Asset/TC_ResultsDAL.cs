@@ -16,20 +16,20 @@ namespace DAL.Classes.Asset
         // Retrive all TC_ResultsDAL
         public static List<TC_ResultsLog_tb> GetAll()
         {
-            using (var entity = new AutomationEntities())
+            using (var db = new AutomationEntities())
             {
                 // Runs in memory; names are read through the lazily loaded person of each row.
-                return (from a in entity.TC_ResultsLog_tb.AsEnumerable() select new TC_ResultsLog_tb() { PersonID = a.PersonID, LastName = a.Person_tb.LastName, FirstName = a.Person_tb.FirstName, ID = a.ID, Date = a.Date, Sum = a.Sum, TotalABSENCE = a.TotalABSENCE, TotalBREAK = a.TotalBREAK, TotalDelay = a.TotalDelay, TotalMission = a.TotalMission, TotalOVERTIME = a.TotalOVERTIME, TotalPRESENCE = a.TotalPRESENCE, TotalVacation = a.TotalVacation, BalanceVacation = a.BalanceVacation, BalancePresence = a.BalancePresence, BalanceOverTime = a.BalanceOverTime, BalanceMission = a.BalanceMission, BalanceBreak = a.BalanceBreak, BalanceAbsence = a.BalanceAbsence }).ToList();
+                return (from a in db.TC_ResultsLog_tb.AsEnumerable() select new TC_ResultsLog_tb() { PersonID = a.PersonID, LastName = a.Person_tb.LastName, FirstName = a.Person_tb.FirstName, ID = a.ID, Date = a.Date, Sum = a.Sum, TotalABSENCE = a.TotalABSENCE, TotalBREAK = a.TotalBREAK, TotalDelay = a.TotalDelay, TotalMission = a.TotalMission, TotalOVERTIME = a.TotalOVERTIME, TotalPRESENCE = a.TotalPRESENCE, TotalVacation = a.TotalVacation, BalanceVacation = a.BalanceVacation, BalancePresence = a.BalancePresence, BalanceOverTime = a.BalanceOverTime, BalanceMission = a.BalanceMission, BalanceBreak = a.BalanceBreak, BalanceAbsence = a.BalanceAbsence }).ToList();
             }
         }
 
         // Get By ID
         public static TC_ResultsLog_tb Get(int entityID)
         {
-            using (var entity = new AutomationEntities())
+            using (var db = new AutomationEntities())
             {
                 // Single throws when no row, or more than one, has this ID.
-                return entity.TC_ResultsLog_tb.Where(x => x.ID.Equals(entityID)).Single();
+                return db.TC_ResultsLog_tb.Where(x => x.ID.Equals(entityID)).Single();
             }
         }
 
