@@ -285,8 +285,8 @@ namespace DAL.Classes.TakeGoods
                     Asset_Group_tb group = context.Asset_Group_tb.Single(s => s.GroupID == item.GroupID);
                     group.Aut_TakeGoods_tb.Remove(takeGoodEntity);
                 }
-                // The request is looked up again with Single, which throws if it is missing. The First
-                // above only takes the first match.
+                // The request is looked up again with Single, which throws if it is missing. The
+                // First above only takes the first match.
                 Aut_TakeGoods_tb takeGoodToRemove = context.Aut_TakeGoods_tb.Single(z => z.TGID == takeGoodEntity.TGID);
                 context.Aut_TakeGoods_tb.Remove(takeGoodToRemove);
                 context.SaveChanges();
